@@ -1,0 +1,13 @@
+using System.Threading.Tasks;
+
+namespace Documentation.Wrappers
+{
+    public interface IPicture : IEntity
+    {
+        /// <summary>
+        /// With resizeImage, the image is fitted within maxWidth and maxHeight; scaleRatio defaults
+        /// to 1.
+        /// </summary>
+        Task CreateAsync(IDocument document, byte[] imageData, int maxWidth, int maxHeight, bool resizeImage, double scaleRatio = 1);
+    }
+}

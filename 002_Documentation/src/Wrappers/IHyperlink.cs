@@ -1,0 +1,10 @@
+namespace Documentation.Wrappers
+{
+    /// <summary>
+    /// Hyperlink whose URI carries its settings.
+    /// </summary>
+    public interface IHyperlink : IEntity
+    {
+        string LinkUri { get; set; }
+    }
+}

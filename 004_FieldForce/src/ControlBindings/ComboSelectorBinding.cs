@@ -1,0 +1,29 @@
+using FieldForce.Controls;
+using FieldForce.Core;
+using FieldForce.DesignObjects;
+using FieldForce.Extensions;
+using FieldForce.Resolvers;
+using FieldForce.Templates;
+using Syncfusion.XlsIO;
+using BrivaNix.Blockly;
+using Xamarin.Forms;
+
+namespace FieldForce.ControlBindings
+{
+    /// <summary>
+    /// Registered by the control's class name; a rename changes the key forms use to place it.
+    /// </summary>
+    [Expose(typeof(ControlBinding), nameof(ComboSelector))]
+    public class ComboSelectorBinding : SimpleBinding<ComboSelector, ComboSelectorTemplate>
+    {
+
+    }
+
+    /// <summary>
+    /// Empty; rendering comes from Template&lt;ComboSelector&gt;.
+    /// </summary>
+    public class ComboSelectorTemplate : Template<ComboSelector>
+    {
+
+    }
+}

@@ -1,0 +1,20 @@
+using FieldForce.Templates;
+using StreamUI.Views;
+using FieldForce.Core;
+using FieldForce.Controls;
+
+namespace FieldForce.ControlBindings
+{
+	/// <summary>
+	/// Registers this binding under the FilePicker name, pairing it with FilePickerTemplate.
+	/// </summary>
+	[Expose(typeof(ControlBinding), nameof(FilePicker))]
+	public class FilePickerBinding : SimpleBinding<FilePicker, FilePickerTemplate>
+	{
+	}
+
+	public class FilePickerTemplate : Template<FilePicker>
+	{
+	}
+
+}

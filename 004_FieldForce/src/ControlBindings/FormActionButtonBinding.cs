@@ -1,0 +1,21 @@
+using FieldForce.Templates;
+using StreamUI.Views;
+using FieldForce.Core;
+using FieldForce.Controls;
+
+namespace FieldForce.ControlBindings
+{
+	/// <summary>
+	/// Registers this binding under the FormActionButton name, pairing it with
+	/// FormActionButtonTemplate.
+	/// </summary>
+	[Expose(typeof(ControlBinding), nameof(FormActionButton))]
+	public class FormActionButtonBinding : SimpleBinding<FormActionButton, FormActionButtonTemplate>
+	{
+	}
+
+	public class FormActionButtonTemplate : Template<FormActionButton>
+	{
+	}
+
+}

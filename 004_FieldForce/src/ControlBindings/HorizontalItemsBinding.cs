@@ -1,0 +1,21 @@
+using FieldForce.Templates;
+using StreamUI.Views;
+using FieldForce.Core;
+using FieldForce.Controls;
+
+namespace FieldForce.ControlBindings
+{
+	/// <summary>
+	/// Registers this binding under the HorizontalItems name, pairing it with
+	/// HorizontalItemsTemplate.
+	/// </summary>
+	[Expose(typeof(ControlBinding), nameof(HorizontalItems))]
+	public class HorizontalItemsBinding : SimpleBinding<HorizontalItems, HorizontalItemsTemplate>
+	{
+	}
+
+	public class HorizontalItemsTemplate : Template<HorizontalItems>
+	{
+	}
+
+}

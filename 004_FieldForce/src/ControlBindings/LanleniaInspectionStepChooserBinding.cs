@@ -1,0 +1,21 @@
+using FieldForce.Templates;
+using StreamUI.Views;
+using FieldForce.Core;
+using FieldForce.Controls;
+
+namespace FieldForce.ControlBindings
+{
+	/// <summary>
+	/// Registers this binding under the LanleniaInspectionStepChooser name, pairing it with
+	/// LanleniaInspectionStepChooserTemplate.
+	/// </summary>
+	[Expose(typeof(ControlBinding), nameof(LanleniaInspectionStepChooser))]
+	public class LanleniaInspectionStepChooserBinding : SimpleBinding<LanleniaInspectionStepChooser, LanleniaInspectionStepChooserTemplate>
+	{
+	}
+
+	public class LanleniaInspectionStepChooserTemplate : Template<LanleniaInspectionStepChooser>
+	{
+	}
+
+}

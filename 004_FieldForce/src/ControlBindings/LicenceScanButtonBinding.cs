@@ -1,0 +1,21 @@
+using FieldForce.Templates;
+using StreamUI.Views;
+using FieldForce.Core;
+using FieldForce.Controls;
+
+namespace FieldForce.ControlBindings
+{
+	/// <summary>
+	/// Registers this binding under the LicenceScanButton name, pairing it with
+	/// LicenceScanButtonTemplate.
+	/// </summary>
+	[Expose(typeof(ControlBinding), nameof(LicenceScanButton))]
+	public class LicenceScanButtonBinding : SimpleBinding<LicenceScanButton, LicenceScanButtonTemplate>
+	{
+	}
+
+	public class LicenceScanButtonTemplate : Template<LicenceScanButton>
+	{
+	}
+
+}

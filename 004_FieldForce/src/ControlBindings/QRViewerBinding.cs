@@ -1,0 +1,20 @@
+using FieldForce.Templates;
+using StreamUI.Views;
+using FieldForce.Core;
+using FieldForce.Controls;
+
+namespace FieldForce.ControlBindings
+{
+	/// <summary>
+	/// Registers this binding under the QRViewer name, pairing it with QRViewerTemplate.
+	/// </summary>
+	[Expose(typeof(ControlBinding), nameof(QRViewer))]
+	public class QRViewerBinding : SimpleBinding<QRViewer, QRViewerTemplate>
+	{
+	}
+
+	public class QRViewerTemplate : Template<QRViewer>
+	{
+	}
+
+}

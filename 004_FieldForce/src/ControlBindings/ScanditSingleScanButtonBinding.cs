@@ -1,0 +1,21 @@
+using FieldForce.Templates;
+using StreamUI.Views;
+using FieldForce.Core;
+using FieldForce.Controls;
+
+namespace FieldForce.ControlBindings
+{
+	/// <summary>
+	/// Registers this binding under the ScanditSingleScanButton name, pairing it with
+	/// ScanditSingleScanButtonTemplate.
+	/// </summary>
+	[Expose(typeof(ControlBinding), nameof(ScanditSingleScanButton))]
+	public class ScanditSingleScanButtonBinding : SimpleBinding<ScanditSingleScanButton, ScanditSingleScanButtonTemplate>
+	{
+	}
+
+	public class ScanditSingleScanButtonTemplate : Template<ScanditSingleScanButton>
+	{
+	}
+
+}

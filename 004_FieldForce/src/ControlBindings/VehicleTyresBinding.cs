@@ -1,0 +1,20 @@
+using FieldForce.Templates;
+using StreamUI.Views;
+using FieldForce.Core;
+using FieldForce.Controls;
+
+namespace FieldForce.ControlBindings
+{
+	/// <summary>
+	/// Registers this binding under the VehicleTyres name, pairing it with VehicleTyresTemplate.
+	/// </summary>
+	[Expose(typeof(ControlBinding), nameof(VehicleTyres))]
+	public class VehicleTyresBinding : SimpleBinding<VehicleTyres, VehicleTyresTemplate>
+	{
+	}
+
+	public class VehicleTyresTemplate : Template<VehicleTyres>
+	{
+	}
+
+}

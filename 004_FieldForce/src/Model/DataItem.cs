@@ -1,0 +1,28 @@
+using System.Xml.Linq;
+using FieldForce.Core;
+
+namespace FieldForce.Model
+{
+    /// <summary>
+    /// Reads one DataItem element. When attributes are missing, Merge falls back to true and
+    /// OnlyIfEmpty to false.
+    /// </summary>
+    public class DataItem
+    {
+        public DataItem(XElement configuration)
+        {
+            DataSource = configuration.AttributeValue("DataSource");
+            Value = configuration.AttributeValue("Value");
+            Merge = configuration.AttributeValue("Merge", true);
+            OnlyIfEmpty = configuration.AttributeValue("OnlyIfEmpty", false);
+        }
+
+        public string DataSource { get; set; }
+
+        public string Value { get; set; }
+
+        public bool Merge { get; set; }
+
+        public bool OnlyIfEmpty { get; set; }
+    }
+}

@@ -1,0 +1,19 @@
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+using ObvaTor.ControlBindings;
+using ObvaTor.Core;
+
+namespace ObvaTor.Templates.CollectionViewControls
+{
+    [Expose(typeof(ResourceDictionary), "CVAnnotation", true)]
+	public partial class Annotation : ResourceDictionary
+	{
+		public Annotation ()
+		{
+			// Loads the "Annotation" template; RandomHeightConverter must already resolve as a
+			// static resource.
+			InitializeComponent ();
+		}
+	}
+}

@@ -1,0 +1,16 @@
+using Xamarin.Forms;
+using ObvaTor.Core;
+
+namespace ObvaTor.Templates.CollectionViewControls
+{
+	[Expose(typeof(ResourceDictionary), "CVDataQuerySearch", true)]
+	public partial class DataQuerySearch : ResourceDictionary
+	{
+		
+		public DataQuerySearch()
+		{
+			// Loads the XAML, so the DataQuerySearch template exists only after this runs.
+			InitializeComponent();
+		}
+	}
+}

@@ -1,0 +1,16 @@
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace ObvaTor.Templates.CollectionViewControls
+{
+	[Core.Expose(typeof(ResourceDictionary), "CVHorizontalLayout", true)]
+	[XamlFilePath("Templates\\CollectionViewControls\\HorizontalLayout.xaml")]
+	public partial class HorizontalLayout: ResourceDictionary
+	{
+		public HorizontalLayout()
+		{
+			// Loads the XAML; without it the dictionary holds no HorizontalLayout template.
+			InitializeComponent();
+		}
+	}
+}

@@ -1,0 +1,19 @@
+using Xamarin.Forms;
+using FieldForce;
+using FieldForce.Core;
+using Xamarin.Forms.Xaml;
+
+namespace FieldForce.Templates.Controls
+{
+    [Expose(typeof(ResourceDictionary), true)]
+    [XamlFilePath("Templates\\Controls\\DisplayFormButton.xaml")]
+    public partial class DisplayFormButton : ResourceDictionary
+    {
+        public DisplayFormButton ()
+        {
+            // Registers the "DisplayFormButton" template from the XAML; skipping this leaves
+            // nothing under that key.
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,16 @@
+using System.Linq;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace FieldForce.Templates.Controls
+{
+    [XamlFilePath("Templates\\Controls\\Lookup.xaml")]
+    public partial class Lookup : ResourceDictionary
+    {
+        public Lookup()
+        {
+            // Registers the "Lookup" template, which renders only an empty StackLayout.
+            InitializeComponent();
+        }
+    }
+}

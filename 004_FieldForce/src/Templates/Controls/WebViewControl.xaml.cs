@@ -1,0 +1,16 @@
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace FieldForce.Templates.Controls
+{
+	[FieldForce.Core.Expose(typeof(ResourceDictionary), true)]
+	[XamlFilePathAttribute("Templates\\Controls\\WebViewControl.xaml")]
+	public partial class WebViewControl : ResourceDictionary
+	{
+		public WebViewControl()
+		{
+			// Loads the XAML, adding the "WebViewControl" template to this dictionary.
+			InitializeComponent();
+		}
+	}
+}

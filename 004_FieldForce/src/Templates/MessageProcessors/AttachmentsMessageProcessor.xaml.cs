@@ -1,0 +1,18 @@
+using FieldForce.Core;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace FieldForce.Templates.MessageProcessors
+{
+    [XamlFilePath("Templates\\MessageProcessors\\AttachmentsMessageProcessor.xaml")]
+    [Expose(typeof(ResourceDictionary), true)]
+    public partial class AttachmentsMessageProcessor : ResourceDictionary
+    {
+        public AttachmentsMessageProcessor()
+        {
+            // Loads the XAML; without this call the "AttachmentsMessageProcessor" template key is
+            // never defined.
+            InitializeComponent();
+        }
+    }
+}

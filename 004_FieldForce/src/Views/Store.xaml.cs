@@ -1,0 +1,16 @@
+using FieldForce.Core;
+using Xamarin.Forms.Xaml;
+
+namespace FieldForce.Views
+{
+	[XamlFilePath("Views\\Store.xaml")]
+
+	public partial class Store : ViewBase
+	{
+		public Store()
+		{
+			// Loads Store.xaml, which needs the ViewModelLocator static resource to bind.
+			InitializeComponent();
+		}
+	}
+}

@@ -1,0 +1,8 @@
+using Xamarin.Forms;
+
+namespace FieldForce.XamlControls
+{
+    public partial class Chrome : ContentView
+    {
+    }
+}

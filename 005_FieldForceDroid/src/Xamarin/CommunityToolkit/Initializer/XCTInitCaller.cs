@@ -1,0 +1,14 @@
+using Android.Runtime;
+using Java.Lang;
+using Xamarin.CommunityToolkit.Helpers;
+
+namespace Xamarin.CommunityToolkit.Initializer
+{
+    internal sealed class XCTInitCaller
+    {
+        public void CallInit()
+        {
+            XCT.Init();
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using System.Threading.Tasks;
+
+namespace BrivaNix.CoreBlocks
+{
+    public class InputImdbBlock : Block, IValueBlock
+    {
+        /// <summary>
+        /// Gives the store the state holds under this block's id.
+        /// </summary>
+        public Task<dynamic> GetValueAsync(ExecutionState state)
+        {
+            return Task.FromResult(state.GetIMDBProvider(Data.Id) as dynamic);
+        }
+    }
+}

@@ -1,0 +1,24 @@
+using BrivaNix.Exceptions;
+using System.Threading.Tasks;
+
+namespace BrivaNix.CoreBlocks
+{
+    public class NumberBlock : Block, IValueBlock
+    {
+        public Task<dynamic> GetValueAsync(ExecutionState state)
+        {
+            decimal result;
+            var input = Data.GetInputField("NUM");
+            // Parsing follows the current culture's number format.
+            var success = decimal.TryParse(input, out result);
+
+            if (success)
+            {
+                return Task.FromResult(result as dynamic);
+            }
+
+            // This error carries no block id, so the result cannot point at the failing block.
+            throw new EngineException($"Value '{input}' is not a number");
+        }
+    }
+}
