@@ -14,11 +14,11 @@ namespace BrivaNix.CoreBlocks
             if (state.InputParams.ContainsKey(paramKey))
             {
                 // A parameter that is not a string comes back as null.
-                return Task.FromResult((state.InputParams[paramKey] as string) as dynamic);
+                return Task.FromResult<dynamic>(state.InputParams[paramKey] as string);
             }
 
             // A missing key gives an empty string instead of an error.
-            return Task.FromResult("" as dynamic);
+            return Task.FromResult<dynamic>("");
         }
     }
 }

@@ -25,7 +25,7 @@ namespace BrivaNix.CoreBlocks
                 throw new EngineException($"Variable '{variableName}' is being used before it is set", Data.Id);
             }
 
-            return Task.FromResult(variableValue as dynamic);
+            return Task.FromResult<dynamic>(variableValue);
         }
     }
 }

@@ -52,7 +52,7 @@ namespace BrivaNix.CoreBlocks
 
                     // Only an actual bool true counts; any other value, such as 1 or "true", is
                     // treated as false.
-                    if ((compared is bool) && compared == true && IfDoBlocks != null)
+                    if ((compared is bool) && (bool)compared == true && IfDoBlocks != null)
                     {
                         await BlockRunner.RunAsync(IfDoBlocks[i], state);
                         isElse = false;

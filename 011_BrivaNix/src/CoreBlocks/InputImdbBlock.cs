@@ -9,7 +9,7 @@ namespace BrivaNix.CoreBlocks
         /// </summary>
         public Task<dynamic> GetValueAsync(ExecutionState state)
         {
-            return Task.FromResult(state.GetIMDBProvider(Data.Id) as dynamic);
+            return Task.FromResult<dynamic>(state.GetIMDBProvider(Data.Id));
         }
     }
 }

@@ -11,7 +11,7 @@ namespace BrivaNix.CoreBlocks
         /// </summary>
         public Task<dynamic> GetValueAsync(ExecutionState state)
         {
-            return Task.FromResult(new IMDBContainer(new LorsarixImdbManager()) as dynamic);
+            return Task.FromResult<dynamic>(new IMDBContainer(new LorsarixImdbManager()));
         }
     }
 }

@@ -14,7 +14,7 @@ namespace BrivaNix.CoreBlocks
 
             if (success)
             {
-                return Task.FromResult(result as dynamic);
+                return Task.FromResult<dynamic>(result);
             }
 
             // This error carries no block id, so the result cannot point at the failing block.

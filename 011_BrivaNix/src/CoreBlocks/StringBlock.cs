@@ -9,7 +9,7 @@ namespace BrivaNix.CoreBlocks
         /// </summary>
         public Task<dynamic> GetValueAsync(ExecutionState state)
         {
-            return Task.FromResult(Data.GetInputField("TEXT") as dynamic);
+            return Task.FromResult<dynamic>(Data.GetInputField("TEXT"));
         }
     }
 }
