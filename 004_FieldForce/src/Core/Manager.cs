@@ -1,18 +1,10 @@
-using FieldForce.ComponentModel;
-using FieldForce.Conversation;
 using FieldForce.Core;
 using FieldForce.Model;
-using FieldForce.Model.Readers;
-using FieldForce.Model.Search;
 using FieldForce.Model.Transfers;
-using FieldForce.Resources;
 using FieldForce.ViewModels;
-using FormsService.Rest.Connector.Standard;
+using FormsService.Rest.Connector;
 using FormsService.Rest.Model;
 using Newtonsoft.Json;
-using PasswordGenerator;
-using Syncfusion.Licensing;
-using Syncfusion.XlsIO;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
@@ -25,7 +17,6 @@ using System.Security.Cryptography.X509Certificates;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Xml.Linq;
-using Xamarin.CommunityToolkit.Helpers;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using Xamarin.Essentials;
@@ -58,7 +49,7 @@ namespace FieldForce.Core
 				parameters = new Dictionary<string, string>();
 				break;
 			}
-			var messageHeaders = await Client.MessageListAsync(parameters);
+			var messageHeaders = await Client.MessageSearchAsync(parameters);
 			
 			// Only messages that came from the server are compared, so locally created messages
 			// are never treated as removed by the server.

@@ -1,5 +1,4 @@
 using System;
-using PasswordGenerator;
 
 namespace FieldForce.Core
 {

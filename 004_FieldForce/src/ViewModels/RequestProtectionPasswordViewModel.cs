@@ -3,7 +3,6 @@ using System.Windows.Input;
 using System.Threading.Tasks;
 using FieldForce.Core;
 using SkiaSharp;
-using ZXing.Mobile;
 
 namespace FieldForce.ViewModels
 {

@@ -3,8 +3,6 @@ using Xamarin.Forms.Xaml;
 
 
 using BrivaNix.Blockly;
-using FieldForce.MSTeams;
-using FieldForce.Shared;
 
 namespace FieldForce.Views
 {

@@ -10,11 +10,12 @@ using Xamarin.Forms.PlatformConfiguration.iOSSpecific;
 
 namespace FieldForce.Views
 {
+    using Binding = Xamarin.Forms.Binding;
     public partial class Login : ViewBase
     {
         public Login()
         {
-
+            SetBinding(BindingContextProperty, new Binding(nameof(ViewModelLocator.Login), source: Application.Current.Resources[nameof(ViewModelLocator)]));
             InitializeComponent();
         }
     }

@@ -4,6 +4,7 @@ using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
 using FieldForce.ViewModels;
+using FieldForce.XamlControls;
 
 namespace FieldForce.Views
 {

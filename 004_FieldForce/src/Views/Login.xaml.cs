@@ -6,6 +6,7 @@ using Xamarin.Forms;
 
 namespace FieldForce.Views
 {
+    using Binding = Xamarin.Forms.Binding;
     public partial class Login : ViewBase
     {
         private Entry PasswordEntry;
@@ -50,7 +51,8 @@ namespace FieldForce.Views
                         CreateField(clientIdEntry, nameof(LoginViewModel.ClientId)),
                         CreateField(usernameEntry, nameof(LoginViewModel.Username)),
                         CreateField(PasswordEntry, nameof(LoginViewModel.Password)),
-                        RequestResetPasswordEntry
+                        RequestResetPasswordEntry,
+                        BuildResetViews()
                     }
                 }
             };

@@ -8,8 +8,6 @@ namespace FieldForce.Views
 	/// <summary>
 	/// View displaying all messages.
 	/// </summary>
-	[XamlCompilation(XamlCompilationOptions.Compile)]
-	[FieldForce.Annotations.Resx(BaseName = nameof(Core.Resx))]
 	public partial class MessageManager : ViewBase
 	{
 		/// <summary>
@@ -25,5 +23,10 @@ namespace FieldForce.Views
 			if (bindable is MessageManager setting)
 				setting.RefreshView();
 		}
+
+		/// <summary>
+		/// Builds the page again, so it takes up the changed settings.
+		/// </summary>
+		void RefreshView() => InitializeComponent();
 	}
 }

@@ -2,6 +2,7 @@ using FieldForce.ViewModels;
 using Xamarin.Forms;
 namespace FieldForce.Views
 {
+	using Binding = Xamarin.Forms.Binding;
 	public partial class MessageManager
 	{
 		/// <summary>

@@ -3,6 +3,7 @@ using Xamarin.Forms;
 
 namespace FieldForce.Views
 {
+    using Binding = Xamarin.Forms.Binding;
     public partial class MessageManager : ViewBase
     {
         /// <summary>
@@ -38,5 +39,16 @@ namespace FieldForce.Views
             stackLayout.Children.Add(stackContentButton);
             return stackLayout;
         }
+
+        /// <summary>
+        /// The rows of the scrolling list (platforms other than iOS and Android).
+        /// </summary>
+        private static object LoadRootItemTemplate() => LoadMessageLayoutTemplate();
+
+        /// <summary>
+        /// The rows of the CollectionView (iOS and Android); the same button as the scrolling list,
+        /// as the canvas-drawn row of CreateMessageTemplate needs renderers that are not here.
+        /// </summary>
+        private static object LoadCollectionItemTemplate() => LoadMessageLayoutTemplate();
     }
 }

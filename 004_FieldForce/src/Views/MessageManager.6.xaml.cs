@@ -8,11 +8,6 @@ namespace FieldForce.Views
 {
     public partial class MessageManager : ViewBase
     {
-        public MessageManager()
-        {
-            InitializeComponent();
-        }
-
         public void CreatePage(TheLayout theLayout)
         {
             // The cast throws if originalLayout is not a Model.Header.Layout.

@@ -2,10 +2,8 @@ using System.Collections.Generic;
 using FieldForce.Converters;
 using FieldForce.Core;
 using FieldForce.Effects;
-using FieldForce.Model;
 using FieldForce.ViewModels;
 using FieldForce.XamlControls;
-using Xamarin.CommunityToolkit.ObjectModel;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
@@ -14,6 +12,7 @@ using Xamarin.Forms.PlatformConfiguration.AndroidSpecific;
 
 namespace FieldForce.Views
 {
+    using Binding = Xamarin.Forms.Binding;
     [XamlCompilationAttribute(XamlCompilationOptions.Compile)]
     public partial class MessageManager : ViewBase
     {

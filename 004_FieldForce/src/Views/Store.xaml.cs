@@ -3,8 +3,6 @@ using Xamarin.Forms.Xaml;
 
 namespace FieldForce.Views
 {
-	[XamlFilePath("Views\\Store.xaml")]
-
 	public partial class Store : ViewBase
 	{
 		public Store()

@@ -7,6 +7,7 @@ using Xamarin.Forms.Xaml;
 
 namespace FieldForce.XamlControls
 {
+    using Binding = Xamarin.Forms.Binding;
     public partial class Chrome : ContentView
     {
 		#region Bindings

@@ -13,6 +13,7 @@ namespace FieldForce.XamlControls
         public Chrome()
         {
             InitializeComponent();
+            BindInfo();
 
             // XAML bindings inside LayoutRoot resolve against this control's own properties. The
             // page's BindingContext is handed to the slot views separately below.

@@ -7,6 +7,7 @@ using FieldForce.Model;
 
 namespace FieldForce.XamlControls
 {
+    using Binding = Xamarin.Forms.Binding;
     /// <summary>
     /// Icon button without a badge. The size and icon layout match ShapeBadgeButton.
     /// </summary>

@@ -1,8 +1,6 @@
 using FieldForce.Binding;
 using FieldForce.Core;
-using FieldForce.Messages;
 using FieldForce.Model;
-using FieldForce.Model.Messages;
 using System;
 using System.ComponentModel;
 using System.Linq.Expressions;

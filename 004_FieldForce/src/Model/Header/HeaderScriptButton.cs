@@ -2,7 +2,6 @@ using FieldForce.Binding;
 using FieldForce.Controls;
 using FieldForce.Core;
 using FieldForce.MessageProcessors;
-using FieldForce.Messages;
 using FieldForce.Model;
 using FieldForce.Validation;
 using System;

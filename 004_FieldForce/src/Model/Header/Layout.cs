@@ -1,5 +1,4 @@
 using FieldForce.Core;
-using FieldForce.Model.Validation;
 using FieldForce.ViewModels;
 using System;
 using System.ComponentModel;

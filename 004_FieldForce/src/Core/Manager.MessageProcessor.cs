@@ -1,0 +1,31 @@
+using System;
+using System.Collections.Generic;
+using System.Threading.Tasks;
+
+namespace FieldForce.Core
+{
+	public partial class Manager
+	{
+		#region Message Processor
+
+		/// <summary>
+		/// Opens a job ("Action" Open, "Id") or a form ("Action" Create or Settings, "Form",
+		/// "ConfigurationPackage"). While the job's package is not on this device, shows that it is
+		/// awaited and fetches it. The message processor page needs the form engine, not built yet.
+		/// </summary>
+		public async Task LoadMessageProcessorAsync(Dictionary<string, string> parameters)
+		{
+			var package = parameters.TryGetValue("ConfigurationPackage")
+				?? (Guid.TryParse(parameters.TryGetValue("Id"), out var id) ? LoadMessage(id)?.ConfigurationPackage : null);
+			if (package != null && ResolveConfigurationPackageVersion(package) == null)
+			{
+				DownloadConfigurationPackage(package);
+				await NavigateAsync(new Views.PendingConfigurationPackage(), new Dictionary<string, string> { { "ConfigurationPackage", package } });
+				return;
+			}
+			throw new NotSupportedException("The message processor page needs the form engine");
+		}
+
+		#endregion
+	}
+}

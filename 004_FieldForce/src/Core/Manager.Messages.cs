@@ -1,0 +1,118 @@
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Linq;
+using System.Threading.Tasks;
+using FieldForce.Model;
+using FieldForce.Model.Transfers;
+using FieldForce.ViewModels;
+using Message = FieldForce.Model.Message;
+
+namespace FieldForce.Core
+{
+	public partial class Manager
+	{
+		#region Messages
+
+		ObservableCollection<Message> _messages;
+
+		/// <summary>
+		/// The jobs on this device, from Message\{id}\Data.json.
+		/// </summary>
+		public ObservableCollection<Message> Messages => _messages ?? (_messages = new ObservableCollection<Message>(
+			ListFolders("Message").Select(folder => Read<Message>($@"Message\{folder}\Data.json")).Where(m => m != null)));
+
+		/// <summary>
+		/// The stored message, or null when there is none.
+		/// </summary>
+		public Message LoadMessage(Guid id)
+		{
+			return Read<Message>($@"Message\{id}\Data.json");
+		}
+
+		public void SaveMessage(Message message)
+		{
+			Write($@"Message\{message.Id}\Data.json", message);
+			lock (Messages)
+			{
+				var index = Messages.IndexOf(Messages.FirstOrDefault(m => m.Id == message.Id));
+				if (index < 0)
+				{
+					Messages.Add(message);
+				}
+				else
+				{
+					Messages[index] = message;
+				}
+			}
+		}
+
+		public void DeleteMessage(Guid id)
+		{
+			ClearFolder($@"Message\{id}");
+			lock (Messages)
+			{
+				foreach (var message in Messages.Where(m => m.Id == id).ToArray())
+				{
+					Messages.Remove(message);
+				}
+			}
+		}
+
+		/// <summary>
+		/// Records that the message is done with, so the next sync deletes it on the server.
+		/// </summary>
+		void SendMessageDeletion(Guid messageId, bool isSystem)
+		{
+			Write($@"Complete\{DateTime.UtcNow.Ticks}-{messageId}-Complete.json", new MessageProcessed { Id = messageId, IsSystem = isSystem });
+		}
+
+		/// <summary>
+		/// Merges a system message's values into its job without closing it: into the stored copy,
+		/// and into the open copy when the job is on show.
+		/// </summary>
+		async Task ProcessSystemMessageMergeAsync(FormsService.Rest.Model.Message systemMessage)
+		{
+			Log($"Merging System Message {systemMessage.Id} into message {systemMessage.ThreadId}");
+			var message = LoadMessage(systemMessage.ThreadId);
+			if (message == null)
+			{
+				Log("Message can not be found, SystemMessage discarded");
+				return;
+			}
+			var open = (FetchCurrentViewModel() as MessageProcessorViewModel)?.Message;
+			foreach (var entry in systemMessage.Imdb)
+			{
+				message.Imdb[entry.Key] = entry.Value;
+				if (open?.Id == message.Id)
+				{
+					await BeginInvokeOnMainThreadAsync(() => open.Imdb[entry.Key] = entry.Value);
+				}
+			}
+			SaveMessage(message);
+		}
+
+		/// <summary>
+		/// Keeps the download in Downloads\ until its files are fetched.
+		/// </summary>
+		void QueueDownload(Download download)
+		{
+			Write($@"Downloads\{download.Ticks}-{download.Id}.json", download);
+		}
+
+		/// <summary>
+		/// True while an upload waits in Uploads\; receiving then would overwrite what it sends.
+		/// </summary>
+		bool PendingBlockingUploads => ListFolders("Uploads").Any();
+
+		/// <summary>
+		/// Shows the messages: the web page of the configured package, or the list.
+		/// </summary>
+		public async Task LoadMessageManagerAsync(bool triggerSync)
+		{
+			await LoadRootAsync(new Views.MessageManager());
+		}
+
+		#endregion
+	}
+}

@@ -1,0 +1,60 @@
+using System;
+using System.Windows.Input;
+
+namespace FieldForce.Core
+{
+    /// <summary>
+    /// Always executable; runs its action with the command parameter ignored.
+    /// </summary>
+    public class RelayCommand : ICommand
+    {
+        readonly Action _command;
+
+        public RelayCommand(Action command)
+        {
+            _command = command;
+        }
+
+        public event EventHandler CanExecuteChanged
+        {
+            add { }
+            remove { }
+        }
+
+        public bool CanExecute(object parameter)
+        {
+            return true;
+        }
+
+        public void Execute(object parameter)
+        {
+            _command();
+        }
+    }
+
+    public class RelayCommand<T> : ICommand
+    {
+        readonly Action<T> _command;
+
+        public RelayCommand(Action<T> command)
+        {
+            _command = command;
+        }
+
+        public event EventHandler CanExecuteChanged
+        {
+            add { }
+            remove { }
+        }
+
+        public bool CanExecute(object parameter)
+        {
+            return true;
+        }
+
+        public void Execute(object parameter)
+        {
+            _command((T)parameter);
+        }
+    }
+}

@@ -1,0 +1,11 @@
+namespace FieldForce.Model
+{
+    public enum HorizontalAlignment
+    {
+        Left,
+        Center,
+        Centre = Center,
+        Right,
+        Stretch
+    }
+}

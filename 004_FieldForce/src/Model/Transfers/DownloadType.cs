@@ -1,0 +1,8 @@
+namespace FieldForce.Model.Transfers
+{
+    public enum DownloadType
+    {
+        Message,
+        ConfigurationPackage
+    }
+}

@@ -1,0 +1,11 @@
+namespace FieldForce.Model
+{
+    public enum VerticalAlignment
+    {
+        Top,
+        Center,
+        Centre = Center,
+        Bottom,
+        Stretch
+    }
+}
