@@ -20,8 +20,17 @@ namespace FieldForce.Core
 		/// <summary>
 		/// The FormsService server's address, a setting the host passes to the app.
 		/// </summary>
-		public string ServerAddress { get; set; }
+		public string ServerAddress
+		{
+			get => _serverAddress;
+			set
+			{
+				_serverAddress = value;
+				_client = null;
+			}
+		}
 
+		string _serverAddress;
 		Client _client;
 
 		public Client Client => _client ?? (_client = new Client(ServerAddress));

@@ -4,7 +4,7 @@ namespace FieldForce.Templates.CollectionViewControls {
     /// <summary>
     /// Interaction logic for BarcodeScannerButton.xaml
     /// </summary>
-    [global::FieldForce.Core.Expose(typeof(global::Xamarin.Forms.ResourceDictionary), "CVBarcodeScannerButton", isCollectionViewTemplate: true)]
+    [global::FieldForce.Core.Expose(typeof(global::Xamarin.Forms.ResourceDictionary), "CVBarcodeScannerButton", true)]
     [global::Xamarin.Forms.Xaml.XamlCompilationAttribute(global::Xamarin.Forms.Xaml.XamlCompilationOptions.Compile)]
     public partial class BarcodeScannerButton : global::Xamarin.Forms.ResourceDictionary {
         

@@ -4,7 +4,7 @@ using Xamarin.Forms.Xaml;
 
 namespace FieldForce.Templates.CollectionViewControls
 {
-    [Expose(typeof(ResourceDictionary), "CVDataQuery", exposeSubclasses: true)]
+    [Expose(typeof(ResourceDictionary), "CVDataQuery", true)]
     public partial class DataQuery : Xamarin.Forms.ResourceDictionary
     {
         public DataQuery() {

@@ -3,7 +3,7 @@ using Xamarin.Forms.Xaml;
 // ReSharper disable InconsistentNaming
 // ReSharper disable UnusedType.Global
 namespace FieldForce.Templates.CollectionViewEFolderActions {
-    using Exposed = Core.Expose;
+    using Exposed = Core.ExposeAttribute;
 
     [Exposed(typeof(ResourceDictionary), "CVWebServerAction", true)]
     public partial class WebServerAction : Xamarin.Forms.ResourceDictionary {

@@ -2,7 +2,7 @@ namespace ObvaTor.Templates.Controls {
     using Xamarin.Forms;
     
     
-    [global::ObvaTor.Core.ExposeAttribute(typeof(Xamarin.Forms.ResourceDictionary), true)]
+    [global::FieldForce.Core.ExposeAttribute(typeof(Xamarin.Forms.ResourceDictionary), true)]
     public partial class CheckBox : Xamarin.Forms.ResourceDictionary {
         
         public CheckBox() {
