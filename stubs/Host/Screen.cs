@@ -253,7 +253,7 @@ namespace FieldForce.Host
 		/// </summary>
 		static string LineText(Element element)
 		{
-			var text = string.Join(" ", Texts(element).Where(t => !string.IsNullOrWhiteSpace(t)));
+			var text = string.Join(" ", Texts(element).Where(t => !string.IsNullOrWhiteSpace(t)).Distinct());
 			return text.Length > 0 ? text : element.StyleId ?? element.AutomationId;
 		}
 

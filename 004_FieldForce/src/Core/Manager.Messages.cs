@@ -106,11 +106,15 @@ namespace FieldForce.Core
 		bool PendingBlockingUploads => ListFolders("Uploads").Any();
 
 		/// <summary>
-		/// Shows the messages: the web page of the configured package, or the list.
+		/// Shows the list of messages, then receives new ones when triggerSync is set.
 		/// </summary>
 		public async Task LoadMessageManagerAsync(bool triggerSync)
 		{
 			await LoadRootAsync(new Views.MessageManager());
+			if (triggerSync)
+			{
+				TriggerSync();
+			}
 		}
 
 		#endregion
