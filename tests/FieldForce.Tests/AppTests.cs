@@ -84,7 +84,7 @@ namespace FieldForce.Tests
             foreach (var line in lines)
             {
                 HostPlatform.Post(() => Screen.Execute(line));
-                HostPlatform.RunUntil(() => false, 300);
+                HostPlatform.RunUntil(() => false, 500);
             }
         }
 
