@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using System.Threading.Tasks;
 using FieldForce.Core;
 using FieldForce.Helpers;
@@ -39,12 +37,7 @@ namespace FieldForce.Tests
 
         public AppTests()
         {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            var port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            server.Start(port);
-            address = $"http://127.0.0.1:{port}/";
+            address = ClientTests.StartOnFreePort(server);
             if (Directory.Exists(Path.Combine(Root, "Data")))
             {
                 Directory.Delete(Path.Combine(Root, "Data"), true);

@@ -21,12 +21,20 @@ namespace FieldForce.Tests
 
         public ClientTests()
         {
+            client = new Client(StartOnFreePort(server));
+        }
+
+        /// <summary>
+        /// Starts the server on a loopback port that is free; gives its address.
+        /// </summary>
+        internal static string StartOnFreePort(FormsServiceServer server)
+        {
             var probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();
             var port = ((IPEndPoint)probe.LocalEndpoint).Port;
             probe.Stop();
             server.Start(port);
-            client = new Client($"http://127.0.0.1:{port}/");
+            return $"http://127.0.0.1:{port}/";
         }
 
         public void Dispose() => server.Stop();

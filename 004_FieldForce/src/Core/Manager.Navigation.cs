@@ -30,11 +30,7 @@ namespace FieldForce.Core
 		async Task LoadRootAsync(Page page, Dictionary<string, string> parameters = null)
 		{
 			var leaving = NavigationPage?.Navigation.NavigationStack.ToArray() ?? new Page[0];
-			await BeginInvokeOnMainThreadAsync(() =>
-			{
-				Xamarin.Forms.NavigationPage.SetHasNavigationBar(page, false);
-				Application.Current.MainPage = new NavigationPage(page);
-			});
+			await BeginInvokeOnMainThreadAsync(() => Application.Current.MainPage = Root(page));
 			foreach (var left in leaving.Reverse())
 			{
 				(left.BindingContext as ViewModelBase)?.OnNavigatedAway(true);
@@ -55,6 +51,15 @@ namespace FieldForce.Core
 			});
 			(covered?.BindingContext as ViewModelBase)?.OnNavigatedAway(false);
 			await NavigatedToAsync(page, parameters);
+		}
+
+		/// <summary>
+		/// A navigation stack holding only page; the pages draw their own chrome, not its bar.
+		/// </summary>
+		static NavigationPage Root(Page page)
+		{
+			Xamarin.Forms.NavigationPage.SetHasNavigationBar(page, false);
+			return new NavigationPage(page);
 		}
 
 		async Task NavigatedToAsync(Page page, Dictionary<string, string> parameters)

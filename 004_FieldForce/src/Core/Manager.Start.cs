@@ -37,8 +37,7 @@ namespace FieldForce.Core
 			}
 			Branding = LoadBranding();
 			var splash = new FastSplash();
-			Xamarin.Forms.NavigationPage.SetHasNavigationBar(splash, false);
-			Application.Current.MainPage = new Xamarin.Forms.NavigationPage(splash);
+			Application.Current.MainPage = Root(splash);
 			_ = NavigatedToAsync(splash, null);
 		}
 
@@ -98,7 +97,7 @@ namespace FieldForce.Core
 
 			await InitialiseUserAsync();
 			var credentials = ProtocolArgs.Instance?.Imdb ?? IntentArgs.Instance?.Imdb;
-			if (credentials != null && credentials.ContainsKey("ClientId") && credentials.ContainsKey("Username") && credentials.ContainsKey("Password"))
+			if (HasCredentials(credentials))
 			{
 				ProtocolArgs.Instance = null;
 				IntentArgs.Instance = null;
@@ -131,6 +130,11 @@ namespace FieldForce.Core
 			await LoadRootAsync(new SafeMode());
 		}
 
+		static bool HasCredentials(Dictionary<string, string> imdb)
+		{
+			return imdb != null && imdb.ContainsKey("ClientId") && imdb.ContainsKey("Username") && imdb.ContainsKey("Password");
+		}
+
 		/// <summary>
 		/// A link that arrives while the app runs: one carrying credentials logs in with them.
 		/// </summary>
@@ -138,7 +142,7 @@ namespace FieldForce.Core
 		{
 			var imdb = ProtocolArgs.Instance?.Imdb;
 			Log($"Protocol {ProtocolArgs.Instance?.Action}");
-			if (imdb != null && imdb.ContainsKey("ClientId") && imdb.ContainsKey("Username") && imdb.ContainsKey("Password"))
+			if (HasCredentials(imdb))
 			{
 				await LoadInitialNavigationAsync();
 			}
@@ -150,7 +154,7 @@ namespace FieldForce.Core
 		public void ProcessIntentArgs()
 		{
 			var imdb = IntentArgs.Instance?.Imdb;
-			if (imdb != null && imdb.ContainsKey("ClientId") && imdb.ContainsKey("Username") && imdb.ContainsKey("Password"))
+			if (HasCredentials(imdb))
 			{
 				_ = BeginInvokeOnMainThreadAsync(LoadInitialNavigationAsync);
 			}

@@ -6,32 +6,16 @@ namespace FieldForce.Core
     /// <summary>
     /// Always executable; runs its action with the command parameter ignored.
     /// </summary>
-    public class RelayCommand : ICommand
+    public class RelayCommand : RelayCommand<object>
     {
-        readonly Action _command;
-
-        public RelayCommand(Action command)
+        public RelayCommand(Action command) : base(parameter => command())
         {
-            _command = command;
-        }
-
-        public event EventHandler CanExecuteChanged
-        {
-            add { }
-            remove { }
-        }
-
-        public bool CanExecute(object parameter)
-        {
-            return true;
-        }
-
-        public void Execute(object parameter)
-        {
-            _command();
         }
     }
 
+    /// <summary>
+    /// Always executable; runs its action with the command parameter.
+    /// </summary>
     public class RelayCommand<T> : ICommand
     {
         readonly Action<T> _command;
