@@ -55,6 +55,10 @@ namespace FormsService.Rest.Server
             this.dataFolder = dataFolder;
             accounts = Read<Account[]>(File.ReadAllText(Path.Combine(dataFolder, "users.json")));
             messages = Directory.GetFiles(Path.Combine(dataFolder, "messages"), "*.json").Select(f => Read<Message>(File.ReadAllText(f))).ToDictionary(m => m.Id);
+            foreach (var file in Directory.GetFiles(Path.Combine(dataFolder, "files")))
+            {
+                files[Path.GetFileName(file)] = File.ReadAllBytes(file);
+            }
             foreach (var folder in Directory.GetDirectories(Path.Combine(dataFolder, "packages")))
             {
                 var package = Read<ConfigurationPackage>(File.ReadAllText(Path.Combine(folder, "package.json")));

@@ -21,7 +21,7 @@ namespace FieldForce.Tests
     /// The app as the host runs it, against the FormsService stand-in; one App and Manager per process.
     /// </summary>
     [Collection("App")]
-    public class AppTests : IDisposable
+    public partial class AppTests : IDisposable
     {
         static readonly string Root = Path.Combine(Path.GetTempPath(), "fieldforce-tests-" + Guid.NewGuid());
         const string InvalidCredentials = "The client id, user name or password is not correct.";
@@ -46,7 +46,11 @@ namespace FieldForce.Tests
             IntentArgs.Instance = null;
         }
 
-        public void Dispose() => server.Stop();
+        public void Dispose()
+        {
+            HostPlatform.RunUntil(() => !Manager.SyncProcessor.IsBusy, 20000);
+            server.Stop();
+        }
 
         static Manager Manager => Container.Resolve<Manager>();
 

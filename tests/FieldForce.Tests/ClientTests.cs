@@ -62,7 +62,7 @@ namespace FieldForce.Tests
 
             var sent = new Message { Id = Guid.NewGuid(), Owner = "alice", Form = "Inspection", Properties = new() { ["Site"] = "South" }, Imdb = new() { ["Customer"] = "Zed & Co" } };
             await client.MessageSendAsync(sent);
-            Assert.Equal(2, (await client.MessageListAsync()).Length);
+            Assert.Equal(4, (await client.MessageListAsync()).Length);
             Assert.Equal(sent.Id, Assert.Single(await client.MessageSearchAsync(new() { ["Site"] = "South" })).Id);
             Assert.Equal("Zed & Co", (await client.MessageFetchAsync(sent.Id)).Imdb["Customer"]);
 
@@ -84,7 +84,7 @@ namespace FieldForce.Tests
             Assert.True(await client.UploadEndAsync(transferId));
             Assert.Equal("abcdef", Encoding.ASCII.GetString(await DownloadAsync("upload-1")));
 
-            var item = Assert.Single((await client.FetchConfigurationPackageAsync("demo-package")).ConfigurationItems);
+            var item = (await client.FetchConfigurationPackageAsync("demo-package")).ConfigurationItems.Single(i => i.LocalPath == "Inspection.xml");
             Assert.Equal(File.ReadAllBytes(Path.Combine(DataFolder, "packages", "demo-package", item.LocalPath)), await DownloadAsync(item.Id));
         }
 

@@ -4,6 +4,8 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Xml.Linq;
+using System.Xml.XPath;
+using FieldForce.Model;
 using ConfigurationPackage = FieldForce.Model.ConfigurationPackage;
 using ConfigurationPackageFile = FieldForce.Model.ConfigurationPackageFile;
 
@@ -13,13 +15,19 @@ namespace FieldForce.Core
 	{
 		#region Configuration Packages
 
-		ObservableCollection<ConfigurationPackage> _configurationPackages;
-
 		/// <summary>
 		/// The packages on this device, from Configuration\{id}\ConfigurationPackage.json.
 		/// </summary>
-		public ObservableCollection<ConfigurationPackage> ConfigurationPackages => _configurationPackages ?? (_configurationPackages = new ObservableCollection<ConfigurationPackage>(
-			ListFolders("Configuration").Select(folder => Read<ConfigurationPackage>($@"Configuration\{folder}\ConfigurationPackage.json")).Where(p => p != null)));
+		public ObservableCollection<ConfigurationPackage> ConfigurationPackages { get; } = new ObservableCollection<ConfigurationPackage>();
+
+		void InitialiseConfigurationPackages()
+		{
+			ConfigurationPackages.Clear();
+			foreach (var package in ListFolders("Configuration").Select(folder => Read<ConfigurationPackage>($@"Configuration\{folder}\ConfigurationPackage.json")).Where(p => p != null))
+			{
+				ConfigurationPackages.Add(package);
+			}
+		}
 
 		Dictionary<string, XElement> ConfigurationCache { get; } = new Dictionary<string, XElement>();
 
@@ -40,7 +48,7 @@ namespace FieldForce.Core
 		{
 			lock (_packageDownloads)
 			{
-				if (id == null || ResolveConfigurationPackageVersion(id) != null || _packageDownloads.TryGetValue(id, out var running) && !running.IsFaulted)
+				if (id == null || ResolveConfigurationPackageVersion(id) != null || _packageDownloads.TryGetValue(id, out var running) && !running.IsCompleted)
 				{
 					return;
 				}
@@ -76,18 +84,12 @@ namespace FieldForce.Core
 		async Task FetchConfigurationPackageAsync(string id)
 		{
 			Log($"Downloading configuration package {id}");
+			await EnsureSessionAsync();
 			var package = await Client.FetchConfigurationPackageAsync(id);
 			var items = package.ConfigurationItems ?? new FormsService.Rest.Model.BinaryFile[0];
 			foreach (var item in items.Where(i => !CheckConfigurationStore(i.Checksum, i.Size)))
 			{
-				var transfer = await Client.DownloadBeginAsync(item.Id);
-				var data = new List<byte>();
-				for (var block = 0; block < transfer.BlockCount; block++)
-				{
-					data.AddRange(await Client.DownloadAsync(transfer.Id, block));
-				}
-				await Client.DownloadEndAsync(transfer.Id);
-				TryAddToConfigurationStore(data.ToArray(), item.Checksum);
+				TryAddToConfigurationStore(await DownloadFileAsync(item.Id), item.Checksum);
 			}
 			var local = new ConfigurationPackage
 			{
@@ -97,6 +99,34 @@ namespace FieldForce.Core
 			Write($@"Configuration\{id}\ConfigurationPackage.json", local);
 			await BeginInvokeOnMainThreadAsync(() => ConfigurationPackages.Add(local));
 			Log($"Downloaded configuration package {id}");
+		}
+
+		/// <summary>
+		/// The form {formId}.xml of the package. A form that holds a Master and Client templates
+		/// gives the form of the template for clientTemplate (Master's when no client matches).
+		/// </summary>
+		public XElement LoadForm(string configurationPackage, string formId, string clientTemplate)
+		{
+			var form = LoadConfigurationXElement(configurationPackage, formId + ".xml");
+			if (form?.Element("Master") == null)
+			{
+				return form;
+			}
+			return LoadConfigurationXElement(configurationPackage, FormDefinition.GetConfigurationById(form, clientTemplate).Template + ".xml");
+		}
+
+		/// <summary>
+		/// The texts the XPath expression selects from element: each node's value, or the one
+		/// value it computes.
+		/// </summary>
+		public string[] XPathEvaluate(XElement element, string expression)
+		{
+			var result = element.XPathEvaluate(expression);
+			if (result is IEnumerable<object> nodes)
+			{
+				return nodes.Select(n => n is XElement e ? e.Value : n is XAttribute a ? a.Value : n.ToString()).ToArray();
+			}
+			return new[] { Convert.ToString(result, System.Globalization.CultureInfo.InvariantCulture) };
 		}
 
 		#endregion

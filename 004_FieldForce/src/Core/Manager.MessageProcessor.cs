@@ -11,7 +11,7 @@ namespace FieldForce.Core
 		/// <summary>
 		/// Opens a job ("Action" Open, "Id") or a form ("Action" Create or Settings, "Form",
 		/// "ConfigurationPackage"). While the job's package is not on this device, shows that it is
-		/// awaited and fetches it. The message processor page needs the form engine, not built yet.
+		/// awaited and fetches it.
 		/// </summary>
 		public async Task LoadMessageProcessorAsync(Dictionary<string, string> parameters)
 		{
@@ -23,7 +23,7 @@ namespace FieldForce.Core
 				await NavigateAsync(new Views.PendingConfigurationPackage(), new Dictionary<string, string> { { "ConfigurationPackage", package } });
 				return;
 			}
-			throw new NotSupportedException("The message processor page needs the form engine");
+			await NavigateAsync(new Views.MessageProcessor(), parameters);
 		}
 
 		#endregion

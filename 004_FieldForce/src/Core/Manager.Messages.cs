@@ -14,13 +14,19 @@ namespace FieldForce.Core
 	{
 		#region Messages
 
-		ObservableCollection<Message> _messages;
-
 		/// <summary>
 		/// The jobs on this device, from Message\{id}\Data.json.
 		/// </summary>
-		public ObservableCollection<Message> Messages => _messages ?? (_messages = new ObservableCollection<Message>(
-			ListFolders("Message").Select(folder => Read<Message>($@"Message\{folder}\Data.json")).Where(m => m != null)));
+		public ObservableCollection<Message> Messages { get; } = new ObservableCollection<Message>();
+
+		void InitialiseMessages()
+		{
+			Messages.Clear();
+			foreach (var message in ListFolders("Message").Select(folder => Read<Message>($@"Message\{folder}\Data.json")).Where(m => m != null))
+			{
+				Messages.Add(message);
+			}
+		}
 
 		/// <summary>
 		/// The stored message, or null when there is none.
@@ -89,6 +95,27 @@ namespace FieldForce.Core
 					await BeginInvokeOnMainThreadAsync(() => open.Imdb[entry.Key] = entry.Value);
 				}
 			}
+			SaveMessage(message);
+		}
+
+		/// <summary>
+		/// Makes a new job on this device from the form template of the package.
+		/// </summary>
+		public void GenerateFromTemplate(string template, string version, bool isLocalOnly)
+		{
+			var id = Guid.NewGuid();
+			var message = new Message
+			{
+				Id = id,
+				ThreadId = id,
+				Form = template,
+				ConfigurationPackage = ResolveConfigurationPackageVersion(version, version),
+				Owner = User?.Username,
+				Sender = User?.Username,
+				MessageSource = MessageSource.Local,
+				IsLocalOnly = isLocalOnly
+			};
+			message.SetProperties();
 			SaveMessage(message);
 		}
 

@@ -15,8 +15,6 @@ namespace FieldForce.Core
 	{
 		#region Safe Mode
 
-		const int ArchiveBlockSize = 65536;
-
 		/// <summary>
 		/// True when the app has no reset protection, or the user typed its current password; false
 		/// when the prompt was left or the password is wrong.
@@ -100,22 +98,10 @@ namespace FieldForce.Core
 		{
 			var name = CreateArchive();
 			var data = File.ReadAllBytes(MapPath($@"Archive\{name}"));
-			var blockCount = (data.Length + ArchiveBlockSize - 1) / ArchiveBlockSize;
+			var blockCount = (data.Length + BlockSize - 1) / BlockSize;
+			await EnsureSessionAsync();
 			var transferId = await Client.UploadBeginAsync(name, blockCount);
-			var missing = Enumerable.Range(0, blockCount).ToArray();
-			for (var attempt = 0; attempt < 3 && missing.Length > 0; attempt++)
-			{
-				foreach (var block in missing)
-				{
-					var bytes = data.Skip(block * ArchiveBlockSize).Take(ArchiveBlockSize).ToArray();
-					await Client.UploadAsync(transferId, block, Md5.GetHashString(bytes), bytes);
-				}
-				missing = await Client.UploadCheckMissingAsync(transferId);
-			}
-			if (!await Client.UploadEndAsync(transferId))
-			{
-				throw new InvalidOperationException($"The server did not take archive {name}");
-			}
+			await UploadBlocksAsync(transferId, data, Enumerable.Range(0, blockCount).ToArray(), $"archive {name}");
 			Log($"Uploaded archive {name}");
 			return name;
 		}

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Reflection;
-using System.Security.Cryptography;
-using System.Text;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using System.Xml.Linq;
@@ -79,8 +77,9 @@ namespace FieldForce.Core
 		}
 
 		/// <summary>
-		/// Logs in at the server and keeps the user, with a hash of the password for offline login.
-		/// A wrong password throws UnauthorisedException.
+		/// Logs in at the server and keeps the user with the password (User.json is encrypted), for
+		/// offline login and for a new session after a restart. A wrong password throws
+		/// UnauthorisedException.
 		/// </summary>
 		public async Task LoginAsync(string clientId, string username, string password, Dictionary<string, string> parameters)
 		{
@@ -92,7 +91,7 @@ namespace FieldForce.Core
 				Id = user.Id,
 				Username = user.Username ?? username,
 				Name = user.Name,
-				Password = HashPassword(clientId, username, password),
+				Password = password,
 				IsStandalone = user.Roles?.Contains("Standalone") == true,
 				Configuration = user.Configuration ?? new Dictionary<string, string>()
 			};
@@ -106,7 +105,7 @@ namespace FieldForce.Core
 		/// </summary>
 		public Task<bool> LoginOfflineAsync(string password)
 		{
-			if (User == null || User.Password != HashPassword(User.ClientId, User.Username, password))
+			if (User == null || User.Password != password)
 			{
 				return Task.FromResult(false);
 			}
@@ -123,11 +122,14 @@ namespace FieldForce.Core
 		}
 
 		/// <summary>
-		/// Loads the stored user, if there is one.
+		/// Loads the stored user, if there is one, with the jobs and packages on this device.
 		/// </summary>
 		public Task InitialiseUserAsync()
 		{
 			User = Read<User>("User.json");
+			InitialiseMessages();
+			InitialiseConfigurationPackages();
+			ClearConfigurationCache();
 			return Task.CompletedTask;
 		}
 
@@ -141,13 +143,19 @@ namespace FieldForce.Core
 				["Name"] = User.Name
 			};
 			PersistedImdb = Read<Dictionary<string, string>>("PersistedImdb.json") ?? new Dictionary<string, string>();
+			TriggerSync();
 		}
 
-		static string HashPassword(string clientId, string username, string password)
+		/// <summary>
+		/// Logs the stored user in at the server again when the Client has no session, as after an
+		/// offline login or a restart; the server calls of sync and uploads come after it.
+		/// </summary>
+		async Task EnsureSessionAsync()
 		{
-			using (var sha = SHA256.Create())
+			if (!Client.IsAuthenticated && User != null)
 			{
-				return Convert.ToBase64String(sha.ComputeHash(Encoding.UTF8.GetBytes($"{clientId}\n{username}\n{password}")));
+				Log($"Starting a session for {User.ClientId}/{User.Username}");
+				await Client.LoginAsync(User.ClientId, User.Username, User.Password, FetchLoginImdb());
 			}
 		}
 

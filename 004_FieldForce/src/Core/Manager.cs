@@ -257,12 +257,16 @@ namespace FieldForce.Core
 
 		void ProcessSystemMessageDownload(FormsService.Rest.Model.Message systemMessage)
 		{
-
+			// The job is fetched again as new by the next receive.
+			Log($"Downloading message {systemMessage.ThreadId} again");
+			DeleteMessage(systemMessage.ThreadId);
+			TriggerSync();
 		}
 
 		void ProcessSystemMessageDelete(FormsService.Rest.Model.Message systemMessage)
 		{
-			
+			Log($"Deleting message {systemMessage.ThreadId}");
+			DeleteMessage(systemMessage.ThreadId);
 		}
 
 		void HousekeepArchiveUploadsFolder()

@@ -1,8 +1,8 @@
 namespace FieldForce.Core
 {
     /// <summary>
-    /// The state of the background receive that Manager.TriggerSync runs; sync buttons spin while
-    /// it is busy.
+    /// The state of the background sync that Manager.TriggerSync runs; sync buttons spin while it
+    /// is busy.
     /// </summary>
     public class SyncProcessor : NotifyBase
     {

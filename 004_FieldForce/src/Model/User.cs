@@ -4,8 +4,8 @@ using System.Collections.Generic;
 namespace FieldForce.Model
 {
     /// <summary>
-    /// The user logged in on this device, kept encrypted in User.json. Password holds a hash of
-    /// the password, for offline login.
+    /// The user logged in on this device, kept encrypted in User.json. Password is kept for
+    /// offline login and for a new server session after a restart.
     /// </summary>
     public class User
     {

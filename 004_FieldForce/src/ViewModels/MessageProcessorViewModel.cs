@@ -68,7 +68,18 @@ namespace FieldForce.ViewModels
         }
 
         /// <summary>
-        /// Opens the message named by the "Id" parameter.
+        /// The form of the open message, from its configuration package.
+        /// </summary>
+        public XElement Definition { get; private set; }
+
+        /// <summary>
+        /// The page on show; the form engine builds it from Definition.
+        /// </summary>
+        public Pages.MessageProcessorPage RootPage { get; private set; }
+
+        /// <summary>
+        /// Opens the message named by the "Id" parameter, or a new one on the "Form" of the
+        /// "ConfigurationPackage" parameters, and loads its form.
         /// </summary>
         public override Task OnNavigatedToAsync(Dictionary<string, string> parameters)
         {
@@ -76,6 +87,22 @@ namespace FieldForce.ViewModels
             {
                 Message = Manager.LoadMessage(messageId);
             }
+            else
+            {
+                var newId = Guid.NewGuid();
+                Message = new Message
+                {
+                    Id = newId,
+                    ThreadId = newId,
+                    Form = parameters.TryGetValue("Form"),
+                    ConfigurationPackage = parameters.TryGetValue("ConfigurationPackage"),
+                    Owner = Manager.User?.Username,
+                    Sender = Manager.User?.Username,
+                    MessageSource = MessageSource.Local
+                };
+                Message.SetProperties();
+            }
+            Definition = Manager.LoadForm(Message.ConfigurationPackage, Message.Form, Message.Imdb[Manager.FetchConfigurationValue("ClientTemplateField") ?? string.Empty]);
             return Task.CompletedTask;
         }
 

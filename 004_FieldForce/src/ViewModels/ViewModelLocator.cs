@@ -21,5 +21,7 @@ namespace FieldForce.ViewModels
         public PendingConfigurationPackageViewModel PendingConfigurationPackage => Container.Resolve<PendingConfigurationPackageViewModel>();
 
         public MessageManagerViewModel MessageManager => Container.Resolve<MessageManagerViewModel>();
+
+        public MessageProcessorViewModel MessageProcessor => Container.Resolve<MessageProcessorViewModel>();
     }
 }

@@ -1,4 +1,6 @@
 using System;
+using FieldForce.Core;
+using Newtonsoft.Json;
 
 namespace FieldForce.Model.Transfers
 {
@@ -6,7 +8,7 @@ namespace FieldForce.Model.Transfers
     /// A queued upload, kept as Uploads\{Ticks}-{Id}\Upload.json with each item's data beside it
     /// as {item Id}.data; Uploads holds the groups nested in it.
     /// </summary>
-    public class Upload
+    public class Upload : NotifyBase
     {
         public Guid Id { get; set; }
 
@@ -21,5 +23,17 @@ namespace FieldForce.Model.Transfers
         public Message[] Messages { get; set; }
 
         public Upload[] Uploads { get; set; }
+
+        double _complete;
+
+        /// <summary>
+        /// The part of the files sent so far, from 0 to 1.
+        /// </summary>
+        [JsonIgnore]
+        public double Complete
+        {
+            get => _complete;
+            set => SetProperty(ref _complete, value);
+        }
     }
 }

@@ -13,6 +13,15 @@ namespace FieldForce.Model.Transfers
 
         public int Size { get; set; }
 
+        public string Checksum { get; set; }
+
+        /// <summary>
+        /// The server's transfer, once begun; an interrupted upload goes on with it.
+        /// </summary>
+        public Guid TransferId { get; set; }
+
+        public bool IsComplete { get; set; }
+
         public Message[] Messages { get; set; }
     }
 }

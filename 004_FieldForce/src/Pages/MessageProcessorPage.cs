@@ -1,0 +1,39 @@
+using System.Threading.Tasks;
+using FieldForce.Core;
+using FieldForce.ViewModels;
+using Xamarin.Forms;
+
+namespace FieldForce.Pages
+{
+    /// <summary>
+    /// Base of the pages the message processor shows; MessageProcessorPageSelector builds View from
+    /// the template named after the page's type and keeps it here.
+    /// </summary>
+    public abstract class MessageProcessorPage : NotifyBase
+    {
+        protected MessageProcessorPage(MessageProcessorViewModel messageProcessorViewModel, Manager manager)
+        {
+            MessageProcessorViewModel = messageProcessorViewModel;
+            Manager = manager;
+        }
+
+        public MessageProcessorViewModel MessageProcessorViewModel { get; }
+
+        public Manager Manager { get; }
+
+        public View View { get; set; }
+
+        public virtual bool HideTopChrome => false;
+
+        public virtual bool HideBottomChrome => false;
+
+        /// <summary>
+        /// False when the page keeps the user on it.
+        /// </summary>
+        public abstract Task<bool> TryNavigateBackAsync();
+
+        public abstract void OnNavigatedTo();
+
+        public abstract void OnNavigatedAway(bool isDisposing);
+    }
+}
