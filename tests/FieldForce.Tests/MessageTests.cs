@@ -157,6 +157,89 @@ namespace FieldForce.Tests
             Assert.Equal("Acme Ltd done", reply.Imdb["Result"]);
         }
 
+        [Fact]
+        public void TheAutoLaunchMessageManagerOpensANewJobOnItsFormOnceThePackageIsHere()
+        {
+            LogIn();
+            Manager.User.Configuration["MessageManager.AutoLaunchConfiguration"] = "Notes=extra-package";
+            Run(() => Manager.LoadMessageManagerAsync(false));
+            Until(() => Manager.FetchCurrentViewModel() is MessageProcessorViewModel p && p.Message.Form == "Notes", "auto-launched job");
+            Assert.Equal("Notes", ((MessageProcessorViewModel)Manager.FetchCurrentViewModel()).Definition.Attribute("Name").Value);
+        }
+
+        [Fact]
+        public void JobFilesComeByDirectDownloadWhenTheConfigurationAsksAndArchivesAreUnpackedInsideTheJobOnly()
+        {
+            LogIn();
+            Until(() => Manager.LoadMessage(Job1)?.DataPending == false, "job files fetched");
+            Manager.User.Configuration["Configuration.EnableDirectTransfer"] = "true";
+            Manager.DeleteMessage(Job1);
+            Manager.ClearFolder("DataStore");
+            Manager.InitialiseDataStore();
+            HostPlatform.Post(Manager.TriggerSync);
+            Until(() => Manager.LoadMessage(Job1)?.DataPending == false, "job files fetched directly");
+            Assert.Equal(File.ReadAllBytes(Path.Combine(AppContext.BaseDirectory, "Data", "files", "site-plan.txt")), Manager.LoadMessageData(Manager.LoadMessage(Job1), @"Files\site-plan.txt"));
+
+            // A zipped attachment is unpacked into the job; one whose entry would leave the job's
+            // folder stays pending.
+            Manager.User.Configuration.Remove("Configuration.EnableDirectTransfer");
+            var office = new Client(address);
+            office.LoginAsync("demo", "office", "secret").Wait();
+            var photos = Zip(("Photos/front.txt", "front"), ("Photos/back.txt", "back"));
+            var unsafePhotos = Zip(("../outside.txt", "outside"));
+            Upload(office, "photos.zip", photos);
+            Upload(office, "unsafe.zip", unsafePhotos);
+            var zipped = SendJob(office, "Zipped Ltd", new FormsService.Rest.Model.BinaryFile { Id = "photos.zip", LocalPath = "photos.zip", IsZipped = true, Size = photos.Length });
+            var refused = SendJob(office, "Unsafe Ltd", new FormsService.Rest.Model.BinaryFile { Id = "unsafe.zip", LocalPath = "unsafe.zip", IsZipped = true, Size = unsafePhotos.Length });
+            HostPlatform.Post(Manager.TriggerSync);
+            Shows("Zipped Ltd");
+            Until(() => Manager.LoadMessage(zipped)?.DataPending == false, "archive unpacked");
+            Assert.Equal("back", System.Text.Encoding.UTF8.GetString(Manager.LoadMessageData(Manager.LoadMessage(zipped), @"Photos\back.txt")));
+            Assert.True(Manager.LoadMessage(refused).DataPending);
+            Assert.False(Manager.FileExists(@"Message\outside.txt"));
+        }
+
+        [Fact]
+        public void AJobWhoseFileWouldLeaveItsFolderIsNotStored()
+        {
+            LogIn();
+            var office = new Client(address);
+            office.LoginAsync("demo", "office", "secret").Wait();
+            var escaping = SendJob(office, "Escaping Ltd", new FormsService.Rest.Model.BinaryFile { Id = "site-plan.txt", LocalPath = @"..\outside.txt", Size = 43 });
+            HostPlatform.Post(Manager.TriggerSync);
+            Until(() => System.Text.Encoding.UTF8.GetString(Manager.ReadData($@"Log\{DateTime.Now:yyyy-MM-dd}.log")).Contains($"Attachment path for message {escaping} is outside the message folder"), "job refused");
+            Assert.Null(Manager.LoadMessage(escaping));
+            Assert.False(Manager.FileExists(@"Message\outside.txt"));
+        }
+
+        static byte[] Zip(params (string Name, string Text)[] entries)
+        {
+            using var stream = new MemoryStream();
+            using (var zip = new System.IO.Compression.ZipArchive(stream, System.IO.Compression.ZipArchiveMode.Create))
+            {
+                foreach (var entry in entries)
+                {
+                    using var writer = new StreamWriter(zip.CreateEntry(entry.Name).Open());
+                    writer.Write(entry.Text);
+                }
+            }
+            return stream.ToArray();
+        }
+
+        static void Upload(Client client, string id, byte[] data)
+        {
+            var transferId = client.UploadBeginAsync(id, 1).Result;
+            client.UploadAsync(transferId, 0, Convert.ToHexStringLower(MD5.HashData(data)), data).Wait();
+            Assert.True(client.UploadEndAsync(transferId).Result);
+        }
+
+        static Guid SendJob(Client client, string customer, FormsService.Rest.Model.BinaryFile attachment)
+        {
+            var id = Guid.NewGuid();
+            client.MessageSendAsync(new FormsService.Rest.Model.Message { Id = id, ThreadId = id, Owner = "alice", Sender = "office", Version = "demo-package", Form = "Inspection", Imdb = new() { ["Customer"] = customer }, Attachments = new[] { attachment } }).Wait();
+            return id;
+        }
+
         static byte[] DownloadFile(Client client, string id)
         {
             var transfer = client.DownloadBeginAsync(id).Result;

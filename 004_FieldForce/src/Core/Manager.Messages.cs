@@ -133,11 +133,12 @@ namespace FieldForce.Core
 		bool PendingBlockingUploads => ListFolders("Uploads").Any();
 
 		/// <summary>
-		/// Shows the list of messages, then receives new ones when triggerSync is set.
+		/// Shows the list of messages (or, when MessageManager.AutoLaunchConfiguration names a form,
+		/// launches a new job on it), then syncs when triggerSync is set.
 		/// </summary>
 		public async Task LoadMessageManagerAsync(bool triggerSync)
 		{
-			await LoadRootAsync(new Views.MessageManager());
+			await LoadRootAsync(FetchConfigurationValue("MessageManager.AutoLaunchConfiguration").HasContent() ? new Views.AutoLaunchMessageManager() : (Xamarin.Forms.Page)new Views.MessageManager());
 			if (triggerSync)
 			{
 				TriggerSync();

@@ -198,43 +198,59 @@ namespace FieldForce.Core
 				{
 					await BeginInvokeOnMainThreadAsync(() => DownloadProcessor.Add(download));
 				}
-				if (download.RemotePath != null)
+				try
 				{
-					// A direct download is one zip of the pending files, each under its remote path.
-					if (!FileExists(path + ".data"))
-					{
-						using (var client = new HttpClient())
-						{
-							WriteData(path + ".data", await client.GetByteArrayAsync(download.RemotePath), true);
-						}
-					}
-					using (var zip = new ZipArchive(new MemoryStream(ReadData(path + ".data"))))
-					{
-						foreach (var item in download.PendingItems)
-						{
-							await StoreDownloadItemAsync(download, item, ReadEntry(zip.GetEntry(item.RemotePath)));
-						}
-					}
+					await FetchDownloadAsync(path, download);
 				}
-				else
+				catch (Exception ex)
 				{
-					foreach (var item in download.PendingItems.ToArray())
-					{
-						await StoreDownloadItemAsync(download, item, await DownloadFileAsync(item.RemotePath));
-						download.PendingItems = download.PendingItems.Where(i => i != item).ToArray();
-						Write(path + ".json", download);
-					}
+					// The download stays queued for the next sync; the others go on.
+					Log(ex, $"Failed to download {download.Title}");
 				}
-				DeleteFile(path + ".json");
-				DeleteFile(path + ".data");
-				if (download.TransferType == DownloadType.Message && LoadMessage(download.MessageId) is Message message)
-				{
-					message.DataPending = false;
-					SaveMessage(message);
-				}
-				Log($"Downloaded {download.Title}");
-				await BeginInvokeOnMainThreadAsync(() => DownloadProcessor.Remove(DownloadProcessor.FirstOrDefault(d => d.Id == download.Id)));
 			}
+		}
+
+		/// <summary>
+		/// Fetches the download's pending files, directly or in blocks, then takes it off the queue.
+		/// </summary>
+		async Task FetchDownloadAsync(string path, Download download)
+		{
+			if (download.RemotePath != null)
+			{
+				// A direct download is one zip of the pending files, each under its remote path.
+				if (!FileExists(path + ".data"))
+				{
+					using (var client = new HttpClient())
+					{
+						WriteData(path + ".data", await client.GetByteArrayAsync(download.RemotePath), true);
+					}
+				}
+				using (var zip = new ZipArchive(new MemoryStream(ReadData(path + ".data"))))
+				{
+					foreach (var item in download.PendingItems)
+					{
+						await StoreDownloadItemAsync(download, item, ReadEntry(zip.GetEntry(item.RemotePath)));
+					}
+				}
+			}
+			else
+			{
+				foreach (var item in download.PendingItems.ToArray())
+				{
+					await StoreDownloadItemAsync(download, item, await DownloadFileAsync(item.RemotePath));
+					download.PendingItems = download.PendingItems.Where(i => i != item).ToArray();
+					Write(path + ".json", download);
+				}
+			}
+			DeleteFile(path + ".json");
+			DeleteFile(path + ".data");
+			if (download.TransferType == DownloadType.Message && LoadMessage(download.MessageId) is Message message)
+			{
+				message.DataPending = false;
+				SaveMessage(message);
+			}
+			Log($"Downloaded {download.Title}");
+			await BeginInvokeOnMainThreadAsync(() => DownloadProcessor.Remove(DownloadProcessor.FirstOrDefault(d => d.Id == download.Id)));
 		}
 
 		/// <summary>
