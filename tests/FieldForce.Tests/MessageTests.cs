@@ -44,6 +44,16 @@ namespace FieldForce.Tests
             return client;
         }
 
+        /// <summary>
+        /// Taps the job's row; the message processor once it shows the job.
+        /// </summary>
+        static MessageProcessorViewModel Open(MessageManagerViewModel messages, Guid id)
+        {
+            HostPlatform.Post(() => messages.OpenMessageCommand.Execute(id.ToString()));
+            Until(() => Manager.FetchCurrentViewModel() is MessageProcessorViewModel p && p.Message?.Id == id, "job open");
+            return (MessageProcessorViewModel)Manager.FetchCurrentViewModel();
+        }
+
         static void Until(Func<bool> done, string what)
         {
             Assert.True(HostPlatform.RunUntil(done, 20000), $"not reached: {what}\n{Screen.Text}");
@@ -61,8 +71,7 @@ namespace FieldForce.Tests
             Assert.DoesNotContain(other.MessageListAsync().Result, m => m.Form == "SystemMessageMerge");
 
             var messages = (MessageManagerViewModel)Manager.FetchCurrentViewModel();
-            HostPlatform.Post(() => messages.OpenMessageCommand.Execute(Job2.ToString()));
-            Shows("== MessageProcessor");
+            Open(messages, Job2);
             other.MessageDeleteAsync(Job2).Wait();
             HostPlatform.Post(Manager.TriggerSync);
             Shows("This job has been removed.");
@@ -140,9 +149,7 @@ namespace FieldForce.Tests
         {
             LogIn();
             var messages = (MessageManagerViewModel)Manager.FetchCurrentViewModel();
-            HostPlatform.Post(() => messages.OpenMessageCommand.Execute(Job1.ToString()));
-            Shows("== MessageProcessor");
-            var processor = (MessageProcessorViewModel)Manager.FetchCurrentViewModel();
+            var processor = Open(messages, Job1);
             var script = XElement.Parse("<Script><SendMessage Form=\"Report\" SendAll=\"false\"><DataItems><DataItem DataSource=\"Result\" Value=\"{Customer} done\" /></DataItems></SendMessage></Script>");
             string[] failures = null;
             Run(async () => failures = await processor.ExecuteScriptAsync(script, processor.Message.Imdb, ""));
@@ -163,7 +170,7 @@ namespace FieldForce.Tests
             LogIn();
             Manager.User.Configuration["MessageManager.AutoLaunchConfiguration"] = "Notes=extra-package";
             Run(() => Manager.LoadMessageManagerAsync(false));
-            Until(() => Manager.FetchCurrentViewModel() is MessageProcessorViewModel p && p.Message.Form == "Notes", "auto-launched job");
+            Until(() => Manager.FetchCurrentViewModel() is MessageProcessorViewModel p && p.Message?.Form == "Notes", "auto-launched job");
             Assert.Equal("Notes", ((MessageProcessorViewModel)Manager.FetchCurrentViewModel()).Definition.Attribute("Name").Value);
         }
 
@@ -264,16 +271,13 @@ namespace FieldForce.Tests
             HostPlatform.Post(() => messages.SortCommand.Execute("Customer"));
             Until(() => Screen.Text.Contains("Bolt Works") && Screen.Text.IndexOf("Acme Ltd") < Screen.Text.IndexOf("Bolt Works"), "sort by customer");
 
-            HostPlatform.Post(() => messages.OpenMessageCommand.Execute(Job1.ToString()));
-            Shows("== MessageProcessor");
-            var processor = (MessageProcessorViewModel)Manager.FetchCurrentViewModel();
-            Assert.Equal(Job1, processor.Message.Id);
+            var processor = Open(messages, Job1);
             Assert.Equal("Inspection", processor.Definition.Attribute("Name").Value);
 
             Run(Manager.NavigateBackAsync);
             Shows("== MessageManager");
             HostPlatform.Post(() => messages.CreateMessageCommand.Execute("Survey=demo-package"));
-            Until(() => Manager.FetchCurrentViewModel() is MessageProcessorViewModel p && p.Message.Form == "Survey", "create");
+            Until(() => Manager.FetchCurrentViewModel() is MessageProcessorViewModel p && p.Message?.Form == "Survey", "create");
             Assert.Equal(MessageSource.Local, processor.Message.MessageSource);
             Assert.Equal("demo-package", processor.Message.ConfigurationPackage);
         }
