@@ -1,13 +1,9 @@
 using FieldForce.Controls;
 using FieldForce.Core;
-using FieldForce.Extensions;
 using BrivaNix.Blockly;
 using Xamarin.Forms;
 using FieldForce.Templates;
-using FieldForce.Resolvers;
-using static FieldForce.Constants;
 using Newtonsoft.Json;
-using FieldForce.Views.Device;
 
 namespace FieldForce.ControlBindings
 {

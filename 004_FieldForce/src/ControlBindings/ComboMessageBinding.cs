@@ -1,10 +1,6 @@
 using FieldForce.Controls;
 using FieldForce.Core;
-using FieldForce.DesignObjects;
-using FieldForce.Extensions;
-using FieldForce.Resolvers;
 using FieldForce.Templates;
-using Syncfusion.XlsIO;
 using BrivaNix.Blockly;
 using Xamarin.Forms;
 

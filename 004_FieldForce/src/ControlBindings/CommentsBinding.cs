@@ -1,14 +1,8 @@
 using FieldForce.Controls;
 using FieldForce.Core;
-using FieldForce.DesignObjects;
-using FieldForce.Extensions;
-using FieldForce.Resolvers;
 using FieldForce.Templates;
-using Syncfusion.XlsIO;
 using BrivaNix.Blockly;
 using Xamarin.Forms;
-using static FieldForce.Configurations;
-using static FieldForce.Constants;
 
 namespace FieldForce.ControlBindings
 {

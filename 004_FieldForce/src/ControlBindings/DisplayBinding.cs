@@ -1,10 +1,7 @@
 using FieldForce.Templates;
-using FieldForce.ControlBindings.Base;
-using StreamUI.Views;
 using FieldForce.XamlControls;
 using FieldForce.Controls;
 using FieldForce.Core;
-using FieldForce.Support;
 using Newtonsoft.Json.Linq;
 
 namespace FieldForce.ControlBindings

@@ -1,5 +1,4 @@
 using FieldForce.Templates;
-using StreamUI.Views;
 using FieldForce.Core;
 using FieldForce.Controls;
 

@@ -1,17 +1,13 @@
 using System.Collections.Generic;
 using FieldForce.Controls;
 using FieldForce.Templates;
-using StreamUI.Views;
 using FieldForce.XamlControls;
 using FieldForce.XamlControls.Renderers;
 using Xamarin.Essentials;
 using BrivaNix;
-using FieldForce.Support;
 using Xamarin.Forms.Internals;
-using FieldForce.XamlControls.Buttons;
 using Xamarin.Forms;
 using FieldForce.Core;
-using FieldForce.ControlBindings.Base;
 
 
 namespace FieldForce.ControlBindings

@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using FieldForce.Templates;
-using StreamUI.Views;
 using FieldForce.Core;
-using FieldForce.ControlBindings.Base;
 using FieldForce.Controls;
 
 namespace FieldForce.ControlBindings

@@ -3,7 +3,6 @@ using FieldForce.Core;
 using FieldForce.Managers;
 using FieldForce.Model;
 using FieldForce.Model.Header;
-using FieldForce.Services;
 using FieldForce.ViewModels;
 using ScanditBarcodeCapture;
 using System;

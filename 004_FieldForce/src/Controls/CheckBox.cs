@@ -2,7 +2,6 @@ using FieldForce.Model;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using FieldForce;
-using Xamarin.CommunityToolkit.ObjectModel;
 using FieldForce.Core;
 
 namespace FieldForce.Controls

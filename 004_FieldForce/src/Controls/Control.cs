@@ -1,25 +1,142 @@
+using System;
 using System.Collections.Generic;
+using System.Linq;
+using System.Linq.Expressions;
+using System.Reflection;
 using System.Threading.Tasks;
 using System.Xml.Linq;
 using FieldForce.Binding;
 using FieldForce.Core;
 using FieldForce.MessageProcessors;
 using FieldForce.Model;
+using FieldForce.XamlControls;
+using Xamarin.Forms;
 
 namespace FieldForce.Controls
 {
     /// <summary>
     /// A control of a form: the class registered with [Expose(typeof(Control))] under its XML
-    /// element's name, reading its Definition in Initialise.
+    /// element's name. Initialise reads its Definition and binds its properties to keys of the
+    /// message's Imdb under Prefix.
     /// </summary>
     public abstract class Control : BindableBase
     {
+        readonly List<IDisposable> _bindings = new List<IDisposable>();
+        string _label;
+        bool _isVisible = true;
+
+        protected Control(Manager manager)
+        {
+            Manager = manager;
+        }
+
+        public Manager Manager { get; }
+
         public MessageProcessor MessageProcessor { get; private set; }
 
         public XElement Definition { get; private set; }
 
+        /// <summary>
+        /// True while Initialise runs, so setters can tell the first values from the user's.
+        /// </summary>
+        public bool IsInitialising { get; private set; }
+
+        public string Label
+        {
+            get => _label;
+            set => SetProperty(ref _label, value);
+        }
+
+        public bool IsVisible
+        {
+            get => _isVisible;
+            set => SetProperty(ref _isVisible, value);
+        }
+
+        public ResponsiveMode ResponsiveMode { get; private set; }
+
+        public double ResponsiveLabelWidth { get; private set; }
+
+        public double ResponsiveSnapWidth { get; private set; }
+
+        public TextAlignment ExpandedLabelAlignment { get; private set; }
+
+        public TextAlignment CollapsedLabelAlignment { get; private set; }
+
         protected virtual void Initialise()
         {
+        }
+
+        /// <summary>
+        /// The form page showing the control has been shown.
+        /// </summary>
+        public virtual void OnNavigatedTo()
+        {
+        }
+
+        /// <summary>
+        /// The form page showing the control has been left; isDisposing when it is gone for good.
+        /// </summary>
+        public virtual void OnNavigatedAway(bool isDisposing)
+        {
+        }
+
+        public override void Dispose()
+        {
+            foreach (var binding in _bindings)
+                binding.Dispose();
+            _bindings.Clear();
+            base.Dispose();
+        }
+
+        /// <summary>
+        /// The Imdb key of dataSource under this control's prefix.
+        /// </summary>
+        protected string PrefixDataSource(string dataSource) => PrefixDataSource(Prefix, dataSource);
+
+        /// <summary>
+        /// Keeps the property and the Imdb value of dataSource in step both ways: the property
+        /// starts from the value, and each follows the other's changes. A converter turns the text
+        /// into the property's type and back.
+        /// </summary>
+        protected void CreateBinding<T>(Expression<Func<T>> targetProperty, string dataSource, IValueConverter converter = null)
+        {
+            _bindings.Add(new ImdbBinding(this, ((MemberExpression)targetProperty.Body).Member.Name, Imdb, dataSource, converter));
+        }
+
+        /// <summary>
+        /// Sets the property to the current language's text of localisationId (defaultValue when it
+        /// has none), merged with the Imdb's {fields}, again whenever either changes.
+        /// </summary>
+        protected void CreateLocalisationBinding(Expression<Func<string>> targetProperty, string localisationId, string defaultValue = null)
+        {
+            _bindings.Add(new LocalisationHub<Manager, Control>(Manager, m => m.CurrentLocalisation, this, targetProperty, Imdb, Prefix, localisationId, defaultValue));
+        }
+
+        /// <summary>
+        /// Runs update after the Imdb changes, as AttachDelay does, for updates that wait.
+        /// </summary>
+        protected void AsyncAttachDelay(Func<Task> update)
+        {
+            AttachDelay(async () =>
+            {
+                try
+                {
+                    await update();
+                }
+                catch (Exception ex)
+                {
+                    Manager.Log(ex);
+                }
+            });
+        }
+
+        /// <summary>
+        /// The control of the definition, or null when its element names no control.
+        /// </summary>
+        public static async Task<Control> LoadControlAsync(MessageProcessor messageProcessor, XElement definition, string prefix, Imdb imdb)
+        {
+            return (await LoadControlsAsync(messageProcessor, imdb, new[] { definition }, prefix)).FirstOrDefault();
         }
 
         /// <summary>
@@ -37,10 +154,79 @@ namespace FieldForce.Controls
                 control.Imdb = imdb;
                 control.Prefix = prefix;
                 control.Definition = definition;
-                control.Initialise();
+                control.ResponsiveMode = definition.AttributeValue("ResponsiveMode", ResponsiveMode.Auto);
+                control.ResponsiveLabelWidth = definition.AttributeValue("LabelWidth", 200d);
+                control.ResponsiveSnapWidth = definition.AttributeValue("SnapWidth", 770d);
+                control.ExpandedLabelAlignment = definition.AttributeValue("ExpandedLabelAlignment", TextAlignment.End);
+                control.CollapsedLabelAlignment = definition.AttributeValue("CollapsedLabelAlignment", TextAlignment.Start);
+                control.IsInitialising = true;
+                try
+                {
+                    control.Initialise();
+                }
+                finally
+                {
+                    control.IsInitialising = false;
+                }
                 controls.Add(control);
             }
             return Task.FromResult(controls.ToArray());
+        }
+
+        /// <summary>
+        /// Ties one property of a control to one Imdb key.
+        /// </summary>
+        class ImdbBinding : IDisposable
+        {
+            readonly Control _control;
+            readonly PropertyInfo _property;
+            readonly Imdb _imdb;
+            readonly string _key;
+            readonly IValueConverter _converter;
+            bool _isUpdating;
+
+            public ImdbBinding(Control control, string propertyName, Imdb imdb, string key, IValueConverter converter)
+            {
+                _control = control;
+                _property = control.GetType().GetRuntimeProperty(propertyName);
+                _imdb = imdb;
+                _key = key;
+                _converter = converter;
+                UpdateProperty();
+                _control.PropertyChanged += OnPropertyChanged;
+                _imdb.Attach(this, () => Device.BeginInvokeOnMainThread(UpdateProperty));
+            }
+
+            void UpdateProperty()
+            {
+                var text = _imdb[_key];
+                var value = _converter == null ? text : _converter.Convert(text, _property.PropertyType, null, null);
+                if (Equals(value, _property.GetValue(_control)))
+                    return;
+                _isUpdating = true;
+                try
+                {
+                    _property.SetValue(_control, value);
+                }
+                finally
+                {
+                    _isUpdating = false;
+                }
+            }
+
+            void OnPropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
+            {
+                if (_isUpdating || e.PropertyName != _property.Name)
+                    return;
+                var value = _property.GetValue(_control);
+                _imdb[_key] = (string)(_converter == null ? value : _converter.ConvertBack(value, typeof(string), null, null));
+            }
+
+            public void Dispose()
+            {
+                _control.PropertyChanged -= OnPropertyChanged;
+                _imdb.Detach(this);
+            }
         }
     }
 }

@@ -4,7 +4,6 @@ using System.Threading.Tasks;
 using FieldForce.Core;
 using System.Linq.Expressions;
 using FieldForce.Model;
-using FieldForce.MessageProcessor;
 using static FieldForce.Core.Extensions;
 
 namespace FieldForce.Controls

@@ -4,7 +4,6 @@ using FieldForce.Core;
 using System.Linq.Expressions;
 using FieldForce.Model;
 using System.Threading.Tasks;
-using FieldForce.MessageProcessor;
 using static FieldForce.Core.Extensions;
 using System.Linq;
 using System.IO;

@@ -66,6 +66,20 @@ namespace FieldForce.Core
 		}
 
 		/// <summary>
+		/// The job is done with: it goes from the device, and one that came from the server is
+		/// deleted there on the next sync.
+		/// </summary>
+		public void CloseMessage(Message message)
+		{
+			if (message.MessageSource == MessageSource.Message)
+			{
+				SendMessageDeletion(message.Id, false);
+			}
+			DeleteMessage(message.Id);
+			TriggerSync();
+		}
+
+		/// <summary>
 		/// Records that the message is done with, so the next sync deletes it on the server.
 		/// </summary>
 		void SendMessageDeletion(Guid messageId, bool isSystem)

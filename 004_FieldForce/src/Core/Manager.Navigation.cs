@@ -144,6 +144,20 @@ namespace FieldForce.Core
 			return index < 0 ? cancelKey : optionKeys[index];
 		}
 
+		/// <summary>
+		/// Shows the groups' options as a menu; the group of the option picked runs its command
+		/// with the option's value.
+		/// </summary>
+		public async void ShowPopupMenu<T>(View anchor, MenuGroup<T>[] groups)
+		{
+			var options = groups.SelectMany(g => g.Options.Select(o => (Group: g, Option: o))).ToArray();
+			var picked = await DisplayActionSheetAsync(CurrentLocalisation, null, "Messages.Cancel", options.Select(o => o.Option.Key).ToArray());
+			foreach (var (group, option) in options.Where(o => o.Option.Key == picked).Take(1))
+			{
+				group.Command?.Execute(option.Value);
+			}
+		}
+
 		static string Localise(Localisation localisation, string key, string defaultValue = null)
 		{
 			return localisation?.FetchValue(key, defaultValue ?? key) ?? defaultValue ?? key;

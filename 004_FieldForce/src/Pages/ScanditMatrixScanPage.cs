@@ -4,7 +4,6 @@ using System.Linq;
 using System.Threading.Tasks;
 
 using FieldForce.Model.Header;
-using FieldForce.Service;
 using FieldForce.XamlControls;
 using FieldForce.XamlControls.Renderers;
 using FormsService.Rest;

@@ -1,6 +1,5 @@
 using FieldForce.Binding;
 using FieldForce.Core;
-using FieldForce.ViewModel;
 using FieldForce.Model;
 using System;
 using System.Linq;

@@ -1,5 +1,4 @@
 using FieldForce.Core;
-using FieldForce.ViewModel;
 using FieldForce.Model;
 using System;
 using System.Threading.Tasks;

@@ -1,6 +1,5 @@
 using FieldForce.Core;
 using FieldForce.Model;
-using FieldForce.ViewModel;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,24 +1,34 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Linq;
 using System.Threading.Tasks;
+using System.Windows.Input;
 using System.Xml.Linq;
 using FieldForce.Controls;
 using FieldForce.Core;
+using FieldForce.MessageProcessors;
 using FieldForce.Model;
+using FieldForce.Pages;
 using FieldForce.Validation;
 
 namespace FieldForce.ViewModels
 {
     /// <summary>
-    /// The open job: the message shown by the message processor page.
+    /// The open job: its message, the form of its configuration package and the pages shown for
+    /// it, the job's main page first and the forms opened from it above. Leaving the job saves it.
     /// </summary>
     [Expose(IsSingleton = true)]
     public class MessageProcessorViewModel : ViewModelBase
     {
+        readonly Stack<(MessageProcessorPage Page, bool UseIterationImdb)> _pages = new Stack<(MessageProcessorPage, bool)>();
         Message _message;
+        MessageProcessorPage _rootPage;
 
         public MessageProcessorViewModel(Manager manager) : base(manager)
         {
+            NavigateBackCommand = new DebounceRelayCommand(TryNavigateBackAsync);
+            ProcessHelpUriCommand = new DebounceRelayCommand<string>(async uri => await Xamarin.Essentials.Launcher.OpenAsync(uri));
         }
 
         public Message Message
@@ -29,6 +39,34 @@ namespace FieldForce.ViewModels
 
         public Localisation CurrentLocalisation => Manager.CurrentLocalisation;
 
+        public IEnumerable<Localisation> Localisations => Manager.Localisations;
+
+        public ICommand SetSelectedCultureCommand => Manager.SetSelectedCultureCommand;
+
+        /// <summary>
+        /// The help links of MessageProcessor.HelpUris ("label=uri,label=uri").
+        /// </summary>
+        public Dictionary<string, string> HelpUris => Manager.FetchConfigurationValue("MessageProcessor.HelpUris").CsvSplit(StringSplitOptions.RemoveEmptyEntries)
+            .ToDictionary(o => o.SubstringBefore("="), o => o.SubstringAfter("="));
+
+        public ICommand ProcessHelpUriCommand { get; }
+
+        public ICommand NavigateBackCommand { get; }
+
+        /// <summary>
+        /// The form of the open message, from its configuration package.
+        /// </summary>
+        public XElement Definition { get; private set; }
+
+        /// <summary>
+        /// The page on show (the page selector binds it both ways).
+        /// </summary>
+        public MessageProcessorPage RootPage
+        {
+            get => _rootPage;
+            internal set => SetProperty(ref _rootPage, value);
+        }
+
         /// <summary>
         /// Runs the actions of the script element; the messages they return, none when it passed.
         /// </summary>
@@ -37,51 +75,95 @@ namespace FieldForce.ViewModels
             return new Script(this, script).ValidateAsync(imdb, prefix);
         }
 
+        /// <summary>
+        /// Runs the definition's script element of that name, when it has one.
+        /// </summary>
+        public Task<string[]> ExecuteScriptAsync(XElement definition, string scriptElementName, Imdb imdb, string prefix)
+        {
+            var script = definition?.Element(scriptElementName);
+            return script == null ? Task.FromResult(new string[0]) : ExecuteScriptAsync(script, imdb, prefix);
+        }
+
         public Task<string[]> ExecuteScriptAsync(string scriptName, Imdb imdb, string prefix)
         {
             return FetchScript(scriptName).ValidateAsync(imdb, prefix);
         }
 
         /// <summary>
-        /// The named script of the open form. Forms are loaded by the form engine, not built yet.
+        /// The script of the open form with that Name.
         /// </summary>
         public Script FetchScript(string name)
         {
-            throw new NotSupportedException($"Script {name} needs the form engine");
+            var script = Definition?.Descendants("Script").FirstOrDefault(s => s.AttributeValue("Name") == name)
+                ?? throw new KeyNotFoundException($"The form has no script {name}");
+            return new Script(this, script);
         }
 
         /// <summary>
-        /// Shows the controls for confirmation, then runs confirmAction. The confirmation page
-        /// belongs to the form engine, not built yet.
+        /// The processor of the page on show.
+        /// </summary>
+        public MessageProcessor FetchCurrentMessageProcessor()
+        {
+            return (RootPage as MainPage)?.MessageProcessor ?? (RootPage as FormPage)?.MessageProcessor;
+        }
+
+        /// <summary>
+        /// Shows the form over the page on show. With useIterationImdb the form works on a layer
+        /// of the message's values, kept when the form is left.
+        /// </summary>
+        public Task NavigateFormAsync(MessageProcessor messageProcessor, bool useIterationImdb)
+        {
+            return PushAsync(new FormPage(this, Manager, messageProcessor), useIterationImdb);
+        }
+
+        /// <summary>
+        /// Shows the controls for confirmation; confirming goes back and runs confirmAction.
         /// </summary>
         public Task NavigateConfirmationAsync(string title, Control[] controls, Func<Task> confirmAction)
         {
-            throw new NotSupportedException($"Confirmation {title} needs the form engine");
+            return PushAsync(new ConfirmationPage(this, Manager, title, controls, confirmAction), false);
         }
 
-        /// <summary>
-        /// Closes the page on show.
-        /// </summary>
-        public Task TryNavigateBackAsync()
+        Task PushAsync(MessageProcessorPage page, bool useIterationImdb)
         {
-            return Manager.NavigateBackAsync();
+            return Manager.BeginInvokeOnMainThreadAsync(() =>
+            {
+                RootPage?.OnNavigatedAway(false);
+                _pages.Push((page, useIterationImdb));
+                RootPage = page;
+                page.OnNavigatedTo();
+            });
         }
 
         /// <summary>
-        /// The form of the open message, from its configuration package.
+        /// Leaves the page on show unless it keeps the user: a form goes back to the page under
+        /// it, the job's main page saves the job and goes back to the messages.
         /// </summary>
-        public XElement Definition { get; private set; }
-
-        /// <summary>
-        /// The page on show; the form engine builds it from Definition.
-        /// </summary>
-        public Pages.MessageProcessorPage RootPage { get; private set; }
+        public async Task TryNavigateBackAsync()
+        {
+            if (RootPage == null || !await RootPage.TryNavigateBackAsync())
+                return;
+            if (_pages.Count < 2)
+            {
+                await Manager.NavigateBackAsync();
+                return;
+            }
+            await Manager.BeginInvokeOnMainThreadAsync(() =>
+            {
+                var (page, useIterationImdb) = _pages.Pop();
+                page.OnNavigatedAway(true);
+                if (useIterationImdb && (page as FormPage)?.MessageProcessor.Imdb is Imdb imdb)
+                    imdb.SaveChanges();
+                RootPage = _pages.Peek().Page;
+                RootPage.OnNavigatedTo();
+            });
+        }
 
         /// <summary>
         /// Opens the message named by the "Id" parameter, or a new one on the "Form" of the
-        /// "ConfigurationPackage" parameters, and loads its form.
+        /// "ConfigurationPackage" parameters, and shows its form.
         /// </summary>
-        public override Task OnNavigatedToAsync(Dictionary<string, string> parameters)
+        public override async Task OnNavigatedToAsync(Dictionary<string, string> parameters)
         {
             if (parameters.TryGetValue("Id", out var id) && Guid.TryParse(id, out var messageId))
             {
@@ -103,8 +185,123 @@ namespace FieldForce.ViewModels
                 Message.SetProperties();
             }
             Definition = Manager.LoadForm(Message.ConfigurationPackage, Message.Form, Message.Imdb[Manager.FetchConfigurationValue("ClientTemplateField") ?? string.Empty]);
-            return Task.CompletedTask;
+            _pages.Clear();
+            RootPage = null;
+            var processor = await MessageProcessor.LoadMessageProcessorAsync(this, Definition, string.Empty, Message.ConfigurationPackage, Message.Imdb);
+            await PushAsync(new MainPage(this, Manager, processor), false);
+            await UpdateFormActionsAsync();
         }
+
+        /// <summary>
+        /// Leaving the job for good saves it.
+        /// </summary>
+        public override void OnNavigatedAway(bool isDisposing)
+        {
+            if (!isDisposing || Message == null)
+                return;
+            foreach (var (page, _) in _pages)
+                page.OnNavigatedAway(true);
+            _pages.Clear();
+            Manager.SaveMessage(Message);
+        }
+
+        #region Form actions
+
+        ObservableCollection<FormAction> _visibleFormActions = new ObservableCollection<FormAction>();
+
+        /// <summary>
+        /// The form's actions (FormActions/FormAction) that are shown: ShowFormAction, and the
+        /// ShowFormActionScript passes when there is one.
+        /// </summary>
+        public ObservableCollection<FormAction> VisibleFormActions
+        {
+            get => _visibleFormActions;
+            private set => SetProperty(ref _visibleFormActions, value);
+        }
+
+        public ICommand ExecuteFormActionCommand => _executeFormActionCommand ?? (_executeFormActionCommand = new DebounceRelayCommand<FormAction>(ExecuteFormActionAsync));
+        ICommand _executeFormActionCommand;
+
+        async Task UpdateFormActionsAsync()
+        {
+            var actions = new List<FormAction>();
+            foreach (var action in Definition?.Element("FormActions")?.Elements("FormAction").Select(d => new FormAction(d)) ?? Enumerable.Empty<FormAction>())
+            {
+                action.Label = Message.Imdb.Merge(string.Empty, CurrentLocalisation?.FetchValue(action.LocalisationId, action.Title) ?? action.Title);
+                if (action.ShowFormAction && (action.ShowFormActionScript == null || (await ExecuteScriptAsync(action.ShowFormActionScript, Message.Imdb, string.Empty)).Length == 0))
+                    actions.Add(action);
+            }
+            VisibleFormActions = new ObservableCollection<FormAction>(actions);
+        }
+
+        /// <summary>
+        /// Completes the job with the action: after its warning is accepted, sets its data items,
+        /// sends its messages (with the job's values when SendAll, and the files its attachments
+        /// name), changes or creates forms, then closes or saves the job.
+        /// </summary>
+        public async Task ExecuteFormActionAsync(FormAction action)
+        {
+            var imdb = Message.Imdb;
+            var warning = action.WarningMessage ?? CurrentLocalisation?.FetchValue(action.WarningLocalisationId, null);
+            if (warning != null && (action.WarningScript == null || (await ExecuteScriptAsync(action.WarningScript, imdb, string.Empty)).Length > 0)
+                && !await Manager.DisplayLocalisedQueryAsync(CurrentLocalisation, imdb.Merge(string.Empty, warning), "Messages.Yes", "Messages.No"))
+                return;
+
+            SetDataItems(imdb, action.DataItems);
+            foreach (var formActionMessage in action.Messages)
+            {
+                var id = Guid.NewGuid();
+                var message = new Message
+                {
+                    Id = id,
+                    ThreadId = Message.ThreadId,
+                    Form = formActionMessage.Form,
+                    ConfigurationPackage = Message.ConfigurationPackage,
+                    Owner = imdb.Merge(string.Empty, formActionMessage.To ?? action.To).IfNullOrEmpty(Message.Sender),
+                    Sender = Manager.User?.Username,
+                    Imdb = new Imdb(formActionMessage.SendAll ? imdb : new Dictionary<string, string>())
+                };
+                SetDataItems(message.Imdb, formActionMessage.DataItems);
+                foreach (var attachment in formActionMessage.Attachments)
+                    CopyAttachment(imdb.Merge(string.Empty, attachment.Location), attachment.AttachmentType, message);
+                Manager.SendMessage(message);
+            }
+
+            if (action.ChangeForm != null)
+            {
+                Message.Form = action.ChangeForm;
+                Message.ConfigurationPackage = action.ChangeFormConfigurationPackage ?? Message.ConfigurationPackage;
+            }
+            if (action.CreateForm != null)
+                Manager.GenerateFromTemplate(action.CreateForm, action.CreateFormConfigurationPackage ?? Message.ConfigurationPackage, false);
+
+            var job = Message;
+            await SaveAsync(true);
+            await CloseAsync();
+            if (action.CompletionAction == CompletionAction.CloseJob)
+                Manager.CloseMessage(job);
+        }
+
+        static void SetDataItems(Imdb imdb, FormActionDataItem[] dataItems)
+        {
+            foreach (var item in dataItems)
+                if (!item.OnlyIfEmpty || string.IsNullOrEmpty(imdb[item.DataSource]))
+                    imdb[item.DataSource] = item.Merge ? imdb.Merge(string.Empty, item.Value) : item.Value;
+        }
+
+        /// <summary>
+        /// Copies the job's file, or each file of its folder, into the same place of message.
+        /// </summary>
+        void CopyAttachment(string location, AttachmentType attachmentType, Message message)
+        {
+            var files = attachmentType == AttachmentType.Folder
+                ? Manager.ListMessageFiles(Message, location).Select(f => location.TrimEnd('\\') + "\\" + f)
+                : new[] { location };
+            foreach (var file in files.Where(f => Manager.MessageFileExists(Message, f)))
+                Manager.CopyFile($@"Message\{Message.Id}\{file}", $@"Message\{message.Id}\{file}");
+        }
+
+        #endregion
 
         /// <summary>
         /// Stores the open message.

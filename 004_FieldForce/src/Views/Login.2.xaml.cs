@@ -3,7 +3,6 @@ using FieldForce.Model;
 using Xamarin.Forms;
 
 #if __IOS__
-using UIKit;
 using Xamarin.Forms.PlatformConfiguration;
 using Xamarin.Forms.PlatformConfiguration.iOSSpecific;
 #endif

@@ -4,7 +4,6 @@ using Xamarin.Forms.Xaml;
 namespace FieldForce.Templates.CollectionViewControls
 {
     [FieldForce.Core.Expose(typeof(ResourceDictionary), "CVDataGrid", false)]
-    [XamlFilePath("Templates\\CollectionViewControls\\DataGrid.xaml")]
     public partial class DataGrid : ResourceDictionary
     {
         public DataGrid()

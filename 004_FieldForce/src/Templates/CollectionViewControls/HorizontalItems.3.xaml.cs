@@ -5,9 +5,7 @@ namespace FieldForce.Templates.CollectionViewControls
     using Bindings = FieldForce.ControlBindings;
     using FieldForce.Controls;
     using FieldForce.Core;
-    using FieldForce.Extensions;
     using FieldForce.Model.Header;
-    using FieldForce.Providers;
     using System.Net.Http;
     using FieldForce.Binding;
     using FieldForce.Model;

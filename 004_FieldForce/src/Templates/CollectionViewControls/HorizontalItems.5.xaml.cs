@@ -1,5 +1,3 @@
-using FieldForce.Interfaces;
-using FieldForce.Model.CollectionViewControls;
 using FieldForce.Model.Header;
 using FieldForce.ViewModels;
 using FieldForce.Views;

@@ -3,7 +3,6 @@ using FieldForce.Model;
 
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using FieldForce.Models;
 using static FieldForce.Controls.ItemSelector;
 
 namespace FieldForce.Templates.CollectionViewControls

@@ -1,6 +1,5 @@
 using FieldForce.Controls;
 using FieldForce.Core;
-using FieldForce.DataStores;
 using FieldForce.XamlControls;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

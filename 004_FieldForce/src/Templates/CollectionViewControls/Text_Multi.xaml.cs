@@ -7,9 +7,7 @@ using FieldForce.Controls;
 using FieldForce.Core;
 using FieldForce.Effects;
 using FieldForce.XamlControls;
-using FieldForce.XamlCommands;
 using FieldForce.Model;
-using FieldForce.Dialogs;
 
 namespace FieldForce.Templates.CollectionViewControls 
 {

@@ -1,7 +1,6 @@
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using FieldForce.ControlBindings;
-using FieldForce.Responders;
 using FieldForce.Core;
 using FieldForce.Model;
 using SelectionMode = FieldForce.Model.SelectionMode;

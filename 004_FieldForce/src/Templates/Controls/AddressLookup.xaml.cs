@@ -2,7 +2,6 @@ using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
 using FieldForce.Core;
-using FieldForce.ExceptionExtension;
 using FieldForce.XamlControls;
 
 namespace FieldForce.Templates.Controls

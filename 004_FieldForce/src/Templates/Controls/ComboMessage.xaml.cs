@@ -1,8 +1,6 @@
-using TAAP;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using FieldForce.XamlControls;
-using FieldForce.Extensions;
 using FieldForce.Core;
 
 namespace FieldForce.Templates.Controls

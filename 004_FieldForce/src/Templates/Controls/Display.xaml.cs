@@ -6,7 +6,6 @@ using Xamarin.Forms.Xaml;
 namespace FieldForce.Templates.Controls
 {
     [Expose(typeof(ResourceDictionary), true)]
-    [XamlFilePath("Templates\\Controls\\Display.xaml")]
     public partial class Display : ResourceDictionary
     {
         public Display ()

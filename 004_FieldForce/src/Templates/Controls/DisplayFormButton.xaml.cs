@@ -6,7 +6,6 @@ using Xamarin.Forms.Xaml;
 namespace FieldForce.Templates.Controls
 {
     [Expose(typeof(ResourceDictionary), true)]
-    [XamlFilePath("Templates\\Controls\\DisplayFormButton.xaml")]
     public partial class DisplayFormButton : ResourceDictionary
     {
         public DisplayFormButton ()

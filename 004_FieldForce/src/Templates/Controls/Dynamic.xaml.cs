@@ -6,7 +6,6 @@ using Xamarin.Forms.Xaml;
 namespace FieldForce.Templates.Controls
 {
     [Expose(typeof(ResourceDictionary), true)]
-    [XamlFilePath("Templates\\Controls\\Dynamic.xaml")]
     public partial class Dynamic : ResourceDictionary
     {
         public Dynamic ()

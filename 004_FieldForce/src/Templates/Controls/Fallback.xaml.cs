@@ -3,7 +3,6 @@ using Xamarin.Forms.Xaml;
 
 namespace FieldForce.Templates.Controls
 {
-    [XamlFilePath("Templates\\Controls\\Fallback.xaml")]
     public partial class Fallback : ResourceDictionary
     {
         public Fallback ()

@@ -4,7 +4,6 @@ using Xamarin.Forms.Xaml;
 
 namespace FieldForce.Templates.Controls
 {
-    [XamlFilePath("Templates\\Controls\\Lookup.xaml")]
     public partial class Lookup : ResourceDictionary
     {
         public Lookup()

@@ -4,7 +4,6 @@ using Xamarin.Forms.Xaml;
 namespace FieldForce.Templates.Controls
 {
     [Core.Expose(typeof(ResourceDictionary), true)]
-    [XamlFilePath("Templates\\Controls\\MessageGenerator.xaml")]
     public partial class MessageGenerator : ResourceDictionary
     {
         public MessageGenerator()

@@ -1,13 +1,9 @@
 using Xamarin.Forms;
 using SkiaSharp;
-using FieldForce.Library;
-using FieldForce.PageModels;
 using System.Security.Authentication;
 using Xamarin.Essentials;
 using BrivaNix;
 using FormsService.Rest.ServiceModel;
-using FieldForce.Services;
-using FieldForce.API;
 using FieldForce.XamlControls;
 using FieldForce.Core;
 

@@ -4,7 +4,6 @@ using FieldForce.Core;
 
 namespace FieldForce.Templates.Controls {
 	[Expose(typeof(ResourceDictionary), true)]
-	[XamlFilePath("Templates\\Controls\\Snippet.xaml")]
 	public partial class Snippet : ResourceDictionary {
 		public Snippet() {
 			// Loads the "Snippet" DataTemplate from the paired XAML into this dictionary.

@@ -4,7 +4,6 @@ using Xamarin.Forms.Xaml;
 namespace FieldForce.Templates.Controls
 {
 	[FieldForce.Core.Expose(typeof(ResourceDictionary), true)]
-	[XamlFilePathAttribute("Templates\\Controls\\WebViewControl.xaml")]
 	public partial class WebViewControl : ResourceDictionary
 	{
 		public WebViewControl()

@@ -4,7 +4,6 @@ using Xamarin.Forms.Xaml;
 namespace FieldForce.Templates.MessageProcessorPages
 {
 	[Core.Expose(typeof(ResourceDictionary), true)]
-	[XamlFilePath("Templates\\MessageProcessorPages\\ConfirmationPage.xaml")]
 	public partial class ConfirmationPage : ResourceDictionary
 	{
 		public ConfirmationPage()

@@ -1,4 +1,3 @@
-using WorkflowMessages;
 using ExecutionEngine;
 using FieldForce.Core;
 
@@ -6,8 +5,6 @@ using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using FieldForce.Templates;
 using FieldForce.XamlControls;
-using FieldForce.RenderingEngine;
-using FormsExtensions;
 
 namespace FieldForce.Templates.MessageProcessorPages
 {

@@ -4,7 +4,6 @@ using Xamarin.Forms.Xaml;
 
 namespace FieldForce.Templates.MessageProcessors
 {
-    [XamlFilePath("Templates\\MessageProcessors\\AttachmentsMessageProcessor.xaml")]
     [Expose(typeof(ResourceDictionary), true)]
     public partial class AttachmentsMessageProcessor : ResourceDictionary
     {

@@ -4,7 +4,6 @@ using Xamarin.Forms.Xaml;
 namespace ObvaTor.Templates.CollectionViewControls
 {
 	[Core.Expose(typeof(ResourceDictionary), "CVHorizontalLayout", true)]
-	[XamlFilePath("Templates\\CollectionViewControls\\HorizontalLayout.xaml")]
 	public partial class HorizontalLayout: ResourceDictionary
 	{
 		public HorizontalLayout()

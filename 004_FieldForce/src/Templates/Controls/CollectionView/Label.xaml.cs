@@ -6,7 +6,6 @@ using Xamarin.Forms.Xaml;
 
 namespace FieldForce.Templates.Controls.CollectionView {
     [Expose(typeof(ResourceDictionary), "CVLabel", true)]
-    [XamlFilePath("Templates\\CollectionViewControls\\Label.xaml")]
     public partial class Label : ResourceDictionary {
         public Label () {
             // Loads the XAML template keyed "Label"; without it this dictionary stays empty.

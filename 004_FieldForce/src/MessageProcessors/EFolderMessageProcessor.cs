@@ -1,0 +1,67 @@
+using System.Linq;
+using System.Threading.Tasks;
+using FieldForce.ControlBindings;
+using FieldForce.Core;
+using FieldForce.EFolderActions;
+using FieldForce.ViewModels;
+
+namespace FieldForce.MessageProcessors
+{
+    /// <summary>
+    /// An e-folder: a menu of actions (its elements), each opening its processor in the main area;
+    /// the first action's is shown to begin with.
+    /// </summary>
+    public class EFolderMessageProcessor : MessageProcessor
+    {
+        MessageProcessor _messageProcessor;
+        string _actionId;
+
+        public EFolderMessageProcessor(MessageProcessorViewModel messageProcessorViewModel)
+            : base(messageProcessorViewModel)
+        {
+            EFolderActionBindingHub = new EFolderActionBindingHub(messageProcessorViewModel.Manager);
+        }
+
+        public EFolderActionBindingHub EFolderActionBindingHub { get; }
+
+        public EFolderAction[] EFolderActions { get; private set; }
+
+        /// <summary>
+        /// The processor of the action on show.
+        /// </summary>
+        public MessageProcessor MessageProcessor
+        {
+            get => _messageProcessor;
+            private set => SetProperty(ref _messageProcessor, value);
+        }
+
+        /// <summary>
+        /// The Id of the action on show, which its menu row highlights.
+        /// </summary>
+        public override string Id => _actionId;
+
+        protected override async Task InitialiseAsync(bool suppressSpacer)
+        {
+            EFolderActions = Definition.Elements().Select(e => EFolderAction.Load(this, e)).Where(a => a != null).ToArray();
+            EFolderActionBindingHub.Update(EFolderActions);
+            if (EFolderActions.Length > 0)
+                await EFolderActions[0].ExecuteAsync();
+        }
+
+        /// <summary>
+        /// Shows the action's processor in the main area, leaving the one on show.
+        /// </summary>
+        public void Show(EFolderAction action, MessageProcessor messageProcessor)
+        {
+            MessageProcessor?.OnNavigatedAway(true);
+            _actionId = action.Id;
+            MessageProcessor = messageProcessor;
+            RaisePropertyChanged(nameof(Id));
+            messageProcessor.OnNavigatedTo();
+        }
+
+        public override void OnNavigatedTo() => MessageProcessor?.OnNavigatedTo();
+
+        public override void OnNavigatedAway(bool isDisposing) => MessageProcessor?.OnNavigatedAway(isDisposing);
+    }
+}
