@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using FieldForce.Host;
+using FieldForce.Model;
 using FieldForce.ViewModels;
 using Xunit;
 
@@ -16,7 +17,8 @@ namespace FieldForce.Tests
         /// </summary>
         static int Item(string text)
         {
-            var line = Screen.Text.Split('\n').First(l => l.Contains(text));
+            var screen = Screen.Text;
+            var line = screen.Split('\n').FirstOrDefault(l => l.Contains(text)) ?? throw new Xunit.Sdk.XunitException($"not on the screen: {text}\n{screen}");
             return int.Parse(line.Substring(0, line.IndexOf('.')));
         }
 
@@ -38,6 +40,72 @@ namespace FieldForce.Tests
             Open(messages, Job1);
             Shows("Gate broken");
             Shows("Switch: on");
+        }
+    
+        [Fact]
+        public void AJobCreatedFromTheMessageManagerIsSavedAsALocalMessageAndItsEFolderMenuOpensEachAction()
+        {
+            LogIn();
+            var messages = (MessageManagerViewModel)Manager.FetchCurrentViewModel();
+            HostPlatform.Post(() => messages.CreateMessageCommand.Execute("Visit=demo-package"));
+            Until(() => Manager.FetchCurrentViewModel() is MessageProcessorViewModel p && p.Message?.Form == "Visit", "created job open");
+            var processor = (MessageProcessorViewModel)Manager.FetchCurrentViewModel();
+            Shows("Site visit");
+
+            Type($"tap {Item("Button: Menu")}");
+            Shows("LabelIconBadgeButton: Parts 2");
+            Type($"tap {Item("Parts 2")}");
+            Shows("Second part");
+            Type($"type {Item("Entry:")} Valve");
+            Until(() => processor.Message.Imdb["Part1"] == "Valve", "part typed");
+            Type($"tap {Item("Button: Menu")}");
+            Type($"tap {Item("LabelIconButton: More")}");
+            Until(() => !Screen.Text.Contains("Parts 2"), "group folded");
+
+            HostPlatform.Post(() => processor.NavigateBackCommand.Execute(null));
+            Shows("== MessageManager");
+            var created = Assert.Single(Manager.Messages, m => m.Form == "Visit");
+            Assert.Equal(MessageSource.Local, created.MessageSource);
+            Assert.Equal("Valve", Manager.LoadMessage(created.Id).Imdb["Part1"]);
+        }
+
+        [Fact]
+        public void AFormActionSendsItsMessageToTheOfficeAndClosesTheJob()
+        {
+            LogIn();
+            var messages = (MessageManagerViewModel)Manager.FetchCurrentViewModel();
+            var processor = Open(messages, Job1);
+            Shows("HeaderButton: Complete");
+            Shows("Editor:");
+            Type($"type {Item("Editor:")} All done");
+            Type($"tap {Item("HeaderButton: Complete")}");
+            Shows("== MessageManager");
+            Until(() => Manager.LoadMessage(Job1) == null && Manager.ListFolders("Uploads").Length == 0 && Manager.ListFiles("Complete").Length == 0, "job closed and sent");
+
+            var office = new FormsService.Rest.Connector.Client(address);
+            office.LoginAsync("demo", "office", "secret").Wait();
+            var report = office.MessageFetchAsync(office.MessageListAsync().Result.Single(m => m.Form == "InspectionReport").Id).Result;
+            Assert.Equal(Job1, report.ThreadId);
+            Assert.Equal("All done", report.Imdb["Notes"]);
+            Assert.DoesNotContain(ServerClient().MessageListAsync().Result, m => m.Id == Job1);
+        }
+
+        [Fact]
+        public void AJobKeptAsATemplateGivesItsValuesToTheJobsGeneratedFromIt()
+        {
+            LogIn();
+            var messages = (MessageManagerViewModel)Manager.FetchCurrentViewModel();
+            var processor = Open(messages, Job1);
+            processor.Message.Imdb["Notes"] = "Bring ladder";
+            HostPlatform.Post(() => processor.ExportTemplateCommand.Execute(null));
+            Shows("kept as the template of Inspection");
+            Type("1");
+
+            Manager.GenerateFromTemplate("Inspection", "demo-package", true);
+            var generated = Assert.Single(Manager.Messages, m => m.MessageSource == MessageSource.Local);
+            Assert.Equal("Bring ladder", generated.Imdb["Notes"]);
+            Assert.Equal("Acme Ltd", generated.Imdb["Customer"]);
+            Assert.NotEqual(Job1.ToString(), generated.Imdb["Message.Id"]);
         }
     }
 }

@@ -113,7 +113,18 @@ namespace FieldForce.Core
 		}
 
 		/// <summary>
-		/// Makes a new job on this device from the form template of the package.
+		/// Keeps the message's form and values (not its own fields) as the template named after
+		/// its form, in Templates\{form}.json.
+		/// </summary>
+		public void SaveTemplate(Message message)
+		{
+			var template = new Message { Form = message.Form, Imdb = new Imdb(message.Imdb.Where(v => !v.Key.StartsWith("Message.")).ToDictionary(v => v.Key, v => v.Value)) };
+			Write($@"Templates\{message.Form}.json", template);
+		}
+
+		/// <summary>
+		/// Makes a new job on this device on the form template of the package, with the values
+		/// kept for that template when there are any.
 		/// </summary>
 		public void GenerateFromTemplate(string template, string version, bool isLocalOnly)
 		{
@@ -127,7 +138,8 @@ namespace FieldForce.Core
 				Owner = User?.Username,
 				Sender = User?.Username,
 				MessageSource = MessageSource.Local,
-				IsLocalOnly = isLocalOnly
+				IsLocalOnly = isLocalOnly,
+				Imdb = Read<Message>($@"Templates\{template}.json")?.Imdb ?? new Imdb()
 			};
 			message.SetProperties();
 			SaveMessage(message);

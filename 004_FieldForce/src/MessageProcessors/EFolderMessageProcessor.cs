@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using FieldForce.ControlBindings;
@@ -9,7 +10,7 @@ namespace FieldForce.MessageProcessors
 {
     /// <summary>
     /// An e-folder: a menu of actions (its elements), each opening its processor in the main area;
-    /// the first action's is shown to begin with.
+    /// the first form action's is shown to begin with.
     /// </summary>
     public class EFolderMessageProcessor : MessageProcessor
     {
@@ -44,8 +45,14 @@ namespace FieldForce.MessageProcessors
         {
             EFolderActions = Definition.Elements().Select(e => EFolderAction.Load(this, e)).Where(a => a != null).ToArray();
             EFolderActionBindingHub.Update(EFolderActions);
-            if (EFolderActions.Length > 0)
-                await EFolderActions[0].ExecuteAsync();
+            var first = Flatten(EFolderActions).OfType<FormAction>().FirstOrDefault();
+            if (first != null)
+                await first.ExecuteAsync();
+        }
+
+        static IEnumerable<EFolderAction> Flatten(IEnumerable<EFolderAction> actions)
+        {
+            return actions.SelectMany(a => new[] { a }.Concat(a is GroupedItems group ? Flatten(group.EFolderActions) : Enumerable.Empty<EFolderAction>()));
         }
 
         /// <summary>

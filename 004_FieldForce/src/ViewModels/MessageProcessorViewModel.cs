@@ -205,6 +205,28 @@ namespace FieldForce.ViewModels
             Manager.SaveMessage(Message);
         }
 
+        #region Templates
+
+        /// <summary>
+        /// Whether the job's page offers to keep the job as a template (MessageProcessor.ShowExportAsTemplate).
+        /// </summary>
+        public bool ShowExportAsTemplate => Manager.FetchConfigurationValue("MessageProcessor.ShowExportAsTemplate", false);
+
+        public ICommand ExportTemplateCommand => _exportTemplateCommand ?? (_exportTemplateCommand = new DebounceRelayCommand(ExportTemplateAsync));
+        ICommand _exportTemplateCommand;
+
+        /// <summary>
+        /// Keeps the job's form and values as the template of its form, from which new jobs are
+        /// generated (Manager.GenerateFromTemplate).
+        /// </summary>
+        async Task ExportTemplateAsync()
+        {
+            Manager.SaveTemplate(Message);
+            await Manager.DisplayLocalisedAlertAsync(CurrentLocalisation, "Messages.TemplateExported", Message.Form);
+        }
+
+        #endregion
+
         #region Form actions
 
         ObservableCollection<FormAction> _visibleFormActions = new ObservableCollection<FormAction>();
