@@ -1,7 +1,5 @@
 using Xamarin.Forms;
 
-using Xamarin.CommunityToolkit.Extensions;
-
 using FieldForce.Model;
 using FieldForce.Core;
 using FieldForce.XamlControls;
