@@ -60,9 +60,10 @@ namespace FieldForce.Tests
             var user = await client.LoginAsync("demo", "alice", "secret");
             Assert.Equal("Demo jobs", user.Configuration["Branding.MessageManagerTitle"]);
 
+            var count = (await client.MessageListAsync()).Length;
             var sent = new Message { Id = Guid.NewGuid(), Owner = "alice", Form = "Inspection", Properties = new() { ["Site"] = "South" }, Imdb = new() { ["Customer"] = "Zed & Co" } };
             await client.MessageSendAsync(sent);
-            Assert.Equal(4, (await client.MessageListAsync()).Length);
+            Assert.Equal(count + 1, (await client.MessageListAsync()).Length);
             Assert.Equal(sent.Id, Assert.Single(await client.MessageSearchAsync(new() { ["Site"] = "South" })).Id);
             Assert.Equal("Zed & Co", (await client.MessageFetchAsync(sent.Id)).Imdb["Customer"]);
 

@@ -156,6 +156,12 @@ namespace FieldForce.Controls
             get { return _options; }
             set
             {
+                // The options are set again on every Imdb change: the "Other" entry stays last,
+                // and an equal list is no change (a new one would reset the picker's selection).
+                if (AllowOther && value != null)
+                    value = value.Union(new[] { OtherTitle }).ToArray();
+                if (value != null && _options != null && value.SequenceEqual(_options))
+                    return;
                 if (SetProperty(ref _options, value))
                 {
                     // The shown options have IMDB values merged into them, while Value keeps the
