@@ -62,7 +62,9 @@ namespace FieldForce.Tests
 
             var sent = new Message { Id = Guid.NewGuid(), Owner = "alice", Form = "Inspection", Properties = new() { ["Site"] = "South" }, Imdb = new() { ["Customer"] = "Zed & Co" } };
             await client.MessageSendAsync(sent);
-            Assert.Equal(4, (await client.MessageListAsync()).Length);
+            // Alice's jobs shipped in the data folder, and the one just sent.
+            var shipped = Directory.GetFiles(Path.Combine(DataFolder, "messages"), "*.json").Count(f => (string)Newtonsoft.Json.Linq.JObject.Parse(File.ReadAllText(f))["Owner"] == "alice");
+            Assert.Equal(shipped + 1, (await client.MessageListAsync()).Length);
             Assert.Equal(sent.Id, Assert.Single(await client.MessageSearchAsync(new() { ["Site"] = "South" })).Id);
             Assert.Equal("Zed & Co", (await client.MessageFetchAsync(sent.Id)).Imdb["Customer"]);
 

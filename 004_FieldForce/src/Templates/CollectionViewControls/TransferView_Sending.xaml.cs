@@ -3,7 +3,6 @@ using Xamarin.Forms.Xaml;
 using FieldForce.ControlBindings;
 using FieldForce.Core;
 using FieldForce.Model;
-using SelectionMode = FieldForce.Model.SelectionMode;
 
 namespace FieldForce.Templates.CollectionViewControls
 {
