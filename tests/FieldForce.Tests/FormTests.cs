@@ -107,5 +107,40 @@ namespace FieldForce.Tests
             Assert.Equal("Acme Ltd", generated.Imdb["Customer"]);
             Assert.NotEqual(Job1.ToString(), generated.Imdb["Message.Id"]);
         }
+    
+        static readonly Guid ControlsJob1 = Guid.Parse("e1485a4d-8577-46b7-b107-f1d4eb3e9ad1");
+        static readonly Guid ControlsJob2 = Guid.Parse("6d1f3b72-8e4a-4c59-b0d7-3a9e2c5f8b41");
+        static readonly Guid ControlsJob3 = Guid.Parse("343aad88-b972-4a32-b43f-5fa3b4b66f32");
+
+        [Fact]
+        public void TheFormControlsShowTheJobsValuesAndWhatIsPickedInThemReachesTheJob()
+        {
+            LogIn();
+            var messages = (MessageManagerViewModel)Manager.FetchCurrentViewModel();
+            var processor = Open(messages, ControlsJob2);
+            Shows("Label: Result");
+            Type($"type {Item("(1 Good | 2 Fair | 3 Poor)")} Fair");
+            Type($"tap {Item("LabelButton: Torch")}");
+            Type($"tap {Item("LabelButton: Fail")}");
+            Until(() => processor.Message.Imdb["Condition"] == "Fair" && processor.Message.Imdb["Extras"] == "Torch" && processor.Message.Imdb["Result"] == "Fail", "choices in the job");
+            Shows("Chosen: Fair |");
+
+            Run(Manager.NavigateBackAsync);
+            processor = Open(messages, ControlsJob3);
+            Shows("DatePicker: -");
+            Type($"type {Item("DatePicker: -")} 2025-03-01");
+            Until(() => processor.Message.Imdb["VisitDate"]?.StartsWith("2025-03-01") == true, "date in the job");
+            Assert.DoesNotContain("Extra work notes", Screen.Text);
+            Type($"tap {Item("Switch:")}");
+            Shows("Extra work notes");
+            Shows("Inside a Dynamic");
+
+            Run(Manager.NavigateBackAsync);
+            processor = Open(messages, ControlsJob1);
+            Shows("Helper One Ltd needs a reference");
+            Type($"type {Item("Entry:")} R-1");
+            Until(() => !Screen.Text.Contains("needs a reference"), "validator satisfied");
+            Shows("5 Quay Road");
+        }
     }
 }
