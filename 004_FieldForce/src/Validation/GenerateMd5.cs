@@ -1,5 +1,6 @@
 using FieldForce.Binding;
 using FieldForce.Core;
+using FieldForce.Model;
 using System.Linq;
 using System.Threading.Tasks;
 

@@ -17,6 +17,14 @@ namespace FieldForce.Validation
         {
         }
 
+        /// <summary>
+        /// The source named sourceName: the first action inside the child element of that name, or
+        /// else the merged attribute of that name.
+        /// </summary>
+        public Source(MessageProcessorViewModel messageProcessorViewModel, XElement configuration, string sourceName) : this(messageProcessorViewModel, configuration, configuration.Element(sourceName)?.Elements().FirstOrDefault(), sourceName)
+        {
+        }
+
         Source(MessageProcessorViewModel messageProcessorViewModel, XElement configuration, XElement childConfiguration, string sourceName)
         {
             if (childConfiguration != null)

@@ -1,0 +1,16 @@
+using System.Threading.Tasks;
+
+namespace FieldForce.Core
+{
+    /// <summary>
+    /// What the platform's host does for the app beyond Xamarin.Forms and Xamarin.Essentials; the
+    /// host registers it with [Expose(typeof(IPlatform))].
+    /// </summary>
+    public interface IPlatform
+    {
+        /// <summary>
+        /// Puts the picture into the device's photo album under filename.
+        /// </summary>
+        Task StoreToAlbumAsync(byte[] data, string filename);
+    }
+}
