@@ -84,19 +84,21 @@ namespace FieldForce.ViewModels
             return script == null ? Task.FromResult(new string[0]) : ExecuteScriptAsync(script, imdb, prefix);
         }
 
+        /// <summary>
+        /// Runs the form's script of that name; nothing when it has none.
+        /// </summary>
         public Task<string[]> ExecuteScriptAsync(string scriptName, Imdb imdb, string prefix)
         {
-            return FetchScript(scriptName).ValidateAsync(imdb, prefix);
+            return FetchScript(scriptName)?.ValidateAsync(imdb, prefix) ?? Task.FromResult(new string[0]);
         }
 
         /// <summary>
-        /// The script of the open form with that Name.
+        /// The script of the open form with that Name, or null when it has none.
         /// </summary>
         public Script FetchScript(string name)
         {
-            var script = Definition?.Descendants("Script").FirstOrDefault(s => s.AttributeValue("Name") == name)
-                ?? throw new KeyNotFoundException($"The form has no script {name}");
-            return new Script(this, script);
+            var script = Definition?.Descendants("Script").FirstOrDefault(s => s.AttributeValue("Name") == name);
+            return script == null ? null : new Script(this, script);
         }
 
         /// <summary>
