@@ -21,7 +21,7 @@ namespace FieldForce
                 new SizeRequestConverter(), new InverseConverter(), new InverseSizeRequestConverter(), new RandomHeightConverter(),
                 new LocalisationToDictionaryConverter(), new InputScopeConverter(), new TypeNameConverter(), new TimeSpanLongDisplayConverter(),
                 new OpacityConverter(), new ObservationDisplayConverter(), new IsTrueStringConverter(), new HorizontalAlignmentConverter(),
-                new GreaterThanConverter(), new Converters.FontSizeConverter(), new Converters.ColorConverter(), new FirstConverter(), new UploadDisplayConverter()
+                new GreaterThanConverter(), new Converters.FontSizeConverter(), new Converters.ColorConverter(), new FirstConverter(), new UploadDisplayConverter(), new IsEFolderConverter()
             })
             {
                 Resources.Add(converter.GetType().Name, converter);

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using FieldForce.Host;
 using FieldForce.ViewModels;
@@ -76,6 +77,55 @@ namespace FieldForce.Tests
             Assert.Null(imdb["Parts.1.Checked"]);
             Assert.Equal("Acme Ltd", imdb["Customer"]);
             Assert.Null(imdb["Status"]);
+        }
+    
+        [Fact]
+        public void DeviceActionsReachTheirStandInsAndNavigationActionsShowTheirScreens()
+        {
+            Directory.CreateDirectory(Root);
+            File.WriteAllText(Path.Combine(Root, "location.txt"), "51.5,-0.12,8");
+            var processor = OpenNew("Scripts");
+            var imdb = processor.Message.Imdb;
+            imdb["Reference"] = "R-7";
+            imdb["Picture"] = Convert.ToBase64String(new byte[] { 1, 2, 3 });
+            var console = new StringWriter();
+            var output = Console.Out;
+            Console.SetOut(console);
+            try
+            {
+                Assert.Empty(RunScript(processor, "Devices"));
+            }
+            finally
+            {
+                Console.SetOut(output);
+            }
+            Assert.Equal("51.5,-0.12", imdb["Here"]);
+            Assert.Equal("8", imdb["Here.Accuracy"]);
+            Assert.Contains("SMS to 07700900123: On my way, R-7", File.ReadAllText(Path.Combine(Root, "sms.txt")));
+            Assert.Equal(new byte[] { 1, 2, 3 }, File.ReadAllBytes(Path.Combine(Root, "Album", "site-R-7.png")));
+            Assert.Contains("Launcher: https://example.org/jobs/R-7", console.ToString());
+            Assert.Contains("Launcher: geo:51.5,-0.12", console.ToString());
+
+            RunScript(processor, "Sheet");
+            Shows("Weather");
+            Type("Wet");
+            Until(() => imdb["Weather"] == "Wet", "sheet choice");
+
+            RunScript(processor, "Form");
+            Shows("Label: Customer");
+            Type($"type {Item("Entry:")} Survey Co");
+            Until(() => Screen.Text.Contains("Survey Co"), "typed");
+            Assert.Null(imdb["Survey.Customer"]);
+            Type("back");
+            Until(() => imdb["Survey.Customer"] == "Survey Co", "form values kept on leaving it");
+            Shows("Label: Reference");
+
+            RunScript(processor, "Popup");
+            Shows("Popup note");
+            Type($"type {Item("Entry:")} Gate code 4321");
+            Until(() => imdb["PopupNote"] == "Gate code 4321", "popup edits the job");
+            Type("back");
+            Until(() => !Screen.Text.Contains("Popup note"), "popup closed");
         }
     }
 }

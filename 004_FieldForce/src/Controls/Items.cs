@@ -1,4 +1,3 @@
-using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using System.Xml.Linq;
@@ -19,7 +18,7 @@ namespace FieldForce.Controls
 
         public ICommand OpenItemCommand { get; }
 
-        public XElement ItemTemplate => Definition.Element("ItemTemplate")?.Elements().FirstOrDefault();
+        public XElement ItemTemplate => Definition.Element("ItemTemplate");
 
         async Task OpenItemAsync(Layout layout)
         {

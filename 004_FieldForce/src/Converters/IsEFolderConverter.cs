@@ -12,6 +12,6 @@ namespace FieldForce.Converters
     {
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture) => value is EFolderMessageProcessor;
 
-        public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture) => Binding.DoNothing;
+        public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture) => Xamarin.Forms.Binding.DoNothing;
     }
 }

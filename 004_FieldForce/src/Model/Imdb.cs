@@ -10,7 +10,8 @@ using FieldForce.ViewModels;
 namespace FieldForce.Model
 {
     /// <summary>
-    /// The in-memory data base of a message: its values by key. Reading a missing key gives null.
+    /// The in-memory data base of a message: its values by key. Reading a missing (or null) key
+    /// gives null.
     /// A list is kept as "{list}.ListItems", the comma-separated indexes of its items, each item's
     /// fields under the prefix "{list}.{index}.".
     /// </summary>
@@ -50,7 +51,7 @@ namespace FieldForce.Model
         /// </summary>
         public new string this[string key]
         {
-            get => TryGetValue(key, out var value) ? value : _changes.Contains(key) ? null : _parent?[key];
+            get => key == null ? null : TryGetValue(key, out var value) ? value : _changes.Contains(key) ? null : _parent?[key];
             set
             {
                 if (TryGetValue(key, out var old) && old == value)
