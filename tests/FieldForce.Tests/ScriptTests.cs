@@ -127,5 +127,17 @@ namespace FieldForce.Tests
             Type("back");
             Until(() => !Screen.Text.Contains("Popup note"), "popup closed");
         }
+    
+        [Fact]
+        public void AWorkflowActionRunsThePackagesWorkflowAndWritesItsResultIntoTheJob()
+        {
+            var processor = OpenNew("Scripts");
+            var imdb = processor.Message.Imdb;
+            imdb["Reference"] = "R-7";
+            Assert.Equal(new[] { "No workflow R-7" }, RunScript(processor, "Workflow"));
+            Assert.Equal("3", imdb["Totals.Total"]);
+            Assert.Equal("R-7", imdb["Totals.By"]);
+            Assert.Equal("R-7", imdb["Totals.Reference"]);
+        }
     }
 }

@@ -1,5 +1,6 @@
 using BrivaNix.Exceptions;
 using System;
+using System.Globalization;
 using System.Threading.Tasks;
 
 namespace BrivaNix.CoreBlocks
@@ -35,9 +36,7 @@ namespace BrivaNix.CoreBlocks
                 throw new EngineException("Value block must be provided", Data.Id);
             }
 
-            // Values that are not strings, such as numbers or bools, are stored as an empty
-            // string.
-            string value = await valueBlock.GetValueAsync(state) as string ?? "";
+            string value = Convert.ToString(await valueBlock.GetValueAsync(state), CultureInfo.InvariantCulture) ?? "";
 
             await imdbProvider.SetValueAsync(dataSource, value);
         }
