@@ -56,12 +56,14 @@ namespace FieldForce.MessageProcessors
         }
 
         /// <summary>
-        /// Shows the action's processor in the main area, leaving the one on show.
+        /// Shows the action's processor in the main area, leaving the one on show. id is the Id
+        /// that the menu row highlighting it has: the action's own by default, an item's for the
+        /// item rows of an action.
         /// </summary>
-        public void Show(EFolderAction action, MessageProcessor messageProcessor)
+        public void Show(EFolderAction action, MessageProcessor messageProcessor, string id = null)
         {
             MessageProcessor?.OnNavigatedAway(true);
-            _actionId = action.Id;
+            _actionId = id ?? action.Id;
             MessageProcessor = messageProcessor;
             RaisePropertyChanged(nameof(Id));
             messageProcessor.OnNavigatedTo();

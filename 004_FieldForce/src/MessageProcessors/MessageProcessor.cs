@@ -78,6 +78,9 @@ namespace FieldForce.MessageProcessors
                 case "EFolder":
                     messageProcessor = new EFolderMessageProcessor(messageProcessorViewModel);
                     break;
+                case "Items":
+                    messageProcessor = new ItemsMessageProcessor(messageProcessorViewModel);
+                    break;
                 default:
                     messageProcessor = new FormMessageProcessor(messageProcessorViewModel);
                     break;
