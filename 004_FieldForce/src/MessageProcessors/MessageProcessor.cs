@@ -78,6 +78,9 @@ namespace FieldForce.MessageProcessors
                 case "EFolder":
                     messageProcessor = new EFolderMessageProcessor(messageProcessorViewModel);
                     break;
+                case "Attachments":
+                    messageProcessor = new AttachmentsMessageProcessor(messageProcessorViewModel);
+                    break;
                 default:
                     messageProcessor = new FormMessageProcessor(messageProcessorViewModel);
                     break;

@@ -1,9 +1,17 @@
 using Xamarin.Forms;
 using FieldForce.Model;
+using System.Collections;
+using System.Linq;
+using System.Reflection;
 using System.Windows.Input;
 
 namespace FieldForce.XamlControls
 {
+    /// <summary>
+    /// A Ribbon's icon button offering the items of ItemsSource, each shown by its DisplayField,
+    /// in an action sheet (the single one at once); Command runs with an AttachmentMessageItem of
+    /// the button's Iteration and the item picked.
+    /// </summary>
     public class OptionsIterationRibbonButton : RibbonButtonBase
     {
         /// <summary>
@@ -52,5 +60,27 @@ namespace FieldForce.XamlControls
         {
 
         }
+
+        public override async void Tapped()
+        {
+            var items = (ItemsSource as IEnumerable)?.Cast<object>().ToArray() ?? new object[0];
+            if (items.Length == 0 || Manager == null)
+                return;
+            var item = items[0];
+            if (items.Length > 1)
+            {
+                var texts = items.Select(Display).ToArray();
+                var picked = await Manager.DisplayActionSheetAsync(Manager.CurrentLocalisation, null, "Messages.Cancel", texts);
+                var index = System.Array.IndexOf(texts, picked);
+                if (index < 0)
+                    return;
+                item = items[index];
+            }
+            var parameter = new AttachmentMessageItem { Iteration = Iteration, AttachmentMessage = item as AttachmentMessage };
+            if (Command?.CanExecute(parameter) == true)
+                Command.Execute(parameter);
+        }
+
+        string Display(object item) => DisplayField == null ? item?.ToString() : item?.GetType().GetRuntimeProperty(DisplayField)?.GetValue(item)?.ToString();
     }
 }

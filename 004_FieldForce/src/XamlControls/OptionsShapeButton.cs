@@ -1,0 +1,51 @@
+using System.Collections;
+using System.Linq;
+using System.Reflection;
+using Xamarin.Forms;
+
+namespace FieldForce.XamlControls
+{
+    /// <summary>
+    /// An icon button offering the items of ItemsSource, each shown by its DisplayField, in an
+    /// action sheet; Command runs with the item picked, at once when there is a single item.
+    /// Hidden without items.
+    /// </summary>
+    public class OptionsShapeButton : ShapeButton
+    {
+        public static readonly BindableProperty ItemsSourceProperty = BindableProperty.Create(nameof(ItemsSource), typeof(IEnumerable), typeof(OptionsShapeButton), null, propertyChanged: (s, o, n) => ((OptionsShapeButton)s).UpdateVisibility());
+        public static readonly BindableProperty DisplayFieldProperty = BindableProperty.Create(nameof(DisplayField), typeof(string), typeof(OptionsShapeButton));
+
+        public OptionsShapeButton()
+        {
+            UpdateVisibility();
+        }
+
+        public IEnumerable ItemsSource { get => (IEnumerable)GetValue(ItemsSourceProperty); set => SetValue(ItemsSourceProperty, value); }
+
+        public string DisplayField { get => (string)GetValue(DisplayFieldProperty); set => SetValue(DisplayFieldProperty, value); }
+
+        public override async void Tapped()
+        {
+            var items = ItemsSource?.Cast<object>().ToArray() ?? new object[0];
+            if (items.Length == 0 || Manager == null)
+                return;
+            var item = items[0];
+            if (items.Length > 1)
+            {
+                var texts = items.Select(Display).ToArray();
+                var picked = await Manager.DisplayActionSheetAsync(Manager.CurrentLocalisation, null, "Messages.Cancel", texts);
+                var index = System.Array.IndexOf(texts, picked);
+                if (index < 0)
+                    return;
+                item = items[index];
+            }
+            TriggerHide();
+            if (Command?.CanExecute(item) == true)
+                Command.Execute(item);
+        }
+
+        string Display(object item) => DisplayField == null ? item?.ToString() : item?.GetType().GetRuntimeProperty(DisplayField)?.GetValue(item)?.ToString();
+
+        void UpdateVisibility() => IsVisible = ItemsSource?.Cast<object>().Any() == true;
+    }
+}
