@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Threading.Tasks;
 using FieldForce.Core;
 using FieldForce.Helpers;
@@ -37,6 +38,13 @@ namespace FieldForce.Tests
 
         public AppTests()
         {
+            // An alert a failed test left open would hold the app's commands; it is cancelled.
+            HostPlatform.Post(() =>
+            {
+                while (Screen.Text.Split('\n').Any(l => l.StartsWith("-- ")))
+                    Screen.Execute("back");
+            });
+            HostPlatform.RunUntil(() => false, 100);
             address = ClientTests.StartOnFreePort(server);
             if (Directory.Exists(Path.Combine(Root, "Data")))
             {
@@ -48,6 +56,7 @@ namespace FieldForce.Tests
 
         public void Dispose()
         {
+            HostPlatform.RunUntil(() => false, 300);
             HostPlatform.RunUntil(() => !Manager.SyncProcessor.IsBusy, 20000);
             server.Stop();
         }

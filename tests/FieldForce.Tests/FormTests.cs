@@ -142,5 +142,27 @@ namespace FieldForce.Tests
             Until(() => !Screen.Text.Contains("needs a reference"), "validator satisfied");
             Shows("5 Quay Road");
         }
+    
+        [Fact]
+        public void AnItemsEntryOfAnEFolderListsTheItemsThatPassItsFilterAndOpensEach()
+        {
+            LogIn();
+            var messages = (MessageManagerViewModel)Manager.FetchCurrentViewModel();
+            var processor = Open(messages, Guid.Parse("f79d6d06-de77-4dc4-a448-d3b8baa5751d"));
+            Shows("Floor whose rooms");
+            Type($"tap {Item("Button: Menu")}");
+            Shows("Floor: Ground");
+            Assert.Contains("Kitchen", Screen.Text);
+            Assert.DoesNotContain("Bedroom", Screen.Text);
+            Type($"tap {Item("Kitchen")}");
+            Shows("Label: Windows");
+            Type($"type {Item("Entry:")} Big kitchen");
+            Until(() => processor.Message.Imdb["Rooms.1.Name"] == "Big kitchen", "item edited");
+
+            processor.Message.Imdb["Floor"] = "First";
+            Type($"tap {Item("Button: Menu")}");
+            Shows("Bedroom");
+            Until(() => Screen.Text.Split('\n').Where(l => l.Contains("LabelIconBadgeButton")).All(l => !l.Contains("kitchen")), "filter follows the floor");
+        }
     }
 }

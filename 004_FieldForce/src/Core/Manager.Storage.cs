@@ -96,11 +96,24 @@ namespace FieldForce.Core
 			return Decrypt(data) ?? data;
 		}
 
+		/// <summary>
+		/// Writes the whole file at once: it is written beside and then put in place, so a reader
+		/// never sees it half written.
+		/// </summary>
 		public void WriteData(string path, byte[] data, bool encrypt)
 		{
 			var file = MapPath(path);
 			Directory.CreateDirectory(Path.GetDirectoryName(file));
-			File.WriteAllBytes(file, encrypt ? Encrypt(data) : data);
+			var written = file + "." + Guid.NewGuid().ToString("N") + ".tmp";
+			File.WriteAllBytes(written, encrypt ? Encrypt(data) : data);
+			if (File.Exists(file))
+			{
+				File.Replace(written, file, null);
+			}
+			else
+			{
+				File.Move(written, file);
+			}
 		}
 
 		public Stream OpenStream(string path)

@@ -15,15 +15,14 @@ namespace FieldForce.EFolderActions
     /// filter applies, the items that pass it are rows under the entry (with the filters' texts
     /// above them). Executing the entry shows the list as a whole (its Items element, an
     /// <see cref="ItemsMessageProcessor"/>); executing an item's row shows the form of the
-    /// ItemTemplate over that item's values (prefix "{list}.{index}.").
+    /// ItemTemplate (the form itself, as OpenForm reads it) over that item's values (prefix
+    /// "{list}.{index}.").
     /// <code>
     /// &lt;FilteredItemsTwoLevelAction Id="Rooms" Label="Rooms" ItemLabel="{Name}" ItemNumber="{Windows}"&gt;
     ///   &lt;Items DataSource="Rooms" Label="Rooms"&gt;
     ///     &lt;Filter DataSource="Floor" Value="{Floor}" Label="Floor {Floor}" /&gt;
     ///   &lt;/Items&gt;
-    ///   &lt;ItemTemplate&gt;
-    ///     &lt;Form Name="Room" Label="Room {Name}"&gt;...&lt;/Form&gt;
-    ///   &lt;/ItemTemplate&gt;
+    ///   &lt;ItemTemplate Label="Room {Name}"&gt;...controls...&lt;/ItemTemplate&gt;
     /// &lt;/FilteredItemsTwoLevelAction&gt;
     /// </code>
     /// Items is read as <see cref="ItemList"/> says, under the e-folder's prefix. ItemLabel and
@@ -81,7 +80,7 @@ namespace FieldForce.EFolderActions
 
         public ICommand ExecuteChildCommand { get; }
 
-        XElement ItemTemplate => Definition.Element("ItemTemplate")?.Elements().FirstOrDefault();
+        XElement ItemTemplate => Definition.Element("ItemTemplate");
 
         protected override void Initialise()
         {

@@ -81,6 +81,9 @@ namespace FieldForce.MessageProcessors
                 case "Items":
                     messageProcessor = new ItemsMessageProcessor(messageProcessorViewModel);
                     break;
+                case "Attachments":
+                    messageProcessor = new AttachmentsMessageProcessor(messageProcessorViewModel);
+                    break;
                 default:
                     messageProcessor = new FormMessageProcessor(messageProcessorViewModel);
                     break;
