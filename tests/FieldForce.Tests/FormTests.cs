@@ -22,6 +22,20 @@ namespace FieldForce.Tests
             return int.Parse(line.Substring(0, line.IndexOf('.')));
         }
 
+        /// <summary>
+        /// Taps the chrome's Menu button until the menu's row shows; the menu keeps its state from
+        /// page to page, so the first tap may close it.
+        /// </summary>
+        static void OpenMenu(string row)
+        {
+            for (var tap = 0; tap < 2 && !Screen.Text.Contains(row); tap++)
+            {
+                Type($"tap {Item("Button: Menu")}");
+                HostPlatform.RunUntil(() => Screen.Text.Contains(row), 2000);
+            }
+            Shows(row);
+        }
+
         [Fact]
         public void AnOpenedJobShowsItsFormAndItsEditsAreKeptWhenItIsLeftAndOpenedAgain()
         {
@@ -52,13 +66,12 @@ namespace FieldForce.Tests
             var processor = (MessageProcessorViewModel)Manager.FetchCurrentViewModel();
             Shows("Site visit");
 
-            Type($"tap {Item("Button: Menu")}");
-            Shows("LabelIconBadgeButton: Parts 2");
+            OpenMenu("LabelIconBadgeButton: Parts 2");
             Type($"tap {Item("Parts 2")}");
             Shows("Second part");
             Type($"type {Item("Entry:")} Valve");
             Until(() => processor.Message.Imdb["Part1"] == "Valve", "part typed");
-            Type($"tap {Item("Button: Menu")}");
+            OpenMenu("LabelIconButton: More");
             Type($"tap {Item("LabelIconButton: More")}");
             Until(() => !Screen.Text.Contains("Parts 2"), "group folded");
 
@@ -150,8 +163,7 @@ namespace FieldForce.Tests
             var messages = (MessageManagerViewModel)Manager.FetchCurrentViewModel();
             var processor = Open(messages, Guid.Parse("f79d6d06-de77-4dc4-a448-d3b8baa5751d"));
             Shows("Floor whose rooms");
-            Type($"tap {Item("Button: Menu")}");
-            Shows("Floor: Ground");
+            OpenMenu("Floor: Ground");
             Assert.Contains("Kitchen", Screen.Text);
             Assert.DoesNotContain("Bedroom", Screen.Text);
             Type($"tap {Item("Kitchen")}");
@@ -160,8 +172,7 @@ namespace FieldForce.Tests
             Until(() => processor.Message.Imdb["Rooms.1.Name"] == "Big kitchen", "item edited");
 
             processor.Message.Imdb["Floor"] = "First";
-            Type($"tap {Item("Button: Menu")}");
-            Shows("Bedroom");
+            OpenMenu("Bedroom");
             Until(() => Screen.Text.Split('\n').Where(l => l.Contains("LabelIconBadgeButton")).All(l => !l.Contains("kitchen")), "filter follows the floor");
         }
     }
