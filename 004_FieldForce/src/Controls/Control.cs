@@ -68,6 +68,14 @@ namespace FieldForce.Controls
         }
 
         /// <summary>
+        /// Runs after Initialise, for controls whose first values need waiting for.
+        /// </summary>
+        protected virtual Task InitialiseAsync()
+        {
+            return Task.CompletedTask;
+        }
+
+        /// <summary>
         /// The form page showing the control has been shown.
         /// </summary>
         public virtual void OnNavigatedTo()
@@ -142,7 +150,7 @@ namespace FieldForce.Controls
         /// <summary>
         /// The controls of the definitions, in order; elements that name no control are skipped.
         /// </summary>
-        public static Task<Control[]> LoadControlsAsync(MessageProcessor messageProcessor, Imdb imdb, IEnumerable<XElement> definitions, string prefix)
+        public static async Task<Control[]> LoadControlsAsync(MessageProcessor messageProcessor, Imdb imdb, IEnumerable<XElement> definitions, string prefix)
         {
             var controls = new List<Control>();
             foreach (var definition in definitions)
@@ -163,6 +171,7 @@ namespace FieldForce.Controls
                 try
                 {
                     control.Initialise();
+                    await control.InitialiseAsync();
                 }
                 finally
                 {
@@ -170,7 +179,7 @@ namespace FieldForce.Controls
                 }
                 controls.Add(control);
             }
-            return Task.FromResult(controls.ToArray());
+            return controls.ToArray();
         }
 
         /// <summary>

@@ -16,4 +16,17 @@ namespace FieldForce.ImageBuilderActionRenderers
         {
         }
     }
+
+    /// <summary>
+    /// Base for the renderer of one action type: the action comes typed.
+    /// </summary>
+    public abstract class ImageBuilderActionRenderer<T> : ImageBuilderActionRenderer where T : ImageBuilderAction
+    {
+        public sealed override Task RenderAsync(MessageProcessorViewModel messageProcessorViewModel, FieldForce.Model.Imdb imdb, string prefix, SKCanvas canvas, ImageBuilderAction action)
+        {
+            return RenderAsync(messageProcessorViewModel, imdb, prefix, canvas, (T)action);
+        }
+
+        protected abstract Task RenderAsync(MessageProcessorViewModel messageProcessorViewModel, FieldForce.Model.Imdb imdb, string prefix, SKCanvas canvas, T action);
+    }
 }

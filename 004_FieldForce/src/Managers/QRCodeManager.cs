@@ -8,9 +8,8 @@ namespace FieldForce.Managers
 
     using FieldForce.Core;
     using Newtonsoft.Json;
+    using QRCoder;
     using SkiaSharp;
-    using SkiaSharp.QrCode;
-    using SkiaSharp.Views.Forms;
     using SKColor = SkiaSharp.SKColor;
 
     /// <summary>
@@ -107,7 +106,7 @@ namespace FieldForce.Managers
             {
                 // Error correction level L gives the highest data capacity and the least damage
                 // tolerance.
-                using (var data = qRCodeGenerator.CreateQrCode(content, ECCLevel.L))
+                using (var data = qRCodeGenerator.CreateQrCode(content, QRCodeGenerator.ECCLevel.L))
                 {
                     using (var paint = new SKPaint() { Color = foreground })
                     {

@@ -7,10 +7,12 @@ using System.Windows.Input;
 using System.Xml.Linq;
 using FieldForce.Controls;
 using FieldForce.Core;
+using FieldForce.ImageBuilderActionRenderers;
 using FieldForce.MessageProcessors;
 using FieldForce.Model;
 using FieldForce.Pages;
 using FieldForce.Validation;
+using SkiaSharp;
 
 namespace FieldForce.ViewModels
 {
@@ -187,6 +189,7 @@ namespace FieldForce.ViewModels
                 Message.SetProperties();
             }
             Definition = Manager.LoadForm(Message.ConfigurationPackage, Message.Form, Message.Imdb[Manager.FetchConfigurationValue("ClientTemplateField") ?? string.Empty]);
+            LoadImageBuilders();
             _pages.Clear();
             RootPage = null;
             var processor = await MessageProcessor.LoadMessageProcessorAsync(this, Definition, string.Empty, Message.ConfigurationPackage, Message.Imdb);
@@ -323,6 +326,68 @@ namespace FieldForce.ViewModels
                 : new[] { location };
             foreach (var file in files.Where(f => Manager.MessageFileExists(Message, f)))
                 Manager.CopyFile($@"Message\{Message.Id}\{file}", $@"Message\{message.Id}\{file}");
+        }
+
+        #endregion
+
+        #region Image builders
+
+        /// <summary>
+        /// The form's image builders (its ImageBuilder elements), made when the job opens.
+        /// </summary>
+        public Model.Builder.ImageBuilder[] ImageBuilders { get; private set; } = new Model.Builder.ImageBuilder[0];
+
+        void LoadImageBuilders()
+        {
+            ImageBuilders = Definition?.Descendants("ImageBuilder").Select(d => new Model.Builder.ImageBuilder(this, d)).ToArray() ?? new Model.Builder.ImageBuilder[0];
+        }
+
+        /// <summary>
+        /// Draws the builder's picture from the values under prefix: its Background, then each
+        /// action by the renderer of its type, in order. The picture is stored with the message
+        /// as Location\{key}.png (or .jpg), where key is the builder's DataSource under prefix,
+        /// and that key is set to the stored path; with GenerateBase64, "{key}.Base64" is set to
+        /// the picture's base64 text. Gives the encoded picture.
+        /// </summary>
+        public async Task<byte[]> UpdateImageBuilderAsync(Model.Builder.ImageBuilder imageBuilder, Imdb imdb, string prefix)
+        {
+            var isJpeg = imageBuilder.Format == ImageFormat.Jpeg;
+            byte[] data;
+            using (var surface = SKSurface.Create(new SKImageInfo(imageBuilder.Width, imageBuilder.Height)))
+            {
+                var canvas = surface.Canvas;
+                canvas.Clear(ColorParser.ParseSkColor(imageBuilder.Background));
+                foreach (var action in imageBuilder.Actions.Where(a => a != null))
+                {
+                    await Container.Resolve<ImageBuilderActionRenderer>(action.GetType().Name).RenderAsync(this, imdb, prefix, canvas, action);
+                }
+                canvas.Flush();
+                using (var image = surface.Snapshot())
+                using (var encoded = image.Encode(isJpeg ? SKEncodedImageFormat.Jpeg : SKEncodedImageFormat.Png, 100))
+                {
+                    data = encoded.ToArray();
+                }
+            }
+            var key = Binding.BindableBase.PrefixDataSource(prefix, imageBuilder.DataSource);
+            var path = $@"{imageBuilder.Location}\{key}.{(isJpeg ? "jpg" : "png")}";
+            Manager.SaveMessageData(Message, path, data);
+            imdb[key] = path;
+            if (imageBuilder.GenerateBase64)
+            {
+                imdb[key + ".Base64"] = Convert.ToBase64String(data);
+            }
+            return data;
+        }
+
+        /// <summary>
+        /// Draws every image builder of the form from the message's values.
+        /// </summary>
+        public async Task UpdateImageBuildersAsync()
+        {
+            foreach (var imageBuilder in ImageBuilders)
+            {
+                await UpdateImageBuilderAsync(imageBuilder, Message.Imdb, string.Empty);
+            }
         }
 
         #endregion

@@ -2,15 +2,63 @@ using System;
 using System.Collections.ObjectModel;
 using System.Globalization;
 using System.Linq;
+using System.Xml.Linq;
 using FieldForce.Core;
 
 namespace FieldForce.Model.Controls
 {
+    /// <summary>
+    /// A signature's strokes and when it was made. It is kept in the message's values as XML, in
+    /// the same shape as the DamageCheck XML's segments:
+    /// &lt;Signature datetime=".."&gt;&lt;Segments&gt;&lt;Segment weight="2" color="#000000" created=".."&gt;x1,y1,x2,y2;..&lt;/Segment&gt;..
+    /// </summary>
     public class SignatureData
     {
         public SignatureData()
         {
             Strokes = new ObservableCollection<Stroke>();
+        }
+
+        /// <summary>
+        /// Reads the XML that ToXml writes; a missing weight is 2 and a missing time is now (UTC).
+        /// </summary>
+        public SignatureData(XElement configuration) : this()
+        {
+            DateTime = configuration.AttributeValue("datetime", DateTime.UtcNow);
+            Strokes = new ObservableCollection<Stroke>(configuration.Descendants("Segment").Select(s => new Stroke(
+                s.AttributeValue("created", DateTime.UtcNow),
+                s.AttributeValue("color"),
+                s.AttributeValue("color"),
+                s.AttributeValue("weight", 2.0),
+                s.Value)));
+        }
+
+        /// <summary>
+        /// The signature of the XML text, or null when the text is empty or not such XML.
+        /// </summary>
+        public static SignatureData Parse(string xml)
+        {
+            if (string.IsNullOrWhiteSpace(xml))
+                return null;
+            try
+            {
+                return new SignatureData(XElement.Parse(xml));
+            }
+            catch (Exception)
+            {
+                return null;
+            }
+        }
+
+        public string ToXml()
+        {
+            return new XElement("Signature",
+                new XAttribute("datetime", DateTime),
+                new XElement("Segments", Strokes.Select(s => new XElement("Segment",
+                    new XAttribute("weight", s.Weight),
+                    new XAttribute("color", s.Colour ?? string.Empty),
+                    new XAttribute("created", s.Created),
+                    s.GetSegmentData())))).ToString();
         }
 
         public ObservableCollection<Stroke> Strokes { get; set; }

@@ -1,0 +1,11 @@
+namespace FieldForce.Model
+{
+    /// <summary>
+    /// The file format an image builder encodes its picture in.
+    /// </summary>
+    public enum ImageFormat
+    {
+        Png,
+        Jpeg
+    }
+}
