@@ -139,5 +139,31 @@ namespace FieldForce.Tests
             Assert.Equal("R-7", imdb["Totals.By"]);
             Assert.Equal("R-7", imdb["Totals.Reference"]);
         }
+    
+        [Fact]
+        public void ScriptFormAndFormActionButtonsRunTheirScriptOpenTheirFormAndSendTheirMessage()
+        {
+            var processor = OpenNew("Scripts");
+            var imdb = processor.Message.Imdb;
+            Shows("Stamp it");
+            Type($"tap {Item("Stamp it")}");
+            Shows("Stamped without a reference");
+            Type("1");
+            Assert.Equal("Yes ", imdb["Stamped"]);
+
+            Type($"tap {Item("Open the survey")}");
+            Shows("Label: Customer");
+            Type("back");
+            Shows("Send the report");
+
+            imdb["Reference"] = "R-9";
+            Type($"tap {Item("Send the report")}");
+            Shows("== MessageManager");
+            var office = new FormsService.Rest.Connector.Client(address);
+            office.LoginAsync("demo", "office", "secret").Wait();
+            Until(() => Manager.ListFolders("Uploads").Length == 0 && Manager.ListFiles("Complete").Length == 0, "report sent");
+            Assert.Contains(office.MessageListAsync().Result, m => m.Form == "ScriptReport");
+            Assert.Equal("R-9", Assert.Single(Manager.Messages, m => m.Form == "Scripts").Imdb["Reference"]);
+        }
     }
 }
