@@ -83,7 +83,7 @@ namespace FieldForce.Tests
         }
 
         [Fact]
-        public void AFormActionSendsItsMessageToTheOfficeAndClosesTheJob()
+        public void AFormActionAsksForItsConfirmationSendsItsMessageToTheOfficeAndClosesTheJob()
         {
             LogIn();
             var messages = (MessageManagerViewModel)Manager.FetchCurrentViewModel();
@@ -91,6 +91,9 @@ namespace FieldForce.Tests
             Shows("HeaderButton: Complete");
             Shows("Editor:");
             Type($"type {Item("Editor:")} All done");
+            Type($"tap {Item("HeaderButton: Complete")}");
+            Shows("Signed off by");
+            Type($"type {Item("Entry:")} Ann Inspector");
             Type($"tap {Item("HeaderButton: Complete")}");
             Shows("== MessageManager");
             Until(() => Manager.LoadMessage(Job1) == null && Manager.ListFolders("Uploads").Length == 0 && Manager.ListFiles("Complete").Length == 0, "job closed and sent");
@@ -100,6 +103,7 @@ namespace FieldForce.Tests
             var report = office.MessageFetchAsync(office.MessageListAsync().Result.Single(m => m.Form == "InspectionReport").Id).Result;
             Assert.Equal(Job1, report.ThreadId);
             Assert.Equal("All done", report.Imdb["Notes"]);
+            Assert.Equal("Ann Inspector", report.Imdb["SignedOffBy"]);
             Assert.DoesNotContain(ServerClient().MessageListAsync().Result, m => m.Id == Job1);
         }
 

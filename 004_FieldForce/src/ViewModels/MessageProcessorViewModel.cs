@@ -262,9 +262,10 @@ namespace FieldForce.ViewModels
         }
 
         /// <summary>
-        /// Completes the job with the action: after its warning is accepted, sets its data items,
-        /// sends its messages (with the job's values when SendAll, and the files its attachments
-        /// name), changes or creates forms, then closes or saves the job.
+        /// Completes the job with the action: after its warning is accepted and its confirmation
+        /// form (ConfirmationTemplate, unless ShowConfirmationTemplateScript fails) confirmed,
+        /// sets its data items, sends its messages (with the job's values when SendAll, and the
+        /// files its attachments name), changes or creates forms, then closes or saves the job.
         /// </summary>
         public async Task ExecuteFormActionAsync(FormAction action)
         {
@@ -274,6 +275,18 @@ namespace FieldForce.ViewModels
                 && !await Manager.DisplayLocalisedQueryAsync(CurrentLocalisation, imdb.Merge(string.Empty, warning), "Messages.Yes", "Messages.No"))
                 return;
 
+            if (action.ConfirmationTemplate != null && (action.ShowConfirmationTemplateScript == null || (await ExecuteScriptAsync(action.ShowConfirmationTemplateScript, imdb, string.Empty)).Length == 0))
+            {
+                var controls = await Control.LoadControlsAsync(FetchCurrentMessageProcessor(), imdb, action.ConfirmationTemplate.Elements(), string.Empty);
+                await NavigateConfirmationAsync(action.Label, controls, () => CompleteAsync(action));
+                return;
+            }
+            await CompleteAsync(action);
+        }
+
+        async Task CompleteAsync(FormAction action)
+        {
+            var imdb = Message.Imdb;
             SetDataItems(imdb, action.DataItems);
             foreach (var formActionMessage in action.Messages)
             {

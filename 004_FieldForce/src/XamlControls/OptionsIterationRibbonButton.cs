@@ -2,7 +2,6 @@ using Xamarin.Forms;
 using FieldForce.Model;
 using System.Collections;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Input;
 
 namespace FieldForce.XamlControls
@@ -63,24 +62,13 @@ namespace FieldForce.XamlControls
 
         public override async void Tapped()
         {
-            var items = (ItemsSource as IEnumerable)?.Cast<object>().ToArray() ?? new object[0];
-            if (items.Length == 0 || Manager == null)
+            var item = await OptionsPicker.PickAsync(Manager, null, ItemsSource as IEnumerable, DisplayField);
+            if (item == null)
                 return;
-            var item = items[0];
-            if (items.Length > 1)
-            {
-                var texts = items.Select(Display).ToArray();
-                var picked = await Manager.DisplayActionSheetAsync(Manager.CurrentLocalisation, null, "Messages.Cancel", texts);
-                var index = System.Array.IndexOf(texts, picked);
-                if (index < 0)
-                    return;
-                item = items[index];
-            }
             var parameter = new AttachmentMessageItem { Iteration = Iteration, AttachmentMessage = item as AttachmentMessage };
             if (Command?.CanExecute(parameter) == true)
                 Command.Execute(parameter);
         }
 
-        string Display(object item) => DisplayField == null ? item?.ToString() : item?.GetType().GetRuntimeProperty(DisplayField)?.GetValue(item)?.ToString();
     }
 }

@@ -1,6 +1,5 @@
 using System.Collections;
 using System.Linq;
-using System.Reflection;
 using Xamarin.Forms;
 
 namespace FieldForce.XamlControls
@@ -26,25 +25,13 @@ namespace FieldForce.XamlControls
 
         public override async void Tapped()
         {
-            var items = ItemsSource?.Cast<object>().ToArray() ?? new object[0];
-            if (items.Length == 0 || Manager == null)
+            var item = await OptionsPicker.PickAsync(Manager, null, ItemsSource as IEnumerable, DisplayField);
+            if (item == null)
                 return;
-            var item = items[0];
-            if (items.Length > 1)
-            {
-                var texts = items.Select(Display).ToArray();
-                var picked = await Manager.DisplayActionSheetAsync(Manager.CurrentLocalisation, null, "Messages.Cancel", texts);
-                var index = System.Array.IndexOf(texts, picked);
-                if (index < 0)
-                    return;
-                item = items[index];
-            }
             TriggerHide();
             if (Command?.CanExecute(item) == true)
                 Command.Execute(item);
         }
-
-        string Display(object item) => DisplayField == null ? item?.ToString() : item?.GetType().GetRuntimeProperty(DisplayField)?.GetValue(item)?.ToString();
 
         void UpdateVisibility() => IsVisible = ItemsSource?.Cast<object>().Any() == true;
     }
