@@ -1,0 +1,90 @@
+using System;
+using System.Linq;
+using FieldForce.Host;
+using FieldForce.ViewModels;
+using Xunit;
+
+namespace FieldForce.Tests
+{
+    /// <summary>
+    /// The list controls of the Lists1 job: Items, ItemSelector, ItemsViewer and Grid.
+    /// </summary>
+    public partial class AppTests
+    {
+        static readonly Guid ListsJob = Guid.Parse("44aa092e-c2ce-49a5-84f0-a7b8392b1483");
+
+        /// <summary>
+        /// The number of the first item containing text below the first line containing heading.
+        /// </summary>
+        static int ItemBelow(string heading, string text)
+        {
+            var below = Screen.Text.Split('\n').SkipWhile(l => !l.Contains(heading)).Skip(1).FirstOrDefault(l => l.Contains(text)) ?? throw new Xunit.Sdk.XunitException($"not below {heading}: {text}\n{Screen.Text}");
+            return int.Parse(below.Substring(0, below.IndexOf('.')));
+        }
+
+        [Fact]
+        public void RowsAddedEditedAndRemovedInItemsAndItemSelectorChangeTheListsAndItemsViewerShowsThem()
+        {
+            LogIn();
+            Shows("Helper Seven Ltd");
+            var messages = (MessageManagerViewModel)Manager.FetchCurrentViewModel();
+            var processor = Open(messages, ListsJob);
+            var imdb = processor.Message.Imdb;
+            Shows("ContentButton: Study 3");
+
+            // The Items' add button, beside its label, opens the form of a new item.
+            Type($"tap {ItemBelow("Label: Customer", "Label: Rooms") + 1}");
+            Shows("Room name");
+            Type($"type {Item("Room name") + 1} Kitchen", $"type {Item("Label: Windows") + 1} 2");
+            HostPlatform.Post(() => processor.NavigateBackCommand.Execute(null));
+            Until(() => imdb["Rooms.ListItems"] == "1,2,3" && imdb["Rooms.3.Name"] == "Kitchen", "item added");
+            Shows("ContentButton: Kitchen 2");
+            Shows("Entry: \"\" Kitchen");
+
+            Type($"tap {Item("ContentButton: Hall 1")}");
+            Shows("Room name");
+            Type($"type {Item("Room name") + 1} Hallway");
+            HostPlatform.Post(() => processor.NavigateBackCommand.Execute(null));
+            Until(() => imdb["Rooms.1.Name"] == "Hallway", "item edited");
+            Shows("ContentButton: Hallway 1");
+
+            Type($"tap {ItemBelow("Rooms to paint", "ContentButton: Hallway")}");
+            Until(() => imdb["Painted.ListItems"] == "1,2", "item chosen");
+            Type($"tap {ItemBelow("Rooms to paint", "ContentButton: Hallway")}", $"tap {ItemBelow("Rooms to paint", "ContentButton: Kitchen")}");
+            Until(() => imdb["Painted.ListItems"] == "2,3", "choice changed");
+
+            // An item's delete button follows its row; removing it drops it from the choice too.
+            Type($"tap {Item("ContentButton: Study 3") + 1}");
+            Shows("Remove this item?");
+            Type("1");
+            Until(() => imdb["Rooms.ListItems"] == "1,3" && imdb["Painted.ListItems"] == "3" && imdb["Rooms.2.Name"] == null, "item removed");
+            Until(() => !Screen.Text.Contains("Study"), "item gone from the lists");
+        }
+
+        [Fact]
+        public void ItemsViewerAddsAndRemovesItemsInTheFormAndAGridRowEditsTheJob()
+        {
+            LogIn();
+            Shows("Helper Seven Ltd");
+            var messages = (MessageManagerViewModel)Manager.FetchCurrentViewModel();
+            var processor = Open(messages, ListsJob);
+            var imdb = processor.Message.Imdb;
+            Shows("Label: Length");
+
+            Type($"tap {Item("Label: Room details") + 1}");
+            Until(() => imdb["Rooms.ListItems"] == "1,2,3", "item added");
+            Until(() => Screen.Text.Split('\n').Count(l => l.EndsWith("Label: Room")) == 3, "its controls shown");
+            var entry = Screen.Text.Split('\n').Last(l => l.EndsWith("Label: Room"));
+            Type($"type {int.Parse(entry.Substring(0, entry.IndexOf('.'))) + 1} Loft");
+            Until(() => imdb["Rooms.3.Name"] == "Loft", "new item named");
+            Shows("ContentButton: Loft");
+
+            Type($"tap {ItemBelow("Label: Room details", "RibbonButton")}", "1");
+            Until(() => imdb["Rooms.ListItems"] == "2,3" && imdb["Rooms.1.Name"] == null, "first item removed");
+            Until(() => !Screen.Text.Contains("Hall"), "first item gone");
+
+            Type($"type {Item("Label: Width") + 1} 4", $"type {Item("Label: Length") + 1} 5");
+            Until(() => imdb["Width"] == "4" && imdb["Length"] == "5", "grid values in the job");
+        }
+    }
+}
