@@ -7,6 +7,8 @@ using Xamarin.Forms.Xaml;
 
 namespace FieldForce.Templates.CollectionViewControls
 {
+    using Binding = Xamarin.Forms.Binding;
+
     public partial class HorizontalItems : global::Xamarin.Forms.ResourceDictionary
     {
         private sealed partial class xi

@@ -1,9 +1,12 @@
+using System.Linq;
+using FieldForce.XamlControls;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;
-using ObvaTor.XamlControls;
 
-namespace ObvaTor.Templates.CollectionViewControls
+namespace FieldForce.Templates.CollectionViewControls
 {
+    using Binding = Xamarin.Forms.Binding;
+
     public partial class HorizontalItems
     {
         /// <summary>
@@ -19,7 +22,7 @@ namespace ObvaTor.Templates.CollectionViewControls
             NameScope.SetNameScope(layout, nameScope);
 
             EqualsBindingHub isFilterHighlighted = new EqualsBindingHub();
-            nameScope.RegisterName("IsFilterHighlighted", isFilterHighlighted);
+            ((INameScope)nameScope).RegisterName("IsFilterHighlighted", isFilterHighlighted);
             // StyleId falls back to the registered name only when nothing has set one yet.
             if (isFilterHighlighted.StyleId == null)
                 isFilterHighlighted.StyleId = "IsFilterHighlighted";
@@ -62,6 +65,29 @@ namespace ObvaTor.Templates.CollectionViewControls
             layout.Children.Add(deleteButton);
 
             return layout;
+        }
+
+        /// <summary>
+        /// Builds the horizontal items of one card (the loader of the item template that
+        /// xi.LoadDataTemplate gives the list).
+        /// </summary>
+        private sealed partial class xj
+        {
+            internal object[] parentValues;
+            internal HorizontalItems root;
+
+            /// <summary>
+            /// The card among parentValues holds the "Items" hub in its name scope; each item's
+            /// bindings to the control go through it.
+            /// </summary>
+            internal object LoadDataTemplate()
+            {
+                var items = parentValues.OfType<BindableObject>()
+                    .Select(NameScope.GetNameScope)
+                    .Select(scope => scope?.FindByName("Items"))
+                    .FirstOrDefault(found => found != null);
+                return root.LoadItemTemplate(items);
+            }
         }
 
         /// <summary>

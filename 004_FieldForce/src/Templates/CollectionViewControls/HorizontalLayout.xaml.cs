@@ -1,7 +1,7 @@
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
-namespace ObvaTor.Templates.CollectionViewControls
+namespace FieldForce.Templates.CollectionViewControls
 {
 	[Core.Expose(typeof(ResourceDictionary), "CVHorizontalLayout", true)]
 	public partial class HorizontalLayout: ResourceDictionary
