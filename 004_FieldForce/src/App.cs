@@ -21,7 +21,8 @@ namespace FieldForce
                 new SizeRequestConverter(), new InverseConverter(), new InverseSizeRequestConverter(), new RandomHeightConverter(),
                 new LocalisationToDictionaryConverter(), new InputScopeConverter(), new TypeNameConverter(), new TimeSpanLongDisplayConverter(),
                 new OpacityConverter(), new ObservationDisplayConverter(), new IsTrueStringConverter(), new HorizontalAlignmentConverter(),
-                new GreaterThanConverter(), new Converters.FontSizeConverter(), new Converters.ColorConverter(), new FirstConverter(), new UploadDisplayConverter(), new IsEFolderConverter()
+                new GreaterThanConverter(), new Converters.FontSizeConverter(), new Converters.ColorConverter(), new FirstConverter(), new UploadDisplayConverter(), new IsEFolderConverter(),
+                new ObservationFormattedStringConverter()
             })
             {
                 Resources.Add(converter.GetType().Name, converter);

@@ -6,14 +6,10 @@ namespace FieldForce.ControlBindings
 {
 	/// <summary>
 	/// Registers this binding under the LanleniaInspectionStepChooser name, pairing it with
-	/// LanleniaInspectionStepChooserTemplate.
+	/// LanleniaInspectionStepChooserTemplate (in its own file).
 	/// </summary>
 	[Expose(typeof(ControlBinding), nameof(LanleniaInspectionStepChooser))]
 	public class LanleniaInspectionStepChooserBinding : SimpleBinding<LanleniaInspectionStepChooser, LanleniaInspectionStepChooserTemplate>
-	{
-	}
-
-	public class LanleniaInspectionStepChooserTemplate : Template<LanleniaInspectionStepChooser>
 	{
 	}
 

@@ -709,9 +709,10 @@ namespace FieldForce.Controls
 
     private static string ValidateSortCodeAccountNumber(ref string sortCode, ref string accountNumber)
     {
+      int sort;
       if (sortCode.Length != 6)
         return "Sortcode must be 6 numbers in length";
-      else if (!int.TryParse(sortCode, out int sort))
+      else if (!int.TryParse(sortCode, out sort))
         return "Sortcode must be a valid number";
 
       if (!int.TryParse(accountNumber, out int account))

@@ -5,6 +5,7 @@ using Xamarin.Forms;
 
 namespace FieldForce.Converters
 {
+    using Binding = Xamarin.Forms.Binding;
     /// <summary>
     /// Splits LanleniaObservation.FormattedText at its delimiters and shows the field values
     /// between them in bold.

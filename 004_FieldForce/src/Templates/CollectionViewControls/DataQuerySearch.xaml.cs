@@ -1,7 +1,7 @@
 using Xamarin.Forms;
-using ObvaTor.Core;
+using FieldForce.Core;
 
-namespace ObvaTor.Templates.CollectionViewControls
+namespace FieldForce.Templates.CollectionViewControls
 {
 	[Expose(typeof(ResourceDictionary), "CVDataQuerySearch", true)]
 	public partial class DataQuerySearch : ResourceDictionary

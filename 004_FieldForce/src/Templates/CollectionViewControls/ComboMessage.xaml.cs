@@ -1,7 +1,7 @@
-using ObvaTor.Core;
+using FieldForce.Core;
 using Xamarin.Forms;
 
-namespace ObvaTor.Templates.CollectionViewControls;
+namespace FieldForce.Templates.CollectionViewControls;
 
 [Expose (typeof (ResourceDictionary), "CVComboMessage", true)]
 public partial class ComboMessage : ResourceDictionary

@@ -1,0 +1,43 @@
+using System.Threading;
+using System.Threading.Tasks;
+using Xamarin.Forms;
+
+namespace FieldForce.XamlControls
+{
+    /// <summary>
+    /// An editor whose DelayText follows the typed text only once typing has paused for half a
+    /// second, as <see cref="DelayEntry"/> does for one line; setting DelayText shows it.
+    /// </summary>
+    public class DelayEditor : Editor
+    {
+        public static readonly BindableProperty DelayTextProperty = BindableProperty.Create(nameof(DelayText), typeof(string), typeof(DelayEditor), null, BindingMode.TwoWay, propertyChanged: (s, o, n) => ((DelayEditor)s).Text = (string)n);
+
+        CancellationTokenSource _delay;
+
+        public DelayEditor()
+        {
+            TextChanged += OnTextChanged;
+        }
+
+        public string DelayText
+        {
+            get => (string)GetValue(DelayTextProperty);
+            set => SetValue(DelayTextProperty, value);
+        }
+
+        async void OnTextChanged(object sender, TextChangedEventArgs e)
+        {
+            _delay?.Cancel();
+            var delay = _delay = new CancellationTokenSource();
+            try
+            {
+                await Task.Delay(500, delay.Token);
+            }
+            catch (TaskCanceledException)
+            {
+                return;
+            }
+            DelayText = Text;
+        }
+    }
+}
