@@ -14,6 +14,10 @@ namespace Xamarin.Essentials
 		{
 		}
 
+		public class Camera : BasePermission
+		{
+		}
+
 		public static Task<PermissionStatus> RequestAsync<TPermission>() where TPermission : BasePermission, new()
 			=> Task.FromResult(PermissionStatus.Granted);
 	}

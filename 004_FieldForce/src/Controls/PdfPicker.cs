@@ -24,10 +24,10 @@ namespace FieldForce.Controls
         {
             CreateLocalisationBinding(() => Label, Definition.AttributeValue("LocalisationId"), Definition.AttributeValue("Label"));
             Icon = Definition.AttributeValue("Icon");
-            DataSource = PrefixDataSource(Definition.AttributeValue("DataSource"), false);
+            DataSource = PrefixDataSource(Definition.AttributeValue("DataSource"));
             // Defaults to "Photos" when no Location attribute is given.
             Location = Definition.AttributeValue("Location", "Photos");
-            ItemsDataSource = PrefixDataSource(Definition.AttributeValue("ItemsDataSource"), false);
+            ItemsDataSource = PrefixDataSource(Definition.AttributeValue("ItemsDataSource"));
             ItemsFieldDataSource = Definition.AttributeValue("ItemsFieldDataSource");
             // Defaults to IndexType.Identity when the attribute is absent.
             IndexType = Definition.AttributeValue("IndexType", IndexType.Identity);

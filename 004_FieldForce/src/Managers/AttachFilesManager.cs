@@ -153,9 +153,9 @@ namespace FieldForce.Managers
                             // "<ItemsDataSource>.3.Photo".
                             var prefix = ItemsDataSource + "." + index + ".";
                             var prefixedDataSource = BindableBase.PrefixDataSource(prefix, DataSource);
-                            // A GUID keeps names unique across files and runs; the ".jpg" suffix
-                            // is added for every AttachType, including File.
-                            var filename = $"{DataSource}.{Guid.NewGuid()}.jpg";
+                            // A GUID keeps names unique across files and runs; a photo is kept as
+                            // ".jpg", a file with its own extension so that it opens as what it is.
+                            var filename = $"{DataSource}.{Guid.NewGuid()}{(AttachType == AttachType.File ? Path.GetExtension(file.Name) : ".jpg")}";
                             var localPath = Location + "\\" + filename;
                             using (var stream = Manager.OpenMessageWriteStream(MessageProcessorViewModel.Message, localPath, true))
                                 await file.Stream.CopyToAsync(stream, 4096, busyToken.CancellationToken);

@@ -1,0 +1,37 @@
+using FieldForce.Model.Web;
+using Xamarin.Forms;
+
+namespace FieldForce.XamlControls
+{
+    /// <summary>
+    /// The web page at Location (a file of the app's storage or a web address, as LocationType
+    /// says); ErrorLocation is the page for a load that fails. Without a platform web view it shows
+    /// Location as text; the script bridge to WebViewModel comes with the web actions.
+    /// </summary>
+    public class WebView : ContentView
+    {
+        public static readonly BindableProperty LocationProperty = BindableProperty.Create(nameof(Location), typeof(string), typeof(WebView), null,
+            propertyChanged: (s, o, n) => ((WebView)s)._location.Text = (string)n);
+        public static readonly BindableProperty LocationTypeProperty = BindableProperty.Create(nameof(LocationType), typeof(LocationType), typeof(WebView), LocationType.FileName);
+        public static readonly BindableProperty ErrorLocationProperty = BindableProperty.Create(nameof(ErrorLocation), typeof(string), typeof(WebView), null);
+        public static readonly BindableProperty WebViewModelProperty = BindableProperty.Create(nameof(WebViewModel), typeof(object), typeof(WebView), null);
+
+        readonly Xamarin.Forms.Label _location = new Xamarin.Forms.Label();
+
+        public WebView()
+        {
+            Content = _location;
+        }
+
+        public string Location { get => (string)GetValue(LocationProperty); set => SetValue(LocationProperty, value); }
+
+        public LocationType LocationType { get => (LocationType)GetValue(LocationTypeProperty); set => SetValue(LocationTypeProperty, value); }
+
+        public string ErrorLocation { get => (string)GetValue(ErrorLocationProperty); set => SetValue(ErrorLocationProperty, value); }
+
+        /// <summary>
+        /// The control or view model the page's scripts talk to.
+        /// </summary>
+        public object WebViewModel { get => GetValue(WebViewModelProperty); set => SetValue(WebViewModelProperty, value); }
+    }
+}
