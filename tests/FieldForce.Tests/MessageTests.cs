@@ -25,6 +25,8 @@ namespace FieldForce.Tests
         /// </summary>
         void LogIn()
         {
+            // A splash a test before left running would navigate in the middle of this one.
+            HostPlatform.RunUntil(() => false, Manager.SplashDelay * 1000 + 500);
             Start(address);
             Shows("== FastSplash");
             Shows("== Login");
