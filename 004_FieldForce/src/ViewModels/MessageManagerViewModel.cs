@@ -95,7 +95,10 @@ namespace FieldForce.ViewModels
 		{
 			if (_layoutDefinition == null)
 				return;
-			var messages = Manager.Messages.ToArray();
+			// The sync changes the messages on its own thread, under their lock.
+			Model.Message[] messages;
+			lock (Manager.Messages)
+				messages = Manager.Messages.ToArray();
 			var filters = new Dictionary<string, string> { { Localise("MessageManager.All", "All"), "" } };
 			foreach (var form in messages.Select(m => m.Form).Where(f => f != null).Distinct())
 				filters[Localise(form, form)] = form;

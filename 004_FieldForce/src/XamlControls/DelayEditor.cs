@@ -1,5 +1,3 @@
-using System.Threading;
-using System.Threading.Tasks;
 using Xamarin.Forms;
 
 namespace FieldForce.XamlControls
@@ -12,32 +10,15 @@ namespace FieldForce.XamlControls
     {
         public static readonly BindableProperty DelayTextProperty = BindableProperty.Create(nameof(DelayText), typeof(string), typeof(DelayEditor), null, BindingMode.TwoWay, propertyChanged: (s, o, n) => ((DelayEditor)s).Text = (string)n);
 
-        CancellationTokenSource _delay;
-
         public DelayEditor()
         {
-            TextChanged += OnTextChanged;
+            TypingPause.Attach(this, text => DelayText = text);
         }
 
         public string DelayText
         {
             get => (string)GetValue(DelayTextProperty);
             set => SetValue(DelayTextProperty, value);
-        }
-
-        async void OnTextChanged(object sender, TextChangedEventArgs e)
-        {
-            _delay?.Cancel();
-            var delay = _delay = new CancellationTokenSource();
-            try
-            {
-                await Task.Delay(500, delay.Token);
-            }
-            catch (TaskCanceledException)
-            {
-                return;
-            }
-            DelayText = Text;
         }
     }
 }
