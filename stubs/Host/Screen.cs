@@ -15,7 +15,7 @@ using Xamarin.Forms.Internals;
 namespace FieldForce.Host
 {
 	/// <summary>
-	/// The current page as text, and the commands that act on it: tap N, type N text, back, quit; while a dialog shows, a line answers it.
+	/// The current page as text, and the commands that act on it: tap N, type N text, cursor N position, back, quit; while a dialog shows, a line answers it.
 	/// </summary>
 	public static class Screen
 	{
@@ -151,6 +151,7 @@ namespace FieldForce.Host
 					Add(editor, "Editor", $"\"{editor.Placeholder}\" {editor.Text}", null, text => Type(editor, () =>
 					{
 						editor.Text = text;
+						Cursor(editor, text.Length);
 						editor.SendCompleted();
 					}));
 					return;
@@ -296,6 +297,20 @@ namespace FieldForce.Host
 		}
 
 		/// <summary>
+		/// Puts the cursor of an entry or editor at position (within its text), as a touch in the
+		/// text does. Xamarin.Forms' editor has no cursor: an editor with the app's
+		/// EditorCursorEffect is told through it, as the Android platform effect tells it.
+		/// </summary>
+		static void Cursor(InputView view, int position)
+		{
+			position = Math.Max(0, Math.Min(position, view.Text?.Length ?? 0));
+			if (view is Entry entry)
+				entry.CursorPosition = position;
+			else if (view.Effects.OfType<FieldForce.Effects.EditorCursorEffect>().Any())
+				FieldForce.Effects.EditorCursorEffect.SetCursorPosition(view, position);
+		}
+
+		/// <summary>
 		/// The index of the choice named by its text or its number from 1; <paramref name="none"/> when neither matches.
 		/// </summary>
 		static int Choose(string[] choices, string answer, int none = -1)
@@ -342,6 +357,9 @@ namespace FieldForce.Host
 				case "type" when item?.Type != null:
 					item.Type(words.Length > 2 ? words[2] : "");
 					break;
+				case "cursor" when item?.View is InputView input && words.Length > 2 && int.TryParse(words[2], out var position):
+					Cursor(input, position);
+					break;
 				case "back":
 					Back();
 					break;
@@ -349,7 +367,7 @@ namespace FieldForce.Host
 					HostPlatform.Quitting = true;
 					break;
 				default:
-					Out?.WriteLine("Commands: tap N | type N text | back | quit");
+					Out?.WriteLine("Commands: tap N | type N text | cursor N position | back | quit");
 					break;
 			}
 		}

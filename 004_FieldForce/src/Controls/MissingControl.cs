@@ -15,7 +15,6 @@ namespace FieldForce.Controls
     [Expose(typeof(Control), "Section")]
     [Expose(typeof(Control), "Slider")]
     [Expose(typeof(Control), "SteertrakAxle")]
-    [Expose(typeof(Control), "Video")]
     [Expose(typeof(Control), "VQSDMM")]
     public class MissingControl : Control
     {

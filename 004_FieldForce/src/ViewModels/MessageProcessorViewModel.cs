@@ -128,6 +128,22 @@ namespace FieldForce.ViewModels
             return PushAsync(new ConfirmationPage(this, Manager, title, controls, confirmAction), false);
         }
 
+        /// <summary>
+        /// Shows the stock comments of the control; the one picked goes into it at its cursor.
+        /// </summary>
+        public Task NavigateCommentsAsync(Comments comments)
+        {
+            return PushAsync(new CommentsPage(this, Manager, comments), false);
+        }
+
+        /// <summary>
+        /// Shows the wheel's tyre for editing with the choices of its VehicleTyres control.
+        /// </summary>
+        public Task NavigateWheelAsync(VehicleTyres vehicleTyres, Wheel wheel)
+        {
+            return PushAsync(new WheelPage(this, Manager, vehicleTyres, wheel), false);
+        }
+
         Task PushAsync(MessageProcessorPage page, bool useIterationImdb)
         {
             return Manager.BeginInvokeOnMainThreadAsync(() =>

@@ -1,22 +1,16 @@
-namespace FieldForce.Templates.MessageProcessorPages {
-    
-    
-    /// <summary>
-    /// Not compiled: the XAML is parsed at runtime in InitializeComponent, so markup errors throw
-    /// when this is constructed.
-    /// </summary>
-    [global::Xamarin.Forms.Xaml.XamlFilePathAttribute("Templates\\MessageProcessorPages\\CommentsPage.xaml")]
-    [global::Xamarin.Forms.Xaml.XamlCompilationAttribute(global::Xamarin.Forms.Xaml.XamlCompilationOptions.Skip)]
-    [global::FieldForce.Core.Expose(typeof(global::Xamarin.Forms.ResourceDictionary), true)]
-    public class CommentsPage : global::Xamarin.Forms.ResourceDictionary {
-        
-        public CommentsPage() {
-            InitializeComponent();
-        }
-        
-        [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Forms.Build.Tasks.XamlG", "2.0.0.0")]
-        private void InitializeComponent() {
-            global::Xamarin.Forms.Xaml.Extensions.LoadFromXaml(this, typeof(global::FieldForce.Templates.MessageProcessorPages.CommentsPage));
-        }
-    }
+using Xamarin.Forms;
+using FieldForce.Core;
+
+namespace FieldForce.Templates.MessageProcessorPages
+{
+	[Expose(typeof(ResourceDictionary), true)]
+	public partial class CommentsPage : ResourceDictionary
+	{
+		public CommentsPage()
+		{
+			// Loads the XAML, which adds the "CommentsPage" DataTemplate: the shown list of stock
+			// comments, each a button that selects it.
+			InitializeComponent();
+		}
+	}
 }
