@@ -1,21 +1,25 @@
 // Stands in for the Android screen: Xamarin.Forms' Android platform shows the current page and
 // its dialogs, and the user's touches and keys reach the views. Here the page is text, one
 // numbered line per label, input, button, switch, picker and list row, and typed commands stand
-// in for the touches and keys.
+// in for the touches and keys; a drawing view's touches (the platform's InteractionEffect) are
+// given as a list of points.
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Windows.Input;
+using FieldForce.Core;
+using FieldForce.Effects;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;
 
 namespace FieldForce.Host
 {
 	/// <summary>
-	/// The current page as text, and the commands that act on it: tap N, type N text, back, quit; while a dialog shows, a line answers it.
+	/// The current page as text, and the commands that act on it: tap N, type N text, draw N x,y x,y ..., back, quit; while a dialog shows, a line answers it.
 	/// </summary>
 	public static class Screen
 	{
@@ -24,6 +28,7 @@ namespace FieldForce.Host
 			public VisualElement View;
 			public Action Tap;
 			public Action<string> Type;
+			public Action<string> Draw;
 		}
 
 		class Dialog
@@ -115,10 +120,10 @@ namespace FieldForce.Host
 			return string.Join("\n", lines);
 		}
 
-		static void Add(Element element, string kind, string text, Action tap = null, Action<string> type = null)
+		static void Add(Element element, string kind, string text, Action tap = null, Action<string> type = null, Action<string> draw = null)
 		{
 			var view = element as VisualElement;
-			items.Add(new Item { View = view, Tap = tap, Type = type });
+			items.Add(new Item { View = view, Tap = tap, Type = type, Draw = draw });
 			lines.Add($"{items.Count}. {kind}: {text}".TrimEnd() + (view?.IsEnabled == false ? " (disabled)" : (view as InputView)?.IsReadOnly == true ? " (read-only)" : ""));
 		}
 
@@ -189,6 +194,8 @@ namespace FieldForce.Host
 					Rows(list, inLine);
 					return;
 			}
+			if (InteractionEffect.GetInteractionHub(element) is IInteractionHub hub)
+				Add(element, hub.GetType().Name, "(draw)", null, null, points => Draw(hub, points));
 			if (tap != null)
 			{
 				Add(element, element.GetType().Name, LineText(element), tap);
@@ -286,6 +293,31 @@ namespace FieldForce.Host
 		}
 
 		/// <summary>
+		/// A finger drawn along the points ("x,y x,y ...", in the view's pixels) as the Android
+		/// InteractionEffect reports it: down at the first point, moves through the others, up at
+		/// the last; lifted near where it touched, it is also a tap.
+		/// </summary>
+		static void Draw(IInteractionHub hub, string text)
+		{
+			var points = text.Split(' ', StringSplitOptions.RemoveEmptyEntries).Select(p => p.Split(',')).Where(p => p.Length == 2)
+				.Select(p => double.TryParse(p[0], NumberStyles.Float, CultureInfo.InvariantCulture, out var x) && double.TryParse(p[1], NumberStyles.Float, CultureInfo.InvariantCulture, out var y) ? new Model.Point(x, y) : null)
+				.ToArray();
+			if (points.Length == 0 || points.Contains(null))
+			{
+				Out?.WriteLine("Give the points as x,y x,y ...");
+				return;
+			}
+			var first = points[0];
+			var last = points[points.Length - 1];
+			hub.Down(new[] { first });
+			if (points.Length > 2)
+				hub.Move(points.Skip(1).Take(points.Length - 2).ToArray());
+			if (Math.Abs(first.X - last.X) < 20 && Math.Abs(first.Y - last.Y) < 20)
+				hub.Tapped(last);
+			hub.Up(points.Length > 1 ? new[] { last } : new Model.Point[0]);
+		}
+
+		/// <summary>
 		/// Typing goes as on a device: the view takes the focus, gets the text and loses the focus.
 		/// </summary>
 		static void Type(VisualElement view, Action set)
@@ -342,6 +374,9 @@ namespace FieldForce.Host
 				case "type" when item?.Type != null:
 					item.Type(words.Length > 2 ? words[2] : "");
 					break;
+				case "draw" when item?.Draw != null:
+					item.Draw(words.Length > 2 ? words[2] : "");
+					break;
 				case "back":
 					Back();
 					break;
@@ -349,7 +384,7 @@ namespace FieldForce.Host
 					HostPlatform.Quitting = true;
 					break;
 				default:
-					Out?.WriteLine("Commands: tap N | type N text | back | quit");
+					Out?.WriteLine("Commands: tap N | type N text | draw N x,y x,y ... | back | quit");
 					break;
 			}
 		}

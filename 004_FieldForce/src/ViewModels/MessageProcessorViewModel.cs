@@ -128,6 +128,14 @@ namespace FieldForce.ViewModels
             return PushAsync(new ConfirmationPage(this, Manager, title, controls, confirmAction), false);
         }
 
+        /// <summary>
+        /// Shows the signature page, on which a new signature is drawn for the control.
+        /// </summary>
+        public Task NavigateSignatureAsync(Signature signature)
+        {
+            return PushAsync(new SignaturePage(this, Manager, signature), false);
+        }
+
         Task PushAsync(MessageProcessorPage page, bool useIterationImdb)
         {
             return Manager.BeginInvokeOnMainThreadAsync(() =>

@@ -7,13 +7,11 @@ using Xamarin.Forms.Xaml;
 using SkiaSharp.Views.Forms;
 using SkiaSharp;
 using FieldForce.Model;
-using FieldForce.Service.UI;
 using FieldForce.Core;
 using System.ComponentModel;
 using Point = FieldForce.Model.Point;
 using FieldForce.Effects;
 using System.Windows.Input;
-using Embedded.FieldForce;
 using FieldForce.Model.Controls;
 
 namespace FieldForce.XamlControls
