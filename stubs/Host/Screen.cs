@@ -1,21 +1,25 @@
 // Stands in for the Android screen: Xamarin.Forms' Android platform shows the current page and
 // its dialogs, and the user's touches and keys reach the views. Here the page is text, one
 // numbered line per label, input, button, switch, picker and list row, and typed commands stand
-// in for the touches and keys.
+// in for the touches and keys; a drawing view's touches (the platform's InteractionEffect) are
+// given as a list of points.
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Windows.Input;
+using FieldForce.Core;
+using FieldForce.Effects;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;
 
 namespace FieldForce.Host
 {
 	/// <summary>
-	/// The current page as text, and the commands that act on it: tap N, type N text, cursor N position, back, quit; while a dialog shows, a line answers it.
+	/// The current page as text, and the commands that act on it: tap N, type N text, draw N x,y x,y ..., cursor N position, back, quit; while a dialog shows, a line answers it.
 	/// </summary>
 	public static class Screen
 	{
@@ -24,6 +28,7 @@ namespace FieldForce.Host
 			public VisualElement View;
 			public Action Tap;
 			public Action<string> Type;
+			public Action<string> Draw;
 		}
 
 		class Dialog
@@ -115,10 +120,10 @@ namespace FieldForce.Host
 			return string.Join("\n", lines);
 		}
 
-		static void Add(Element element, string kind, string text, Action tap = null, Action<string> type = null)
+		static void Add(Element element, string kind, string text, Action tap = null, Action<string> type = null, Action<string> draw = null)
 		{
 			var view = element as VisualElement;
-			items.Add(new Item { View = view, Tap = tap, Type = type });
+			items.Add(new Item { View = view, Tap = tap, Type = type, Draw = draw });
 			lines.Add($"{items.Count}. {kind}: {text}".TrimEnd() + (view?.IsEnabled == false ? " (disabled)" : (view as InputView)?.IsReadOnly == true ? " (read-only)" : ""));
 		}
 
@@ -189,6 +194,17 @@ namespace FieldForce.Host
 				case ItemsView list:
 					Rows(list, inLine);
 					return;
+			}
+			if (InteractionEffect.GetInteractionHub(element) is IInteractionHub hub)
+			{
+				// The console lays nothing out, but touches are points on a view of some size: a
+				// drawing view gets the width and height it asks for, else the screen's.
+				if (element is View drawn && (drawn.Width <= 0 || drawn.Height <= 0))
+				{
+					var screen = Device.Info.ScaledScreenSize;
+					drawn.Layout(new Rectangle(0, 0, drawn.WidthRequest > 0 ? drawn.WidthRequest : screen.Width, drawn.HeightRequest > 0 ? drawn.HeightRequest : screen.Height));
+				}
+				Add(element, hub.GetType().Name, "(draw)", null, null, points => Draw(hub, points));
 			}
 			if (tap != null)
 			{
@@ -287,6 +303,31 @@ namespace FieldForce.Host
 		}
 
 		/// <summary>
+		/// A finger drawn along the points ("x,y x,y ...", in the view's pixels) as the Android
+		/// InteractionEffect reports it: down at the first point, moves through the others, up at
+		/// the last; lifted near where it touched, it is also a tap.
+		/// </summary>
+		static void Draw(IInteractionHub hub, string text)
+		{
+			var points = text.Split(' ', StringSplitOptions.RemoveEmptyEntries).Select(p => p.Split(',')).Where(p => p.Length == 2)
+				.Select(p => double.TryParse(p[0], NumberStyles.Float, CultureInfo.InvariantCulture, out var x) && double.TryParse(p[1], NumberStyles.Float, CultureInfo.InvariantCulture, out var y) ? new Model.Point(x, y) : null)
+				.ToArray();
+			if (points.Length == 0 || points.Contains(null))
+			{
+				Out?.WriteLine("Give the points as x,y x,y ...");
+				return;
+			}
+			var first = points[0];
+			var last = points[points.Length - 1];
+			hub.Down(new[] { first });
+			if (points.Length > 2)
+				hub.Move(points.Skip(1).Take(points.Length - 2).ToArray());
+			if (Math.Abs(first.X - last.X) < 20 && Math.Abs(first.Y - last.Y) < 20)
+				hub.Tapped(last);
+			hub.Up(points.Length > 1 ? new[] { last } : new Model.Point[0]);
+		}
+
+		/// <summary>
 		/// Typing goes as on a device: the view takes the focus, gets the text and loses the focus.
 		/// </summary>
 		static void Type(VisualElement view, Action set)
@@ -360,6 +401,9 @@ namespace FieldForce.Host
 				case "cursor" when item?.View is InputView input && words.Length > 2 && int.TryParse(words[2], out var position):
 					Cursor(input, position);
 					break;
+				case "draw" when item?.Draw != null:
+					item.Draw(words.Length > 2 ? words[2] : "");
+					break;
 				case "back":
 					Back();
 					break;
@@ -367,7 +411,7 @@ namespace FieldForce.Host
 					HostPlatform.Quitting = true;
 					break;
 				default:
-					Out?.WriteLine("Commands: tap N | type N text | cursor N position | back | quit");
+					Out?.WriteLine("Commands: tap N | type N text | draw N x,y x,y ... | cursor N position | back | quit");
 					break;
 			}
 		}

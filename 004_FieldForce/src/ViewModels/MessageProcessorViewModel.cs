@@ -144,6 +144,14 @@ namespace FieldForce.ViewModels
             return PushAsync(new WheelPage(this, Manager, vehicleTyres, wheel), false);
         }
 
+        /// <summary>
+        /// Shows the signature page, on which a new signature is drawn for the control.
+        /// </summary>
+        public Task NavigateSignatureAsync(Signature signature)
+        {
+            return PushAsync(new SignaturePage(this, Manager, signature), false);
+        }
+
         Task PushAsync(MessageProcessorPage page, bool useIterationImdb)
         {
             return Manager.BeginInvokeOnMainThreadAsync(() =>
