@@ -1,21 +1,25 @@
 // Stands in for the Android screen: Xamarin.Forms' Android platform shows the current page and
 // its dialogs, and the user's touches and keys reach the views. Here the page is text, one
 // numbered line per label, input, button, switch, picker and list row, and typed commands stand
-// in for the touches and keys.
+// in for the touches and keys; a view that takes touches through FieldForce's InteractionEffect
+// (005's platform effect feeds them to its hub) gets them as a list of points.
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Windows.Input;
+using FieldForce.Core;
+using FieldForce.Effects;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;
 
 namespace FieldForce.Host
 {
 	/// <summary>
-	/// The current page as text, and the commands that act on it: tap N, type N text, back, quit; while a dialog shows, a line answers it.
+	/// The current page as text, and the commands that act on it: tap N, type N text, touch N x,y ..., back, quit; while a dialog shows, a line answers it.
 	/// </summary>
 	public static class Screen
 	{
@@ -24,6 +28,7 @@ namespace FieldForce.Host
 			public VisualElement View;
 			public Action Tap;
 			public Action<string> Type;
+			public Action<string> Touch;
 		}
 
 		class Dialog
@@ -115,10 +120,10 @@ namespace FieldForce.Host
 			return string.Join("\n", lines);
 		}
 
-		static void Add(Element element, string kind, string text, Action tap = null, Action<string> type = null)
+		static void Add(Element element, string kind, string text, Action tap = null, Action<string> type = null, Action<string> touch = null)
 		{
 			var view = element as VisualElement;
-			items.Add(new Item { View = view, Tap = tap, Type = type });
+			items.Add(new Item { View = view, Tap = tap, Type = type, Touch = touch });
 			lines.Add($"{items.Count}. {kind}: {text}".TrimEnd() + (view?.IsEnabled == false ? " (disabled)" : (view as InputView)?.IsReadOnly == true ? " (read-only)" : ""));
 		}
 
@@ -189,9 +194,14 @@ namespace FieldForce.Host
 					Rows(list, inLine);
 					return;
 			}
-			if (tap != null)
+			var hub = element is View touched ? InteractionEffect.GetInteractionHub(touched) : null;
+			// The console lays nothing out, but touches are points on a view of some size: a view
+			// that takes them fills the screen from the first time it is shown.
+			if (hub != null && ((View)element).Width <= 0)
+				((View)element).Layout(new Rectangle(Point.Zero, Device.Info.ScaledScreenSize));
+			if (tap != null || hub != null)
 			{
-				Add(element, element.GetType().Name, LineText(element), tap);
+				Add(element, element.GetType().Name, LineText(element), tap, null, hub == null ? null : (Action<string>)(points => Touch(hub, points)));
 				inLine = true;
 			}
 			foreach (var child in ((IElementController)element).LogicalChildren)
@@ -286,6 +296,31 @@ namespace FieldForce.Host
 		}
 
 		/// <summary>
+		/// One touch as 005's InteractionEffect hands it on: down at the first point, a move to each
+		/// point after it, up at the last; a touch that ends within 20 pixels of where it began is
+		/// also a tap. The points are "x,y" words in the view's pixels (one per unit here).
+		/// </summary>
+		static void Touch(IInteractionHub hub, string text)
+		{
+			var points = text.Split(' ', StringSplitOptions.RemoveEmptyEntries).Select(w => w.Split(',')).Where(p => p.Length == 2)
+				.Select(p => double.TryParse(p[0], NumberStyles.Float, CultureInfo.InvariantCulture, out var x) && double.TryParse(p[1], NumberStyles.Float, CultureInfo.InvariantCulture, out var y) ? new Model.Point(x, y) : null)
+				.ToArray();
+			if (points.Length == 0 || points.Contains(null))
+			{
+				Out?.WriteLine("Touch with points: touch N x,y [x,y ...]");
+				return;
+			}
+			var first = points[0];
+			var last = points[points.Length - 1];
+			hub.Down(first);
+			foreach (var point in points.Skip(1))
+				hub.Move(point);
+			if (Math.Abs(first.X - last.X) < 20 && Math.Abs(first.Y - last.Y) < 20)
+				hub.Tapped(last);
+			hub.Up(last);
+		}
+
+		/// <summary>
 		/// Typing goes as on a device: the view takes the focus, gets the text and loses the focus.
 		/// </summary>
 		static void Type(VisualElement view, Action set)
@@ -342,6 +377,9 @@ namespace FieldForce.Host
 				case "type" when item?.Type != null:
 					item.Type(words.Length > 2 ? words[2] : "");
 					break;
+				case "touch" when item?.Touch != null:
+					item.Touch(words.Length > 2 ? words[2] : "");
+					break;
 				case "back":
 					Back();
 					break;
@@ -349,7 +387,7 @@ namespace FieldForce.Host
 					HostPlatform.Quitting = true;
 					break;
 				default:
-					Out?.WriteLine("Commands: tap N | type N text | back | quit");
+					Out?.WriteLine("Commands: tap N | type N text | touch N x,y [x,y ...] | back | quit");
 					break;
 			}
 		}

@@ -128,6 +128,22 @@ namespace FieldForce.ViewModels
             return PushAsync(new ConfirmationPage(this, Manager, title, controls, confirmAction), false);
         }
 
+        /// <summary>
+        /// Shows the edit page of the photo, on its picture as a bitmap the page then owns.
+        /// </summary>
+        public Task NavigatePhotoEditAsync(Photo photo, SKBitmap bitmap)
+        {
+            return PushAsync(new PhotoEditPage(this, Manager, photo, bitmap), false);
+        }
+
+        /// <summary>
+        /// Shows the crop page of the bitmap; cropping goes back and hands cropped the part kept.
+        /// </summary>
+        public Task NavigatePhotoCropAsync(string title, SKBitmap bitmap, Action<SKBitmap> cropped)
+        {
+            return PushAsync(new PhotoCropPage(this, Manager, title, bitmap, cropped), false);
+        }
+
         Task PushAsync(MessageProcessorPage page, bool useIterationImdb)
         {
             return Manager.BeginInvokeOnMainThreadAsync(() =>
