@@ -1,8 +1,8 @@
 // Stands in for the Android screen: Xamarin.Forms' Android platform shows the current page and
 // its dialogs, and the user's touches and keys reach the views. Here the page is text, one
 // numbered line per label, input, button, switch, picker and list row, and typed commands stand
-// in for the touches and keys; a view that takes touches through FieldForce's InteractionEffect
-// (005's platform effect feeds them to its hub) gets them as a list of points.
+// in for the touches and keys; a drawing view's touches (the platform's InteractionEffect) are
+// given as a list of points.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -19,7 +19,7 @@ using Xamarin.Forms.Internals;
 namespace FieldForce.Host
 {
 	/// <summary>
-	/// The current page as text, and the commands that act on it: tap N, type N text, touch N x,y ..., back, quit; while a dialog shows, a line answers it.
+	/// The current page as text, and the commands that act on it: tap N, type N text, draw N x,y x,y ..., back, quit; while a dialog shows, a line answers it.
 	/// </summary>
 	public static class Screen
 	{
@@ -28,7 +28,7 @@ namespace FieldForce.Host
 			public VisualElement View;
 			public Action Tap;
 			public Action<string> Type;
-			public Action<string> Touch;
+			public Action<string> Draw;
 		}
 
 		class Dialog
@@ -120,10 +120,10 @@ namespace FieldForce.Host
 			return string.Join("\n", lines);
 		}
 
-		static void Add(Element element, string kind, string text, Action tap = null, Action<string> type = null, Action<string> touch = null)
+		static void Add(Element element, string kind, string text, Action tap = null, Action<string> type = null, Action<string> draw = null)
 		{
 			var view = element as VisualElement;
-			items.Add(new Item { View = view, Tap = tap, Type = type, Touch = touch });
+			items.Add(new Item { View = view, Tap = tap, Type = type, Draw = draw });
 			lines.Add($"{items.Count}. {kind}: {text}".TrimEnd() + (view?.IsEnabled == false ? " (disabled)" : (view as InputView)?.IsReadOnly == true ? " (read-only)" : ""));
 		}
 
@@ -194,14 +194,20 @@ namespace FieldForce.Host
 					Rows(list, inLine);
 					return;
 			}
-			var hub = element is View touched ? InteractionEffect.GetInteractionHub(touched) : null;
-			// The console lays nothing out, but touches are points on a view of some size: a view
-			// that takes them fills the screen from the first time it is shown.
-			if (hub != null && ((View)element).Width <= 0)
-				((View)element).Layout(new Rectangle(Point.Zero, Device.Info.ScaledScreenSize));
-			if (tap != null || hub != null)
+			if (InteractionEffect.GetInteractionHub(element) is IInteractionHub hub)
 			{
-				Add(element, element.GetType().Name, LineText(element), tap, null, hub == null ? null : (Action<string>)(points => Touch(hub, points)));
+				// The console lays nothing out, but touches are points on a view of some size: a
+				// drawing view gets the width and height it asks for, else the screen's.
+				if (element is View drawn && (drawn.Width <= 0 || drawn.Height <= 0))
+				{
+					var screen = Device.Info.ScaledScreenSize;
+					drawn.Layout(new Rectangle(0, 0, drawn.WidthRequest > 0 ? drawn.WidthRequest : screen.Width, drawn.HeightRequest > 0 ? drawn.HeightRequest : screen.Height));
+				}
+				Add(element, hub.GetType().Name, "(draw)", null, null, points => Draw(hub, points));
+			}
+			if (tap != null)
+			{
+				Add(element, element.GetType().Name, LineText(element), tap);
 				inLine = true;
 			}
 			foreach (var child in ((IElementController)element).LogicalChildren)
@@ -296,28 +302,28 @@ namespace FieldForce.Host
 		}
 
 		/// <summary>
-		/// One touch as 005's InteractionEffect hands it on: down at the first point, a move to each
-		/// point after it, up at the last; a touch that ends within 20 pixels of where it began is
-		/// also a tap. The points are "x,y" words in the view's pixels (one per unit here).
+		/// A finger drawn along the points ("x,y x,y ...", in the view's pixels) as the Android
+		/// InteractionEffect reports it: down at the first point, moves through the others, up at
+		/// the last; lifted near where it touched, it is also a tap.
 		/// </summary>
-		static void Touch(IInteractionHub hub, string text)
+		static void Draw(IInteractionHub hub, string text)
 		{
-			var points = text.Split(' ', StringSplitOptions.RemoveEmptyEntries).Select(w => w.Split(',')).Where(p => p.Length == 2)
+			var points = text.Split(' ', StringSplitOptions.RemoveEmptyEntries).Select(p => p.Split(',')).Where(p => p.Length == 2)
 				.Select(p => double.TryParse(p[0], NumberStyles.Float, CultureInfo.InvariantCulture, out var x) && double.TryParse(p[1], NumberStyles.Float, CultureInfo.InvariantCulture, out var y) ? new Model.Point(x, y) : null)
 				.ToArray();
 			if (points.Length == 0 || points.Contains(null))
 			{
-				Out?.WriteLine("Touch with points: touch N x,y [x,y ...]");
+				Out?.WriteLine("Give the points as x,y x,y ...");
 				return;
 			}
 			var first = points[0];
 			var last = points[points.Length - 1];
-			hub.Down(first);
-			foreach (var point in points.Skip(1))
-				hub.Move(point);
+			hub.Down(new[] { first });
+			if (points.Length > 2)
+				hub.Move(points.Skip(1).Take(points.Length - 2).ToArray());
 			if (Math.Abs(first.X - last.X) < 20 && Math.Abs(first.Y - last.Y) < 20)
 				hub.Tapped(last);
-			hub.Up(last);
+			hub.Up(points.Length > 1 ? new[] { last } : new Model.Point[0]);
 		}
 
 		/// <summary>
@@ -377,8 +383,8 @@ namespace FieldForce.Host
 				case "type" when item?.Type != null:
 					item.Type(words.Length > 2 ? words[2] : "");
 					break;
-				case "touch" when item?.Touch != null:
-					item.Touch(words.Length > 2 ? words[2] : "");
+				case "draw" when item?.Draw != null:
+					item.Draw(words.Length > 2 ? words[2] : "");
 					break;
 				case "back":
 					Back();
@@ -387,7 +393,7 @@ namespace FieldForce.Host
 					HostPlatform.Quitting = true;
 					break;
 				default:
-					Out?.WriteLine("Commands: tap N | type N text | touch N x,y [x,y ...] | back | quit");
+					Out?.WriteLine("Commands: tap N | type N text | draw N x,y x,y ... | back | quit");
 					break;
 			}
 		}

@@ -75,7 +75,7 @@ namespace FieldForce.Tests
             var ratio = Math.Min(canvas.Width / 200, canvas.Height / 100);
             var (left, top) = ((canvas.Width - 200 * ratio) / 2, (canvas.Height - 100 * ratio) / 2);
             string point(double x, double y) => FormattableString.Invariant($"{left + x * ratio:0.##},{top + y * ratio:0.##}");
-            Type($"touch {Item("BitmapCropCanvas")} {point(0, 0)} {point(25, 25)} {point(50, 50)}");
+            Type($"draw {Item("BitmapCropCanvas")} {point(0, 0)} {point(25, 25)} {point(50, 50)}");
             Type($"tap {Item("HeaderButton: Crop")}");
             Shows("HeaderButton: Rotate");
             var edit = (Pages.PhotoEditPage)processor.RootPage;

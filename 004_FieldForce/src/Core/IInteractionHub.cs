@@ -3,25 +3,23 @@ using FieldForce.Model;
 namespace FieldForce.Core
 {
     /// <summary>
-    /// Takes the touches on a view that InteractionEffect.InteractionHub names: each call gives the
-    /// points of one touch event, oldest first.
+    /// Takes the touches on a view that InteractionEffect.InteractionHub names: the platform's
+    /// effect calls Down when a finger touches, Move as it moves, Up when it lifts, each with the
+    /// points since the last call, and Tapped before Up when it lifted near where it touched.
     /// </summary>
     public interface IInteractionHub
     {
         /// <summary>
-        /// True when the hub takes only touches in contact with the screen, not hovering ones.
+        /// True when the hub wants only the touches of a finger in contact with the screen.
         /// </summary>
         bool FilterInContact { get; }
 
-        void Down(params Point[] points);
+        void Down(Point[] points);
 
-        void Move(params Point[] points);
+        void Move(Point[] points);
 
-        void Up(params Point[] points);
+        void Up(Point[] points);
 
-        /// <summary>
-        /// A touch that went up close to where it went down; Up follows it.
-        /// </summary>
         void Tapped(Point point);
     }
 }

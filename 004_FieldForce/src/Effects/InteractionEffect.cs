@@ -22,7 +22,7 @@ namespace FieldForce.Effects
 
         static void OnInteractionHubChanged(BindableObject bindable, object oldValue, object newValue)
         {
-            if (bindable is View view && newValue != null && !view.Effects.OfType<InteractionEffect>().Any())
+            if (newValue != null && bindable is View view && !view.Effects.OfType<InteractionEffect>().Any())
                 view.Effects.Add(new InteractionEffect());
         }
     }

@@ -1,7 +1,8 @@
 namespace FieldForce.Model
 {
     /// <summary>
-    /// Where a touch is on a view, in the platform's pixels from the view's top left corner.
+    /// A touch position in the touched view's pixels, as the interaction effect reports it to an
+    /// IInteractionHub.
     /// </summary>
     public class Point
     {
@@ -14,5 +15,10 @@ namespace FieldForce.Model
         public double X { get; }
 
         public double Y { get; }
+
+        /// <summary>
+        /// The same position as a Xamarin.Forms point, as strokes keep their points.
+        /// </summary>
+        public static implicit operator Xamarin.Forms.Point(Point point) => new Xamarin.Forms.Point(point.X, point.Y);
     }
 }
