@@ -71,11 +71,11 @@ namespace FieldForce.Tests
             Shows("BitmapCropCanvas");
             var canvas = Views<BitmapCropCanvas>(Application.Current.MainPage).Single();
             // The picture is fitted to the canvas and centred; the frame's top left corner is
-            // dragged from the picture's top left corner to its point (50, 50).
+            // dragged from the picture's top left corner to its point (50, 50), where the finger lifts.
             var ratio = Math.Min(canvas.Width / 200, canvas.Height / 100);
             var (left, top) = ((canvas.Width - 200 * ratio) / 2, (canvas.Height - 100 * ratio) / 2);
             string point(double x, double y) => FormattableString.Invariant($"{left + x * ratio:0.##},{top + y * ratio:0.##}");
-            Type($"draw {Item("BitmapCropCanvas")} {point(0, 0)} {point(25, 25)} {point(50, 50)}");
+            Type($"draw {Item("BitmapCropCanvas")} {point(0, 0)} {point(25, 25)} {point(50, 50)} {point(50, 50)}");
             Type($"tap {Item("HeaderButton: Crop")}");
             Shows("HeaderButton: Rotate");
             var edit = (Pages.PhotoEditPage)processor.RootPage;
