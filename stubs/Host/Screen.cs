@@ -1,21 +1,25 @@
 // Stands in for the Android screen: Xamarin.Forms' Android platform shows the current page and
 // its dialogs, and the user's touches and keys reach the views. Here the page is text, one
 // numbered line per label, input, button, switch, picker and list row, and typed commands stand
-// in for the touches and keys.
+// in for the touches and keys; a touch at a point of a view that takes touches (the platform's
+// InteractionEffect) is given as the point.
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Windows.Input;
+using FieldForce.Core;
+using FieldForce.Effects;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;
 
 namespace FieldForce.Host
 {
 	/// <summary>
-	/// The current page as text, and the commands that act on it: tap N, type N text, back, quit; while a dialog shows, a line answers it.
+	/// The current page as text, and the commands that act on it: tap N, type N text, touch N x,y, back, quit; while a dialog shows, a line answers it.
 	/// </summary>
 	public static class Screen
 	{
@@ -24,6 +28,7 @@ namespace FieldForce.Host
 			public VisualElement View;
 			public Action Tap;
 			public Action<string> Type;
+			public Action<string> Touch;
 		}
 
 		class Dialog
@@ -115,10 +120,10 @@ namespace FieldForce.Host
 			return string.Join("\n", lines);
 		}
 
-		static void Add(Element element, string kind, string text, Action tap = null, Action<string> type = null)
+		static void Add(Element element, string kind, string text, Action tap = null, Action<string> type = null, Action<string> touch = null)
 		{
 			var view = element as VisualElement;
-			items.Add(new Item { View = view, Tap = tap, Type = type });
+			items.Add(new Item { View = view, Tap = tap, Type = type, Touch = touch });
 			lines.Add($"{items.Count}. {kind}: {text}".TrimEnd() + (view?.IsEnabled == false ? " (disabled)" : (view as InputView)?.IsReadOnly == true ? " (read-only)" : ""));
 		}
 
@@ -189,6 +194,8 @@ namespace FieldForce.Host
 					Rows(list, inLine);
 					return;
 			}
+			if (InteractionEffect.GetInteractionHub(element) is IInteractionHub touched && element is View touchable && !touchable.InputTransparent)
+				Add(element, element.GetType().Name, $"{Size(touchable)} (touch N x,y)", null, null, point => Touch(touched, point));
 			if (tap != null)
 			{
 				Add(element, element.GetType().Name, LineText(element), tap);
@@ -286,6 +293,39 @@ namespace FieldForce.Host
 		}
 
 		/// <summary>
+		/// The size of a view that takes touches, in its pixels; one the page has not given a size
+		/// to yet is laid out as the platform would: the width and height it asks for, else the
+		/// screen's.
+		/// </summary>
+		static string Size(View view)
+		{
+			if (view.Width <= 0 || view.Height <= 0)
+			{
+				var screen = Device.Info.ScaledScreenSize;
+				view.Layout(new Rectangle(0, 0, view.WidthRequest > 0 ? view.WidthRequest : screen.Width, view.HeightRequest > 0 ? view.HeightRequest : screen.Height));
+			}
+			return $"{view.Width:0}x{view.Height:0}";
+		}
+
+		/// <summary>
+		/// A finger put down at the point ("x,y", in the view's pixels) and lifted there, as the
+		/// Android InteractionEffect reports it: down, a tap, up.
+		/// </summary>
+		static void Touch(IInteractionHub hub, string text)
+		{
+			var xy = text.Split(',');
+			if (xy.Length != 2 || !double.TryParse(xy[0], NumberStyles.Float, CultureInfo.InvariantCulture, out var x) || !double.TryParse(xy[1], NumberStyles.Float, CultureInfo.InvariantCulture, out var y))
+			{
+				Out?.WriteLine("Give the point as x,y");
+				return;
+			}
+			var point = new Model.Point(x, y);
+			hub.Down(new[] { point });
+			hub.Tapped(point);
+			hub.Up(new[] { point });
+		}
+
+		/// <summary>
 		/// Typing goes as on a device: the view takes the focus, gets the text and loses the focus.
 		/// </summary>
 		static void Type(VisualElement view, Action set)
@@ -342,6 +382,9 @@ namespace FieldForce.Host
 				case "type" when item?.Type != null:
 					item.Type(words.Length > 2 ? words[2] : "");
 					break;
+				case "touch" when item?.Touch != null:
+					item.Touch(words.Length > 2 ? words[2] : "");
+					break;
 				case "back":
 					Back();
 					break;
@@ -349,7 +392,7 @@ namespace FieldForce.Host
 					HostPlatform.Quitting = true;
 					break;
 				default:
-					Out?.WriteLine("Commands: tap N | type N text | back | quit");
+					Out?.WriteLine("Commands: tap N | type N text | touch N x,y | back | quit");
 					break;
 			}
 		}

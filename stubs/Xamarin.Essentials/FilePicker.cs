@@ -29,7 +29,7 @@ namespace Xamarin.Essentials
 		/// Asks until every typed path names a file, as a chooser offers only files that are there.
 		/// The file types are shown, not enforced: the app checks what it is given.
 		/// </summary>
-		static async Task<FileResult[]> AskAsync(PickOptions options, bool multiple)
+		internal static async Task<FileResult[]> AskAsync(PickOptions options, bool multiple)
 		{
 			var types = options?.FileTypes?.Value?.ToArray() ?? new string[0];
 			var ask = (multiple ? $"The paths of the files, separated by '{Path.PathSeparator}'" : "The path of the file")

@@ -1,4 +1,7 @@
 using System;
+using System.Collections.Generic;
+using System.Linq.Expressions;
+using System.Reflection;
 using System.Text.RegularExpressions;
 using FieldForce.Core;
 using FieldForce.Model;
@@ -12,6 +15,8 @@ namespace FieldForce.Binding
     /// </summary>
     public abstract class BindableBase : NotifyBase, IDisposable
     {
+        readonly List<ImdbBinding> _imdbBindings = new List<ImdbBinding>();
+
         public Imdb Imdb { get; protected set; }
 
         public string Prefix { get; protected set; }
@@ -37,10 +42,23 @@ namespace FieldForce.Binding
         }
 
         /// <summary>
-        /// Stops the updates attached by this object.
+        /// Keeps the property and the Imdb value of dataSource in step both ways: the property
+        /// starts from the value, and each follows the other's changes. A converter turns the text
+        /// into the property's type and back.
+        /// </summary>
+        protected void CreateBinding<T>(Expression<Func<T>> targetProperty, string dataSource, IValueConverter converter = null)
+        {
+            _imdbBindings.Add(new ImdbBinding(this, ((MemberExpression)targetProperty.Body).Member.Name, Imdb, dataSource, converter));
+        }
+
+        /// <summary>
+        /// Stops the updates attached by this object and its bindings.
         /// </summary>
         public virtual void Dispose()
         {
+            foreach (var binding in _imdbBindings)
+                binding.Dispose();
+            _imdbBindings.Clear();
             Imdb?.Detach(this);
         }
 
@@ -66,6 +84,62 @@ namespace FieldForce.Binding
             }
 
             return prefix + dataSource;
+        }
+
+        /// <summary>
+        /// Ties one property of an object to one Imdb key.
+        /// </summary>
+        class ImdbBinding : IDisposable
+        {
+            readonly BindableBase _owner;
+            readonly PropertyInfo _property;
+            readonly Imdb _imdb;
+            readonly string _key;
+            readonly IValueConverter _converter;
+            bool _isUpdating;
+
+            public ImdbBinding(BindableBase owner, string propertyName, Imdb imdb, string key, IValueConverter converter)
+            {
+                _owner = owner;
+                _property = owner.GetType().GetRuntimeProperty(propertyName);
+                _imdb = imdb;
+                _key = key;
+                _converter = converter;
+                UpdateProperty();
+                _owner.PropertyChanged += OnPropertyChanged;
+                _imdb.Attach(this, () => Device.BeginInvokeOnMainThread(UpdateProperty));
+            }
+
+            void UpdateProperty()
+            {
+                var text = _imdb[_key];
+                var value = _converter == null ? text : _converter.Convert(text, _property.PropertyType, null, null);
+                if (Equals(value, _property.GetValue(_owner)))
+                    return;
+                _isUpdating = true;
+                try
+                {
+                    _property.SetValue(_owner, value);
+                }
+                finally
+                {
+                    _isUpdating = false;
+                }
+            }
+
+            void OnPropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
+            {
+                if (_isUpdating || e.PropertyName != _property.Name)
+                    return;
+                var value = _property.GetValue(_owner);
+                _imdb[_key] = (string)(_converter == null ? value : _converter.ConvertBack(value, typeof(string), null, null));
+            }
+
+            public void Dispose()
+            {
+                _owner.PropertyChanged -= OnPropertyChanged;
+                _imdb.Detach(this);
+            }
         }
     }
 }

@@ -61,9 +61,10 @@ namespace FieldForce.Controls
         private bool _canAdd;
 
         /// <summary>
-        /// The defects.
+        /// The defects; none until the list is bound, so that a job with no list yet still gets
+        /// its empty list from the binding.
         /// </summary>
-        private ObservableCollection<Defect> _defects;
+        private ObservableCollection<Defect> _defects = new ObservableCollection<Defect>();
 
         /// <summary>
         /// The filtered defects.
@@ -208,7 +209,9 @@ namespace FieldForce.Controls
                     RowSpan = layout.Rows.Length,
                     HorizontalAlignment = FieldForce.Model.HorizontalAlignment.Centre,
                     VerticalAlignment = FieldForce.Model.VerticalAlignment.Centre,
-                    Label = "##Number##",
+                    // The label's text is merged with the defect's values, which take
+                    // {field} placeholders.
+                    Label = "{Number}",
                     IsBold = true
                 }
             ).ToArray();
@@ -645,6 +648,10 @@ namespace FieldForce.Controls
 
                 // Assign the item list to the form imdb
                 Imdb[DataSource + ".ListItems"] = string.Join(",", items.Select(i => i.Id));
+
+                // Take the list at once (the binding brings it only after this), so the defects
+                // numbered below are the ones left
+                ListItems = Imdb[DataSource + ".ListItems"];
 
                 // Get the item list removed update script
                 var updateScript = ItemTemplate.AttributeValue("UpdateScript");

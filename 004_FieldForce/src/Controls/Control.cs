@@ -103,16 +103,6 @@ namespace FieldForce.Controls
         protected string PrefixDataSource(string dataSource) => PrefixDataSource(Prefix, dataSource);
 
         /// <summary>
-        /// Keeps the property and the Imdb value of dataSource in step both ways: the property
-        /// starts from the value, and each follows the other's changes. A converter turns the text
-        /// into the property's type and back.
-        /// </summary>
-        protected void CreateBinding<T>(Expression<Func<T>> targetProperty, string dataSource, IValueConverter converter = null)
-        {
-            _bindings.Add(new ImdbBinding(this, ((MemberExpression)targetProperty.Body).Member.Name, Imdb, dataSource, converter));
-        }
-
-        /// <summary>
         /// Sets the property to the current language's text of localisationId (defaultValue when it
         /// has none), merged with the Imdb's {fields}, again whenever either changes.
         /// </summary>
@@ -180,62 +170,6 @@ namespace FieldForce.Controls
                 controls.Add(control);
             }
             return controls.ToArray();
-        }
-
-        /// <summary>
-        /// Ties one property of a control to one Imdb key.
-        /// </summary>
-        class ImdbBinding : IDisposable
-        {
-            readonly Control _control;
-            readonly PropertyInfo _property;
-            readonly Imdb _imdb;
-            readonly string _key;
-            readonly IValueConverter _converter;
-            bool _isUpdating;
-
-            public ImdbBinding(Control control, string propertyName, Imdb imdb, string key, IValueConverter converter)
-            {
-                _control = control;
-                _property = control.GetType().GetRuntimeProperty(propertyName);
-                _imdb = imdb;
-                _key = key;
-                _converter = converter;
-                UpdateProperty();
-                _control.PropertyChanged += OnPropertyChanged;
-                _imdb.Attach(this, () => Device.BeginInvokeOnMainThread(UpdateProperty));
-            }
-
-            void UpdateProperty()
-            {
-                var text = _imdb[_key];
-                var value = _converter == null ? text : _converter.Convert(text, _property.PropertyType, null, null);
-                if (Equals(value, _property.GetValue(_control)))
-                    return;
-                _isUpdating = true;
-                try
-                {
-                    _property.SetValue(_control, value);
-                }
-                finally
-                {
-                    _isUpdating = false;
-                }
-            }
-
-            void OnPropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
-            {
-                if (_isUpdating || e.PropertyName != _property.Name)
-                    return;
-                var value = _property.GetValue(_control);
-                _imdb[_key] = (string)(_converter == null ? value : _converter.ConvertBack(value, typeof(string), null, null));
-            }
-
-            public void Dispose()
-            {
-                _control.PropertyChanged -= OnPropertyChanged;
-                _imdb.Detach(this);
-            }
         }
     }
 }

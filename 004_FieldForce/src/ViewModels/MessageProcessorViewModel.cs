@@ -21,7 +21,7 @@ namespace FieldForce.ViewModels
     /// it, the job's main page first and the forms opened from it above. Leaving the job saves it.
     /// </summary>
     [Expose(IsSingleton = true)]
-    public class MessageProcessorViewModel : ViewModelBase
+    public partial class MessageProcessorViewModel : ViewModelBase
     {
         readonly Stack<(MessageProcessorPage Page, bool UseIterationImdb)> _pages = new Stack<(MessageProcessorPage, bool)>();
         Message _message;

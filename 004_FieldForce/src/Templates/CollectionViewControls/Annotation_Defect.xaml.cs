@@ -3,7 +3,6 @@ using Xamarin.Forms.Xaml;
 using FieldForce.XamlControls;
 
 using FieldForce.Core;
-using FieldForce.Controls.Annotation;
 using FieldForce.ControlBindings;
 
 namespace FieldForce.Templates.CollectionViewControls

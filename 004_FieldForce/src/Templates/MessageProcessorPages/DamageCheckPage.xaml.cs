@@ -8,7 +8,6 @@ namespace FieldForce.Templates.MessageProcessorPages
 {
 	[XamlCompilation(XamlCompilationOptions.Skip)]
 	[Core.Expose(typeof(ResourceDictionary), true)]
-	[XamlFilePath("Templates\\MessageProcessorPages\\DamageCheckPage.xaml")]
 	public partial class DamageCheckPage : ResourceDictionary
 	{
 		public DamageCheckPage()

@@ -1,10 +1,9 @@
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
-using ObvaTor.ControlBindings;
-using ObvaTor.Core;
+using FieldForce.Core;
 
-namespace ObvaTor.Templates.CollectionViewControls
+namespace FieldForce.Templates.CollectionViewControls
 {
     [Expose(typeof(ResourceDictionary), "CVAnnotation", true)]
 	public partial class Annotation : ResourceDictionary
