@@ -1,8 +1,8 @@
 // Stands in for the Android screen: Xamarin.Forms' Android platform shows the current page and
 // its dialogs, and the user's touches and keys reach the views. Here the page is text, one
 // numbered line per label, input, button, switch, picker and list row, and typed commands stand
-// in for the touches and keys; a touch at a point of a view that takes touches (the platform's
-// InteractionEffect) is given as the point.
+// in for the touches and keys; a drawing view's touches (the platform's InteractionEffect) are
+// given as a list of points.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -19,7 +19,7 @@ using Xamarin.Forms.Internals;
 namespace FieldForce.Host
 {
 	/// <summary>
-	/// The current page as text, and the commands that act on it: tap N, type N text, touch N x,y, back, quit; while a dialog shows, a line answers it.
+	/// The current page as text, and the commands that act on it: tap N, type N text, draw N x,y x,y ..., back, quit; while a dialog shows, a line answers it.
 	/// </summary>
 	public static class Screen
 	{
@@ -28,7 +28,7 @@ namespace FieldForce.Host
 			public VisualElement View;
 			public Action Tap;
 			public Action<string> Type;
-			public Action<string> Touch;
+			public Action<string> Draw;
 		}
 
 		class Dialog
@@ -120,10 +120,10 @@ namespace FieldForce.Host
 			return string.Join("\n", lines);
 		}
 
-		static void Add(Element element, string kind, string text, Action tap = null, Action<string> type = null, Action<string> touch = null)
+		static void Add(Element element, string kind, string text, Action tap = null, Action<string> type = null, Action<string> draw = null)
 		{
 			var view = element as VisualElement;
-			items.Add(new Item { View = view, Tap = tap, Type = type, Touch = touch });
+			items.Add(new Item { View = view, Tap = tap, Type = type, Draw = draw });
 			lines.Add($"{items.Count}. {kind}: {text}".TrimEnd() + (view?.IsEnabled == false ? " (disabled)" : (view as InputView)?.IsReadOnly == true ? " (read-only)" : ""));
 		}
 
@@ -194,8 +194,17 @@ namespace FieldForce.Host
 					Rows(list, inLine);
 					return;
 			}
-			if (InteractionEffect.GetInteractionHub(element) is IInteractionHub touched && element is View touchable && !touchable.InputTransparent)
-				Add(element, element.GetType().Name, $"{Size(touchable)} (touch N x,y)", null, null, point => Touch(touched, point));
+			if (InteractionEffect.GetInteractionHub(element) is IInteractionHub hub)
+			{
+				// The console lays nothing out, but touches are points on a view of some size: a
+				// drawing view gets the width and height it asks for, else the screen's.
+				if (element is View drawn && (drawn.Width <= 0 || drawn.Height <= 0))
+				{
+					var screen = Device.Info.ScaledScreenSize;
+					drawn.Layout(new Rectangle(0, 0, drawn.WidthRequest > 0 ? drawn.WidthRequest : screen.Width, drawn.HeightRequest > 0 ? drawn.HeightRequest : screen.Height));
+				}
+				Add(element, hub.GetType().Name, "(draw)", null, null, points => Draw(hub, points));
+			}
 			if (tap != null)
 			{
 				Add(element, element.GetType().Name, LineText(element), tap);
@@ -293,36 +302,28 @@ namespace FieldForce.Host
 		}
 
 		/// <summary>
-		/// The size of a view that takes touches, in its pixels; one the page has not given a size
-		/// to yet is laid out as the platform would: the width and height it asks for, else the
-		/// screen's.
+		/// A finger drawn along the points ("x,y x,y ...", in the view's pixels) as the Android
+		/// InteractionEffect reports it: down at the first point, moves through the others, up at
+		/// the last; lifted near where it touched, it is also a tap.
 		/// </summary>
-		static string Size(View view)
+		static void Draw(IInteractionHub hub, string text)
 		{
-			if (view.Width <= 0 || view.Height <= 0)
+			var points = text.Split(' ', StringSplitOptions.RemoveEmptyEntries).Select(p => p.Split(',')).Where(p => p.Length == 2)
+				.Select(p => double.TryParse(p[0], NumberStyles.Float, CultureInfo.InvariantCulture, out var x) && double.TryParse(p[1], NumberStyles.Float, CultureInfo.InvariantCulture, out var y) ? new Model.Point(x, y) : null)
+				.ToArray();
+			if (points.Length == 0 || points.Contains(null))
 			{
-				var screen = Device.Info.ScaledScreenSize;
-				view.Layout(new Rectangle(0, 0, view.WidthRequest > 0 ? view.WidthRequest : screen.Width, view.HeightRequest > 0 ? view.HeightRequest : screen.Height));
-			}
-			return $"{view.Width:0}x{view.Height:0}";
-		}
-
-		/// <summary>
-		/// A finger put down at the point ("x,y", in the view's pixels) and lifted there, as the
-		/// Android InteractionEffect reports it: down, a tap, up.
-		/// </summary>
-		static void Touch(IInteractionHub hub, string text)
-		{
-			var xy = text.Split(',');
-			if (xy.Length != 2 || !double.TryParse(xy[0], NumberStyles.Float, CultureInfo.InvariantCulture, out var x) || !double.TryParse(xy[1], NumberStyles.Float, CultureInfo.InvariantCulture, out var y))
-			{
-				Out?.WriteLine("Give the point as x,y");
+				Out?.WriteLine("Give the points as x,y x,y ...");
 				return;
 			}
-			var point = new Model.Point(x, y);
-			hub.Down(new[] { point });
-			hub.Tapped(point);
-			hub.Up(new[] { point });
+			var first = points[0];
+			var last = points[points.Length - 1];
+			hub.Down(new[] { first });
+			if (points.Length > 2)
+				hub.Move(points.Skip(1).Take(points.Length - 2).ToArray());
+			if (Math.Abs(first.X - last.X) < 20 && Math.Abs(first.Y - last.Y) < 20)
+				hub.Tapped(last);
+			hub.Up(points.Length > 1 ? new[] { last } : new Model.Point[0]);
 		}
 
 		/// <summary>
@@ -382,8 +383,8 @@ namespace FieldForce.Host
 				case "type" when item?.Type != null:
 					item.Type(words.Length > 2 ? words[2] : "");
 					break;
-				case "touch" when item?.Touch != null:
-					item.Touch(words.Length > 2 ? words[2] : "");
+				case "draw" when item?.Draw != null:
+					item.Draw(words.Length > 2 ? words[2] : "");
 					break;
 				case "back":
 					Back();
@@ -392,7 +393,7 @@ namespace FieldForce.Host
 					HostPlatform.Quitting = true;
 					break;
 				default:
-					Out?.WriteLine("Commands: tap N | type N text | touch N x,y | back | quit");
+					Out?.WriteLine("Commands: tap N | type N text | draw N x,y x,y ... | back | quit");
 					break;
 			}
 		}

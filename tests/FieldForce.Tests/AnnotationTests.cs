@@ -64,12 +64,12 @@ namespace FieldForce.Tests
             var imdb = processor.Message.Imdb;
             // The 400x300 van is fitted into the 360x300 canvas at 0.9, 15 pixels down.
             Shows("AnnotationCanvas: 360x300");
-            Type($"touch {Item("AnnotationCanvas:")} 20,280");
+            Type($"draw {Item("AnnotationCanvas:")} 20,280");
             HostPlatform.RunUntil(() => false, 500);
             Shows("Label: Defects on the van");
             Assert.Null(imdb["Defects.ListItems"]);
 
-            Type($"touch {Item("AnnotationCanvas:")} 90,168");
+            Type($"draw {Item("AnnotationCanvas:")} 90,168");
             Shows("Label: Defect 1");
             Shows("Label: Cab");
             Type($"type {Item("Entry:")} Cracked mirror", $"tap {Item("Button: Back")}");
@@ -98,11 +98,11 @@ namespace FieldForce.Tests
             Type($"tap {Item("RibbonButton:")}");
             Shows("AnnotationCanvas: 360x640");
             // Full screen the van is fitted at 0.9, 185 pixels down.
-            Type($"touch {Item("AnnotationCanvas:")} 250,320");
+            Type($"draw {Item("AnnotationCanvas:")} 250,320");
             Shows("Label: Load box");
             Type($"tap {Item("Button: Back")}");
             Shows("AnnotationCanvas: 360x640");
-            Type($"touch {Item("AnnotationCanvas:")} 90,340");
+            Type($"draw {Item("AnnotationCanvas:")} 90,340");
             Shows("Label: Cab");
             Type($"tap {Item("Button: Back")}", $"tap {Item("Button: Back")}");
             Until(() => Screen.Text.Contains("Load box 1") && Screen.Text.Contains("Cab 2"), "defects listed");
@@ -132,8 +132,8 @@ namespace FieldForce.Tests
             // places nothing.
             Type($"tap {Item("ContentButton:")}");
             Shows("DamageCheckViewer: 360x640");
-            Type($"touch {Item("DamageCheckViewer:")} 180,50", $"touch {Item("DamageCheckViewer:")} 180,320", $"type {Item("Picker:")} Dent",
-                $"touch {Item("DamageCheckViewer:")} 90,250", $"touch {Item("DamageCheckViewer:")} 300,300", $"tap {Item("HeaderButton: Undo")}", $"tap {Item("HeaderButton: Save")}");
+            Type($"draw {Item("DamageCheckViewer:")} 180,50", $"draw {Item("DamageCheckViewer:")} 180,320", $"type {Item("Picker:")} Dent",
+                $"draw {Item("DamageCheckViewer:")} 90,250", $"draw {Item("DamageCheckViewer:")} 300,300", $"tap {Item("HeaderButton: Undo")}", $"tap {Item("HeaderButton: Save")}");
             Shows("Label: Damage to the van");
             var markers = XElement.Parse(imdb["Damage"]).Descendants("DamageMarker").ToArray();
             Assert.Equal(new[] { "1", "2" }, markers.Select(m => m.Attribute("level").Value));
