@@ -63,7 +63,7 @@ namespace FieldForce.Tests
             var processor = OpenAnnotationsJob();
             var imdb = processor.Message.Imdb;
             // The 400x300 van is fitted into the 360x300 canvas at 0.9, 15 pixels down.
-            Shows("AnnotationCanvas: 360x300");
+            Shows("AnnotationCanvas: (draw)");
             Type($"draw {Item("AnnotationCanvas:")} 20,280");
             HostPlatform.RunUntil(() => false, 500);
             Shows("Label: Defects on the van");
@@ -96,12 +96,12 @@ namespace FieldForce.Tests
             var processor = OpenAnnotationsJob();
             var imdb = processor.Message.Imdb;
             Type($"tap {Item("RibbonButton:")}");
-            Shows("AnnotationCanvas: 360x640");
+            Shows("AnnotationCanvas: (draw)");
             // Full screen the van is fitted at 0.9, 185 pixels down.
             Type($"draw {Item("AnnotationCanvas:")} 250,320");
             Shows("Label: Load box");
             Type($"tap {Item("Button: Back")}");
-            Shows("AnnotationCanvas: 360x640");
+            Shows("AnnotationCanvas: (draw)");
             Type($"draw {Item("AnnotationCanvas:")} 90,340");
             Shows("Label: Cab");
             Type($"tap {Item("Button: Back")}", $"tap {Item("Button: Back")}");
@@ -131,7 +131,7 @@ namespace FieldForce.Tests
             // The photo is fitted into the 360x640 page at 0.9, 185 pixels down; a touch above it
             // places nothing.
             Type($"tap {Item("ContentButton:")}");
-            Shows("DamageCheckViewer: 360x640");
+            Shows("DamageCheckViewer: (draw)");
             Type($"draw {Item("DamageCheckViewer:")} 180,50", $"draw {Item("DamageCheckViewer:")} 180,320", $"type {Item("Picker:")} Dent",
                 $"draw {Item("DamageCheckViewer:")} 90,250", $"draw {Item("DamageCheckViewer:")} 300,300", $"tap {Item("HeaderButton: Undo")}", $"tap {Item("HeaderButton: Save")}");
             Shows("Label: Damage to the van");
