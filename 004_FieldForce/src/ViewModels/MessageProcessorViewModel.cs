@@ -21,7 +21,7 @@ namespace FieldForce.ViewModels
     /// it, the job's main page first and the forms opened from it above. Leaving the job saves it.
     /// </summary>
     [Expose(IsSingleton = true)]
-    public class MessageProcessorViewModel : ViewModelBase
+    public partial class MessageProcessorViewModel : ViewModelBase
     {
         readonly Stack<(MessageProcessorPage Page, bool UseIterationImdb)> _pages = new Stack<(MessageProcessorPage, bool)>();
         Message _message;
@@ -142,6 +142,22 @@ namespace FieldForce.ViewModels
         public Task NavigateWheelAsync(VehicleTyres vehicleTyres, Wheel wheel)
         {
             return PushAsync(new WheelPage(this, Manager, vehicleTyres, wheel), false);
+        }
+
+        /// <summary>
+        /// Shows the edit page of the photo, on its picture as a bitmap the page then owns.
+        /// </summary>
+        public Task NavigatePhotoEditAsync(Photo photo, SKBitmap bitmap)
+        {
+            return PushAsync(new PhotoEditPage(this, Manager, photo, bitmap), false);
+        }
+
+        /// <summary>
+        /// Shows the crop page of the bitmap; cropping goes back and hands cropped the part kept.
+        /// </summary>
+        public Task NavigatePhotoCropAsync(string title, SKBitmap bitmap, Action<SKBitmap> cropped)
+        {
+            return PushAsync(new PhotoCropPage(this, Manager, title, bitmap, cropped), false);
         }
 
         /// <summary>
