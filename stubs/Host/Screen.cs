@@ -2,7 +2,8 @@
 // its dialogs, and the user's touches and keys reach the views. Here the page is text, one
 // numbered line per label, input, button, switch, picker and list row, and typed commands stand
 // in for the touches and keys; a drawing view's touches (the platform's InteractionEffect) are
-// given as a list of points.
+// given as a list of points, and a code the device's barcode reader reads as "scan TEXT". A view
+// with a renderer (Renderers.cs) gets it when first shown, as the platform makes it.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -19,7 +20,7 @@ using Xamarin.Forms.Internals;
 namespace FieldForce.Host
 {
 	/// <summary>
-	/// The current page as text, and the commands that act on it: tap N, type N text, draw N x,y x,y ..., cursor N position, back, quit; while a dialog shows, a line answers it.
+	/// The current page as text, and the commands that act on it: tap N, type N text, draw N x,y x,y ..., cursor N position, scan TEXT, back, quit; while a dialog shows, a line answers it.
 	/// </summary>
 	public static class Screen
 	{
@@ -137,6 +138,7 @@ namespace FieldForce.Host
 				v.IsPlatformEnabled = true;
 				if (!v.IsVisible)
 					return;
+				Renderers.Show(v);
 			}
 			var tap = TapAction(element);
 			switch (element)
@@ -382,6 +384,13 @@ namespace FieldForce.Host
 				return;
 			}
 
+			if (line.StartsWith("scan "))
+			{
+				if (!Barcode.Read(line.Substring(5).Trim()))
+					Out?.WriteLine("No barcode reader is on.");
+				return;
+			}
+
 			Render();
 			var words = line.Split(new[] { ' ' }, 3, StringSplitOptions.RemoveEmptyEntries);
 			var item = words.Length > 1 && int.TryParse(words[1], out var n) && n >= 1 && n <= items.Count ? items[n - 1] : null;
@@ -411,7 +420,7 @@ namespace FieldForce.Host
 					HostPlatform.Quitting = true;
 					break;
 				default:
-					Out?.WriteLine("Commands: tap N | type N text | draw N x,y x,y ... | cursor N position | back | quit");
+					Out?.WriteLine("Commands: tap N | type N text | draw N x,y x,y ... | cursor N position | scan TEXT | back | quit");
 					break;
 			}
 		}

@@ -4,7 +4,6 @@ using FieldForce.Managers;
 using FieldForce.Model;
 using FieldForce.Model.Header;
 using FieldForce.ViewModels;
-using ScanditBarcodeCapture;
 using System;
 using System.Threading.Tasks;
 using System.Collections.Generic;

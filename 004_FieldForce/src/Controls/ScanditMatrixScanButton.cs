@@ -11,6 +11,7 @@ using FieldForce.Model.Header;
 using FieldForce.Validation;
 using FieldForce.ViewModels;
 using Xamarin.Forms;
+using Layout = FieldForce.Model.Header.Layout;
 
 namespace FieldForce.Controls
 {

@@ -3,7 +3,9 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 
+using FieldForce.Core;
 using FieldForce.Model.Header;
+using FieldForce.ViewModels;
 using FieldForce.XamlControls;
 using FieldForce.XamlControls.Renderers;
 using FormsService.Rest;
@@ -14,12 +16,10 @@ using Scandit.DataCapture.Core.Capture.Unified;
 using Scandit.DataCapture.Core.Common.Geometry.Unified;
 using Scandit.DataCapture.Core.Data.Unified;
 using Scandit.DataCapture.Core.Source.Unified;
-using Scandit.DataCapture.Core.UI.Control.Unified;
 using Scandit.DataCapture.Core.UI.Style.Unified;
 using Scandit.DataCapture.Core.UI.Viewfinder.Unified;
 using SkiaSharp.Views.Forms;
 using BrivaNix;
-using Xamarin.CommunityToolkit.Helpers;
 using Xamarin.Forms;
 using Brush = Scandit.DataCapture.Core.UI.Style.Unified.Brush;
 
@@ -38,9 +38,28 @@ namespace FieldForce.Pages
 			public Brush HighlightBrush { get; set; }
 		}
 
-		private readonly Brush HighlightedBrush = new Brush(Color.FromArgb(0x01000000), Color.Red, 4);
+		private readonly Brush HighlightedBrush = new Brush(Color.FromUint(0x01000000), Color.Red, 4);
 
 		private Dictionary<int, OverlayView> Overlays { get; }
+
+		/// <summary>
+		/// The device's camera feeds a context licensed by scanditKey, whose barcode tracking
+		/// reports to this page; the overlays in the page's template ask it for each code's view.
+		/// </summary>
+		public ScanditMatrixScanPage(MessageProcessorViewModel messageProcessorViewModel, Manager manager, string label, bool hideChrome, string scanditKey, Func<string, OverlayLayout> fetchLayoutForBarcodeCallback)
+			: base(messageProcessorViewModel, manager)
+		{
+			Label = label;
+			HideChrome = hideChrome;
+			FetchLayoutForBarcodeCallback = fetchLayoutForBarcodeCallback;
+			Overlays = new Dictionary<int, OverlayView>();
+			Camera = Camera.GetDefaultCamera();
+			DataCaptureContext = DataCaptureContext.ForLicenseKey(scanditKey);
+			DataCaptureContext.SetFrameSourceAsync(Camera);
+			BarcodeTrackingSettings = BarcodeTrackingSettings.Create();
+			BarcodeTracking = BarcodeTracking.Create(DataCaptureContext, BarcodeTrackingSettings);
+			BarcodeTracking.AddListener(this);
+		}
 
 		public string Label { get; }
 
@@ -70,7 +89,7 @@ namespace FieldForce.Pages
 
 		public override void OnNavigatedTo()
 		{
-			Camera.SwitchToDesiredStateAsync(FrameSourceState.Off);
+			Camera.SwitchToDesiredStateAsync(FrameSourceState.On);
 		}
 
 		public override Task<bool> TryNavigateBackAsync()

@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Threading.Tasks;
+using FieldForce.Core;
 using FieldForce.ViewModels;
 using Scandit.DataCapture.Barcode.Capture.Unified;
 using Scandit.DataCapture.Barcode.Data.Unified;
@@ -16,6 +17,30 @@ namespace FieldForce.Pages
     /// </summary>
     public class ScanditSingleScanPage : MessageProcessorPage, IBarcodeCaptureListener
     {
+        /// <summary>
+        /// The device's camera feeds a context licensed by scanditKey, whose barcode capture reads
+        /// the usual kinds of code and reports to this page.
+        /// </summary>
+        public ScanditSingleScanPage(MessageProcessorViewModel messageProcessorViewModel, Manager manager, string label, bool hideChrome, string scanditKey, Func<string, Task> callback, Action cancelledCallback)
+            : base(messageProcessorViewModel, manager)
+        {
+            Label = label;
+            HideChrome = hideChrome;
+            Callback = callback;
+            CancelledCallback = cancelledCallback;
+            Camera = Camera.GetDefaultCamera();
+            DataCaptureContext = DataCaptureContext.ForLicenseKey(scanditKey);
+            DataCaptureContext.SetFrameSourceAsync(Camera);
+            BarcodeCaptureSettings = BarcodeCaptureSettings.Create();
+            foreach (var symbology in new[] { Symbology.Qr, Symbology.DataMatrix, Symbology.Code128, Symbology.Code39, Symbology.Ean13Upca, Symbology.Ean8 })
+            {
+                BarcodeCaptureSettings.EnableSymbology(symbology, true);
+            }
+            BarcodeCapture = BarcodeCapture.Create(DataCaptureContext, BarcodeCaptureSettings);
+            BarcodeCapture.AddListener(this);
+            Viewfinder = new RectangularViewfinder();
+        }
+
         public string Label { get; }
         public bool HideChrome { get; }
         public Func<string, Task> Callback { get; }

@@ -1,6 +1,5 @@
 using FieldForce.Core;
 using Xamarin.Essentials;
-using Xamarin.CommunityToolkit.UI.Views;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;
 using Xamarin.Forms.PlatformConfiguration;

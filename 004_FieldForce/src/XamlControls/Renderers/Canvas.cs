@@ -22,6 +22,21 @@ namespace FieldForce.XamlControls.Renderers
 
         public Color Foreground { get => (Color)GetValue(ForegroundProperty); set => SetValue(ForegroundProperty, value); }
 
+        /// <summary>
+        /// For a canvas that no layout holds, such as the view a scanner's overlay shows by a code:
+        /// ManualMeasure lays it out then.
+        /// </summary>
+        public bool EnableManualMeasure { get; set; }
+
+        /// <summary>
+        /// Lays the canvas out at its requested width and height (with EnableManualMeasure).
+        /// </summary>
+        public void ManualMeasure()
+        {
+            if (EnableManualMeasure)
+                Layout(new Rectangle(X, Y, WidthRequest, HeightRequest));
+        }
+
         void Changed()
         {
             InvalidateMeasure();

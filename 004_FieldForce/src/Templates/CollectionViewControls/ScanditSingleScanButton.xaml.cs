@@ -1,8 +1,8 @@
-using ObvaTor.Core;
+using FieldForce.Core;
 
 using Xamarin.Forms.Xaml;
 
-namespace ObvaTor.Templates.CollectionViewControls
+namespace FieldForce.Templates.CollectionViewControls
 {
     [Expose(typeof(Xamarin.Forms.ResourceDictionary), "CVScanditSingleScanButton", true)]
     public partial class ScanditSingleScanButton : Xamarin.Forms.ResourceDictionary
