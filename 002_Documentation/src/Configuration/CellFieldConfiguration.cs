@@ -4,7 +4,7 @@ namespace Documentation.Configuration
 
     /// <summary>
     /// Settings for a table cell held in a merge field name, written by Update as
-    /// "Cell:Prefix=..:Foreground=..:Background=..".
+    /// "Cell:Prefix=..:Foreground=..:Background=..:DocumentContext=..".
     /// </summary>
     public class CellFieldConfiguration : ConfigurationBase<IMergeField>
     {
@@ -19,7 +19,7 @@ namespace Documentation.Configuration
             {
                 var tuple = property.Split('=');
 
-                // Parts with names other than these three are ignored and are not written back by
+                // Parts with names other than these four are ignored and are not written back by
                 // Update.
                 switch (tuple[0])
                 {
@@ -34,6 +34,10 @@ namespace Documentation.Configuration
                     case "Background":
                         Background = tuple[1];
                         break;
+
+                    case "DocumentContext":
+                        DocumentContext = tuple[1];
+                        break;
                 }
             }
         }
@@ -42,7 +46,7 @@ namespace Documentation.Configuration
         {
             // Rewrites the whole field name from the properties, so any part not listed here is
             // dropped.
-            Source.FieldName = string.Format("Cell:Prefix={0}:Foreground={1}:Background={2}", Prefix, Foreground, Background);
+            Source.FieldName = string.Format("Cell:Prefix={0}:Foreground={1}:Background={2}:DocumentContext={3}", Prefix, Foreground, Background, DocumentContext);
         }
 
         public string Foreground { get; set; }

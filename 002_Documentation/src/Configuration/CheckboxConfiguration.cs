@@ -4,7 +4,7 @@ namespace Documentation.Configuration
 
     /// <summary>
     /// Checkbox settings held in the checkbox name as
-    /// "DataSource:Prefix=..:Value=..:Contains=..:AllowContains=..".
+    /// "DataSource:Prefix=..:Value=..:Contains=..:AllowContains=..:DocumentContext=..".
     /// </summary>
     public class CheckboxConfiguration : ConfigurationBase<ICheckBox>
     {
@@ -45,6 +45,10 @@ namespace Documentation.Configuration
                         // throws.
                         AllowContains = bool.Parse(tuple[1]);
                         break;
+
+                    case "DocumentContext":
+                        DocumentContext = tuple[1];
+                        break;
                 }
             }
 
@@ -53,7 +57,7 @@ namespace Documentation.Configuration
         public override void Update()
         {
             // The bool is formatted as "True" or "False", which bool.Parse reads back.
-            Source.Name = string.Format("{0}:Prefix={1}:Value={2}:Contains={3}:AllowContains={4}", DataSource, Prefix, Value, Contains, AllowContains);
+            Source.Name = string.Format("{0}:Prefix={1}:Value={2}:Contains={3}:AllowContains={4}:DocumentContext={5}", DataSource, Prefix, Value, Contains, AllowContains, DocumentContext);
         }
 
         public string Value { get; set; }

@@ -21,5 +21,11 @@ namespace Documentation.Configuration
         public T Source { get; private set; }
         public string DataSource { get; set; }
         public string Prefix { get; set; }
+
+        /// <summary>
+        /// The document context the element belongs to; empty (not null) when it names none, so
+        /// that it matches a merge without a context.
+        /// </summary>
+        public string DocumentContext { get; set; } = string.Empty;
     }
 }

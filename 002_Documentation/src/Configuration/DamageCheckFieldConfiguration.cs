@@ -5,7 +5,7 @@ namespace Documentation.Configuration
 
     /// <summary>
     /// Damage check image settings, stored as
-    /// "DamageCheck:DataSource:Prefix=..:Width=..:Height=..".
+    /// "DamageCheck:DataSource:Prefix=..:Width=..:Height=..:ScaleRatio=..:DocumentContext=..".
     /// </summary>
     public class DamageCheckFieldConfiguration : ConfigurationBase<IMergeField>
     {
@@ -40,16 +40,29 @@ namespace Documentation.Configuration
                     case "Height":
                         Height = int.Parse(tuple[1]);
                         break;
+
+                    case "ScaleRatio":
+                        ScaleRatio = double.Parse(tuple[1], System.Globalization.CultureInfo.InvariantCulture);
+                        break;
+
+                    case "DocumentContext":
+                        DocumentContext = tuple[1];
+                        break;
                 }
             }
         }
 
         public override void Update()
         {
-            Source.FieldName = string.Format("DamageCheck:{0}:Prefix={1}:Width={2}:Height={3}", DataSource, Prefix, Width, Height);
+            Source.FieldName = string.Format(System.Globalization.CultureInfo.InvariantCulture, "DamageCheck:{0}:Prefix={1}:Width={2}:Height={3}:ScaleRatio={4}:DocumentContext={5}", DataSource, Prefix, Width, Height, ScaleRatio, DocumentContext);
         }
 
         public int Width { get; set; }
         public int Height { get; set; }
+
+        /// <summary>
+        /// How many times their size the strokes and markers are drawn; 1 when the name has none.
+        /// </summary>
+        public double ScaleRatio { get; set; } = 1;
     }
 }

@@ -1,8 +1,10 @@
 using System;
 using System.IO;
 using System.Linq;
+using Documentation.Configuration;
 using Syncfusion.DocIO;
 using Syncfusion.DocIO.DLS;
+using Syncfusion.Pdf;
 
 namespace Documentation.Xamarin.Implementation
 {
@@ -32,10 +34,17 @@ namespace Documentation.Xamarin.Implementation
 			return true;
 		}
 
+		/// <summary>
+		/// Renders the document as PDF with DocIO's renderer.
+		/// </summary>
 		public bool SaveToPdfStream(Stream stream)
 		{
-			// PDF output is not produced here and always reports false.
-			return false;
+			using (var renderer = new Syncfusion.DocIORenderer.DocIORenderer())
+			using (PdfDocument pdf = renderer.ConvertToPDF(WordDocument))
+			{
+				pdf.Save(stream);
+			}
+			return true;
 		}
 
         public System.Collections.Generic.IEnumerable<Documentation.Wrappers.ISection> Sections 
@@ -48,9 +57,10 @@ namespace Documentation.Xamarin.Implementation
 
         /// <summary>
         /// Handlers are attached only while Execute runs. If Execute throws, they are never
-        /// detached.
+        /// detached. Only the fields of the document context are merged; the others are left for a
+        /// merge in their context.
         /// </summary>
-        public void ExecuteMailMerge(Func<string, System.IO.Stream> imageMergeCallback, Func<string, string> dataMergeCallback)
+        public void ExecuteMailMerge(Func<string, System.IO.Stream> imageMergeCallback, Func<string, string> dataMergeCallback, string documentContext)
 		{
 			MergeImageFieldEventHandler imageHandler = (s, e) => OnMergeImageField(e, imageMergeCallback);
 			MergeFieldEventHandler mergeFieldHandler = (s, e) => OnMergeField(e, dataMergeCallback);
@@ -58,7 +68,9 @@ namespace Documentation.Xamarin.Implementation
 			WordDocument.MailMerge.MergeImageField += imageHandler;
 			WordDocument.MailMerge.MergeField += mergeFieldHandler;
 
-            var fieldNames = WordDocument.MailMerge.GetMergeFieldNames();
+            var fieldNames = WordDocument.MailMerge.GetMergeFieldNames()
+				.Where(n => new MergeFieldConfiguration(n).DocumentContext == (documentContext ?? string.Empty))
+				.ToArray();
 			// Every merge field is run with empty values, so the callbacks supply all of the text
 			// and images.
 			WordDocument.MailMerge.Execute(fieldNames, new string[fieldNames.Length]);
@@ -69,6 +81,14 @@ namespace Documentation.Xamarin.Implementation
 
 		public void ProtectDocument(string password)
 		{
+		}
+
+		/// <summary>
+		/// Word works the contents' page numbers out as it lays the document out.
+		/// </summary>
+		public void UpdateTableOfContents()
+		{
+			WordDocument.UpdateTableOfContents();
 		}
 
 		/// <summary>

@@ -10,9 +10,9 @@ namespace Documentation.Xamarin.Implementation
         /// <summary>
         /// When resizing, the pixels themselves are shrunk and the picture is shown at 100%.
         /// Otherwise the original bytes are kept and scaled by percentage. For example, a ratio of
-        /// 0.4 gives 40%.
+        /// 0.4 gives 40%. Either way scaleRatio multiplies the size shown.
         /// </summary>
-        public async Task CreateAsync(IDocument document, byte[] imageData, int maxWidth, int maxHeight, bool resizeImage)
+        public async Task CreateAsync(IDocument document, byte[] imageData, int maxWidth, int maxHeight, bool resizeImage, double scaleRatio = 1)
         {
 			float heightScale = 100f;
 
@@ -27,6 +27,7 @@ namespace Documentation.Xamarin.Implementation
 
 			PictureSource = new WPicture((IWordDocument)document.Source);
             PictureSource.LoadImage(imageData);
+			heightScale *= (float)scaleRatio;
 			PictureSource.HeightScale = heightScale;
 			// Width uses the height scale, so the aspect ratio is kept.
 			PictureSource.WidthScale = heightScale;
