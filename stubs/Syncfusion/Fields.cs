@@ -3,8 +3,11 @@
 // and of w:hyperlink elements. Simple fields (w:fldSimple) are turned into complex ones on opening.
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.IO.Compression;
 using System.Linq;
 using System.Text;
+using System.Xml.Linq;
 using DocumentFormat.OpenXml;
 using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml.Wordprocessing;
@@ -242,7 +245,7 @@ namespace Syncfusion.DocIO.DLS
 
 		internal override string LinkTarget
 		{
-			get => Link.Id == null ? Link.Anchor?.Value : Part?.HyperlinkRelationships.FirstOrDefault(r => r.Id == Link.Id.Value)?.Uri.OriginalString;
+			get => Link.Id == null ? Link.Anchor?.Value : LinkTargets.Read(Part?.HyperlinkRelationships.FirstOrDefault(r => r.Id == Link.Id.Value)?.Uri);
 			set
 			{
 				var part = Part;
@@ -250,7 +253,56 @@ namespace Syncfusion.DocIO.DLS
 				if (old != null)
 					part.DeleteReferenceRelationship(old);
 				Link.Anchor = null;
-				Link.Id = part?.AddHyperlinkRelationship(new Uri(value, UriKind.RelativeOrAbsolute), true).Id;
+				Link.Id = part?.AddHyperlinkRelationship(LinkTargets.ToUri(value), true).Id;
+			}
+		}
+	}
+
+	/// <summary>
+	/// Word keeps a link's target as it was typed, "http://Merge:Name" too, which is no URI to a
+	/// package: such a target is kept escaped in a URN of its own and read back as it was.
+	/// </summary>
+	static class LinkTargets
+	{
+		const string Escaped = "urn:docio-link:";
+
+		public static string Read(Uri uri)
+		{
+			var target = uri?.OriginalString;
+			return target != null && target.StartsWith(Escaped, StringComparison.Ordinal) ? Uri.UnescapeDataString(target.Substring(Escaped.Length)) : target;
+		}
+
+		public static Uri ToUri(string target)
+		{
+			return Uri.TryCreate(target, UriKind.RelativeOrAbsolute, out var uri) ? uri : new Uri(Escape(target));
+		}
+
+		public static string Escape(string target) => Escaped + Uri.EscapeDataString(target);
+
+		/// <summary>
+		/// Escapes the external targets of the package's relationships that are no URIs.
+		/// </summary>
+		public static void EscapeMalformed(MemoryStream package)
+		{
+			using (var zip = new ZipArchive(package, ZipArchiveMode.Update, true))
+			{
+				foreach (var entry in zip.Entries.Where(e => e.FullName.EndsWith(".rels", StringComparison.Ordinal)).ToList())
+				{
+					XDocument relationships;
+					using (var stream = entry.Open())
+						relationships = XDocument.Load(stream);
+					var malformed = relationships.Root.Elements()
+						.Where(r => (string)r.Attribute("TargetMode") == "External" && !Uri.TryCreate((string)r.Attribute("Target") ?? string.Empty, UriKind.RelativeOrAbsolute, out _))
+						.ToList();
+					if (malformed.Count == 0)
+						continue;
+					foreach (var relationship in malformed)
+						relationship.SetAttributeValue("Target", Escape((string)relationship.Attribute("Target")));
+					var name = entry.FullName;
+					entry.Delete();
+					using (var stream = zip.CreateEntry(name).Open())
+						relationships.Save(stream);
+				}
 			}
 		}
 	}

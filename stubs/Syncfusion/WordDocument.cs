@@ -49,6 +49,7 @@ namespace Syncfusion.DocIO.DLS
 		{
 			var data = new MemoryStream();
 			stream.CopyTo(data);
+			LinkTargets.EscapeMalformed(data);
 			data.Position = 0;
 			_package?.Dispose();
 			_package = WordprocessingDocument.Open(data, true);
