@@ -9,6 +9,7 @@ using Documentation;
 using Documentation.Xamarin.Implementation;
 using FieldForce.Host;
 using FieldForce.Managers;
+using FieldForce.Validation;
 using FieldForce.ViewModels;
 using PdfSharpCore.Pdf.IO;
 using Xunit;
@@ -123,6 +124,19 @@ namespace FieldForce.Tests
             {
                 Assert.Contains("Customer: Helper Twentytwo Ltd", PdfPageText.Read(document.Pages[0]));
             }
+        }
+
+        [Fact]
+        public void APreviewOfATemplateThePackageLacksIsLoggedAndOpensNothing()
+        {
+            var processor = OpenNew("Documents");
+            var action = ScriptAction.LoadScriptAction(processor, new XElement("PreviewDocument", new XAttribute("Template", "Documents.Missing")));
+            string[] results = null;
+            Run(async () => results = await action.ExecuteAsync(processor.Message.Imdb, ""));
+            Assert.Empty(results);
+            var log = string.Concat(Directory.GetFiles(Path.Combine(Root, "Data", "Log")).Select(File.ReadAllText));
+            Assert.Contains("Failed to generate Documents.Missing document: System.IO.FileNotFoundException: The package has no document template Documents.Missing", log);
+            Assert.False(Directory.Exists(Path.Combine(Root, ".cache")) && Directory.GetFiles(Path.Combine(Root, ".cache"), "Documents.Missing*").Any());
         }
 
         /// <summary>

@@ -31,7 +31,8 @@ namespace FieldForce.Core
 		/// message's own by default) and its files, in the document context, as Docx or Pdf. The
 		/// template names a report definition, {template}.xml (Master, or the Client of the job's
 		/// ClientTemplateField value: Template and Snippet templates), or, without one, the
-		/// template itself; each template is the package's {Template}.docx.
+		/// template itself; each template is the package's {Template}.docx. The document's text is the
+		/// template's and the job's: localisation is not read.
 		/// </summary>
 		public async Task<byte[]> GenerateDocumentAsync(Localisation localisation, Message message, string template, string prefix, string configurationPackage, Imdb imdb = null, DocumentFormat documentFormat = DocumentFormat.Docx, string documentContext = null)
 		{
