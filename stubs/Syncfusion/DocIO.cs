@@ -22,7 +22,6 @@ namespace Syncfusion.DocIO
 
 	public enum BreakType
 	{
-		PageBreak,
-		LineBreak
+		PageBreak
 	}
 }

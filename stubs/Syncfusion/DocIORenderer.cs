@@ -134,10 +134,6 @@ namespace Syncfusion.Pdf
 			yield return current;
 		}
 
-		public void Close(bool completely)
-		{
-		}
-
 		public void Dispose()
 		{
 		}

@@ -209,15 +209,9 @@ namespace Syncfusion.DocIO.DLS
 			_owner = owner;
 		}
 
-		public int Count => _owner.ChildItems().Count;
-
-		public Entity this[int index] => _owner.ChildItems()[index];
-
 		public int IndexOf(IEntity entity) => _owner.ChildItems().IndexOf(entity as Entity);
 
 		public void Insert(int index, IEntity entity) => _owner.InsertChild(index, (Entity)entity);
-
-		public void Add(IEntity entity) => Insert(Count, entity);
 
 		/// <summary>
 		/// Takes the entity's elements out of the document; a field goes with its result.

@@ -27,7 +27,7 @@ namespace Syncfusion.DocIO.DLS
 
 		public Break AppendBreak(BreakType breakType)
 		{
-			var run = Element.AppendChild(new Run(new DocumentFormat.OpenXml.Wordprocessing.Break { Type = breakType == BreakType.PageBreak ? BreakValues.Page : BreakValues.TextWrapping }));
+			var run = Element.AppendChild(new Run(new DocumentFormat.OpenXml.Wordprocessing.Break { Type = BreakValues.Page }));
 			return (Break)For(run);
 		}
 
@@ -80,8 +80,6 @@ namespace Syncfusion.DocIO.DLS
 		{
 		}
 
-		public string Text => string.Concat(Element.Elements<Text>().Select(t => t.Text));
-
 		public WCharacterFormat CharacterFormat => new WCharacterFormat((Run)Element);
 	}
 
@@ -103,13 +101,11 @@ namespace Syncfusion.DocIO.DLS
 
 		public bool Bold
 		{
-			get => _run.RunProperties?.Bold != null && (_run.RunProperties.Bold.Val?.Value ?? true);
 			set => Properties.Bold = new Bold { Val = OnOffValue.FromBoolean(value) };
 		}
 
 		public bool Italic
 		{
-			get => _run.RunProperties?.Italic != null && (_run.RunProperties.Italic.Val?.Value ?? true);
 			set => Properties.Italic = new Italic { Val = OnOffValue.FromBoolean(value) };
 		}
 	}

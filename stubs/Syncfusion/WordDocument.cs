@@ -15,7 +15,7 @@ namespace Syncfusion.DocIO.DLS
 	{
 	}
 
-	public class WordDocument : CompositeEntity, IWordDocument, IDisposable
+	public class WordDocument : CompositeEntity, IWordDocument
 	{
 		WordprocessingDocument _package;
 		WSection _section;
@@ -100,14 +100,6 @@ namespace Syncfusion.DocIO.DLS
 				.SelectMany(p => ((WParagraph)For(p)).ChildItems().OfType<WMergeField>())
 				.ToList();
 		}
-
-		public void Close()
-		{
-			_package?.Dispose();
-			_package = null;
-		}
-
-		public void Dispose() => Close();
 	}
 
 	public class WordDocumentSettings
