@@ -9,7 +9,7 @@ using FieldForce.Core;
 namespace FieldForce.Host
 {
 	[Expose(typeof(IPlatform))]
-	public class Album : IPlatform
+	public partial class Platform : IPlatform
 	{
 		public Task StoreToAlbumAsync(byte[] data, string filename)
 		{

@@ -28,6 +28,9 @@ namespace FieldForce.Host
 			new Thread(ReadLines) { IsBackground = true }.Start();
 			HostPlatform.RunUntil(() => HostPlatform.Quitting);
 			Screen.Refresh();
+			// As MainActivity.OnDestroy does when the app finishes.
+			Container.Resolve<Manager>().StopKeepAlive();
+			Container.Resolve<Manager>().ShutdownGps();
 		}
 
 		/// <summary>

@@ -410,8 +410,11 @@ namespace FieldForce.Host
 				case "quit":
 					HostPlatform.Quitting = true;
 					break;
+				case "push":
+					_ = Push.ReceiveAsync(line.Substring(4).Trim());
+					break;
 				default:
-					Out?.WriteLine("Commands: tap N | type N text | draw N x,y x,y ... | cursor N position | back | quit");
+					Out?.WriteLine("Commands: tap N | type N text | draw N x,y x,y ... | cursor N position | push key=value ... | back | quit");
 					break;
 			}
 		}

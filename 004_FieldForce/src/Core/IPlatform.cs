@@ -12,5 +12,11 @@ namespace FieldForce.Core
         /// Puts the picture into the device's photo album under filename.
         /// </summary>
         Task StoreToAlbumAsync(byte[] data, string filename);
+
+        /// <summary>
+        /// Hands a card payment of amount (in minor units) to the device's payment app; its result
+        /// comes back later through <see cref="Manager.CompleteRequestPayment"/>.
+        /// </summary>
+        void StartPayment(int amount, string currencyCode, string note);
     }
 }
