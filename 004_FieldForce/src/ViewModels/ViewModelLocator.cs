@@ -25,5 +25,7 @@ namespace FieldForce.ViewModels
         public AutoLaunchMessageManagerViewModel AutoLaunchMessageManager => Container.Resolve<AutoLaunchMessageManagerViewModel>();
 
         public MessageProcessorViewModel MessageProcessor => Container.Resolve<MessageProcessorViewModel>();
+
+        public SyncConnectViewModel SyncConnect => Container.Resolve<SyncConnectViewModel>();
     }
 }
