@@ -63,8 +63,11 @@ namespace FieldForce.ViewModels
             {
                 var code = photo == null ? null : ReadQRCode(photo.Stream);
                 Manager.Log($"QR code scanned: {code}");
-                SessionId = code ?? SessionId;
-                Connect();
+                if (code != null)
+                {
+                    SessionId = code;
+                    Connect();
+                }
             }
         }
 
