@@ -419,8 +419,11 @@ namespace FieldForce.Host
 				case "quit":
 					HostPlatform.Quitting = true;
 					break;
+				case "push":
+					_ = Push.ReceiveAsync(line.Substring(4).Trim());
+					break;
 				default:
-					Out?.WriteLine("Commands: tap N | type N text | draw N x,y x,y ... | cursor N position | scan TEXT | back | quit");
+					Out?.WriteLine("Commands: tap N | type N text | draw N x,y x,y ... | cursor N position | scan TEXT | push key=value ... | back | quit");
 					break;
 			}
 		}
