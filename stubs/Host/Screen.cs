@@ -2,7 +2,7 @@
 // its dialogs, and the user's touches and keys reach the views. Here the page is text, one
 // numbered line per label, input, button, switch, picker and list row, and typed commands stand
 // in for the touches and keys; a drawing view's touches (the platform's InteractionEffect) are
-// given as a list of points.
+// given as a list of points, and a web page's script calls as JSON (WebView.cs).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -19,7 +19,7 @@ using Xamarin.Forms.Internals;
 namespace FieldForce.Host
 {
 	/// <summary>
-	/// The current page as text, and the commands that act on it: tap N, type N text, draw N x,y x,y ..., cursor N position, back, quit; while a dialog shows, a line answers it.
+	/// The current page as text, and the commands that act on it: tap N, type N text, draw N x,y x,y ..., cursor N position, script N {json}, back, quit; while a dialog shows, a line answers it.
 	/// </summary>
 	public static class Screen
 	{
@@ -29,6 +29,7 @@ namespace FieldForce.Host
 			public Action Tap;
 			public Action<string> Type;
 			public Action<string> Draw;
+			public Action<string> Script;
 		}
 
 		class Dialog
@@ -120,10 +121,10 @@ namespace FieldForce.Host
 			return string.Join("\n", lines);
 		}
 
-		static void Add(Element element, string kind, string text, Action tap = null, Action<string> type = null, Action<string> draw = null)
+		static void Add(Element element, string kind, string text, Action tap = null, Action<string> type = null, Action<string> draw = null, Action<string> script = null)
 		{
 			var view = element as VisualElement;
-			items.Add(new Item { View = view, Tap = tap, Type = type, Draw = draw });
+			items.Add(new Item { View = view, Tap = tap, Type = type, Draw = draw, Script = script });
 			lines.Add($"{items.Count}. {kind}: {text}".TrimEnd() + (view?.IsEnabled == false ? " (disabled)" : (view as InputView)?.IsReadOnly == true ? " (read-only)" : ""));
 		}
 
@@ -193,6 +194,10 @@ namespace FieldForce.Host
 					return;
 				case ItemsView list:
 					Rows(list, inLine);
+					return;
+				case XamlControls.WebView web:
+					var renderer = WebViewRenderer.For(web);
+					Add(web, "WebView", renderer.Text, null, null, null, renderer.Notify);
 					return;
 			}
 			if (InteractionEffect.GetInteractionHub(element) is IInteractionHub hub)
@@ -404,6 +409,9 @@ namespace FieldForce.Host
 				case "draw" when item?.Draw != null:
 					item.Draw(words.Length > 2 ? words[2] : "");
 					break;
+				case "script" when item?.Script != null:
+					item.Script(words.Length > 2 ? words[2] : "");
+					break;
 				case "back":
 					Back();
 					break;
@@ -411,7 +419,7 @@ namespace FieldForce.Host
 					HostPlatform.Quitting = true;
 					break;
 				default:
-					Out?.WriteLine("Commands: tap N | type N text | draw N x,y x,y ... | cursor N position | back | quit");
+					Out?.WriteLine("Commands: tap N | type N text | draw N x,y x,y ... | cursor N position | script N {json} | back | quit");
 					break;
 			}
 		}

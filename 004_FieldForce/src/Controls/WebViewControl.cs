@@ -1,14 +1,16 @@
 using FieldForce.Core;
+using FieldForce.Managers;
 using FieldForce.Model.Web;
 
 namespace FieldForce.Controls
 {
     /// <summary>
     /// A web page in the form: Location (a web address by default, or a file of the app's storage
-    /// with LocationType="FileName"), ErrorLocation for a page that fails to load, Height.
+    /// with LocationType="FileName"), ErrorLocation for a page that fails to load, Height. The
+    /// page's calls go through its WebManager to the web actions.
     /// </summary>
     [Expose(typeof(Control))]
-    public class WebViewControl : Control
+    public class WebViewControl : Control, IWebViewModel
     {
         public WebViewControl(Manager manager) : base(manager)
         {
@@ -20,7 +22,21 @@ namespace FieldForce.Controls
             LocationType = Definition.AttributeValue("LocationType", LocationType.WebUri);
             ErrorLocation = Definition.AttributeValue("ErrorLocation");
             Height = Definition.AttributeValue("Height", -1d);
+            WebManager = new WebManager(Manager, this);
         }
+
+        public WebManager WebManager { get; private set; }
+
+        public IWebView WebView { get; set; }
+
+        public void ExecuteScript(ScriptModel scriptModel)
+        {
+            _ = WebManager.InvokeAsync(scriptModel);
+        }
+
+        public string OnLockConnectedCallback { get; set; }
+
+        public string OnLockDisconnectedCallback { get; set; }
 
         public string Location { get; private set; }
 

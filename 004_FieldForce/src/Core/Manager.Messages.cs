@@ -160,11 +160,13 @@ namespace FieldForce.Core
 
 		/// <summary>
 		/// Shows the list of messages (or, when MessageManager.AutoLaunchConfiguration names a form,
-		/// launches a new job on it), then syncs when triggerSync is set.
+		/// launches a new job on it; when MessageManager.ConfigurationPackageId names a package, its
+		/// web page is the message manager), then syncs when triggerSync is set.
 		/// </summary>
 		public async Task LoadMessageManagerAsync(bool triggerSync)
 		{
-			await LoadRootAsync(FetchConfigurationValue("MessageManager.AutoLaunchConfiguration").HasContent() ? new Views.AutoLaunchMessageManager() : (Xamarin.Forms.Page)new Views.MessageManager());
+			await LoadRootAsync(FetchConfigurationValue("MessageManager.AutoLaunchConfiguration").HasContent() ? new Views.AutoLaunchMessageManager()
+				: FetchConfigurationValue("MessageManager.ConfigurationPackageId").HasContent() ? new Views.MessageManagerWeb() : (Xamarin.Forms.Page)new Views.MessageManager());
 			if (triggerSync)
 			{
 				TriggerSync();

@@ -122,11 +122,13 @@ namespace FieldForce.Core
 		}
 
 		/// <summary>
-		/// Loads the stored user, if there is one, with the jobs and packages on this device.
+		/// Loads the stored user, if there is one, with the persisted values and the jobs and packages
+		/// on this device.
 		/// </summary>
 		public Task InitialiseUserAsync()
 		{
 			User = Read<User>("User.json");
+			PersistedImdb = Read<Dictionary<string, string>>("PersistedImdb.json") ?? new Dictionary<string, string>();
 			InitialiseMessages();
 			InitialiseConfigurationPackages();
 			ClearConfigurationCache();

@@ -1,9 +1,11 @@
 using FieldForce.Controls;
 using FieldForce.Core;
+using FieldForce.Model.Lock;
 using FieldForce.Model.Web;
 using FieldForce.MessageProcessors;
 using Newtonsoft.Json;
 using System;
+using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using FieldForce.ViewModels;
@@ -139,6 +141,29 @@ namespace FieldForce.Managers
                 Manager.Log(json);
             }
             ViewModel.WebView.InvokeScript(scriptModel.Callback ?? defaultCallback, json);
+        }
+
+        private LockDevice[] _lockDevices = new LockDevice[0];
+
+        /// <summary>
+        /// Tells the page of each lock that came in range (OnLockConnectedCallback) or went out of
+        /// range (OnLockDisconnectedCallback) since it was last told, with the lock as JSON.
+        /// </summary>
+        public void OnLockDevicesUpdated(object sender, EventArgs e)
+        {
+            _ = Manager.BeginInvokeOnMainThreadAsync(() =>
+            {
+                var devices = ((LockManager)sender).LockDevices;
+                foreach (var device in devices.Where(d => _lockDevices.All(l => l.Name != d.Name)))
+                {
+                    ViewModel.WebView?.InvokeScript(ViewModel.OnLockConnectedCallback, device.SerializeObject());
+                }
+                foreach (var device in _lockDevices.Where(l => devices.All(d => d.Name != l.Name)))
+                {
+                    ViewModel.WebView?.InvokeScript(ViewModel.OnLockDisconnectedCallback, device.SerializeObject());
+                }
+                _lockDevices = devices;
+            });
         }
 
         private int _busyIndicatorTrigger = 0;

@@ -84,6 +84,9 @@ namespace FieldForce.MessageProcessors
                 case "Attachments":
                     messageProcessor = new AttachmentsMessageProcessor(messageProcessorViewModel);
                     break;
+                case "WebServer":
+                    messageProcessor = new WebServerMessageProcessor(messageProcessorViewModel);
+                    break;
                 default:
                     messageProcessor = new FormMessageProcessor(messageProcessorViewModel);
                     break;

@@ -1,6 +1,5 @@
 using FieldForce.Core;
 using FieldForce.Managers;
-using FieldForce.Messages;
 using FieldForce.Model;
 using FieldForce.Model.Web;
 using Newtonsoft.Json;
@@ -59,6 +58,7 @@ namespace FieldForce.ViewModels
 			LoadedConfigurationPackgeId = null;
 			Location = null;
 
+			Manager.DownloadConfigurationPackage(ConfigurationPackageId);
 			TrySetLocation();
 			LocationType = LocationType.Local;
 						  
@@ -227,11 +227,12 @@ namespace FieldForce.ViewModels
 						break;
 					case "SetPersistedImdb":
 						// Copies every parameter into the persisted store, overwriting keys that
-						// already exist.
+						// already exist, and keeps the store for the next session.
 						foreach (var parameter in scriptModel.Parameters)
 						{
 							Manager.PersistedImdb[parameter.Key] = parameter.Value;
 						}
+						Manager.Write("PersistedImdb.json", Manager.PersistedImdb);
 						break;
 					case "OpenMessage":
 						{

@@ -22,6 +22,8 @@ namespace FieldForce.ViewModels
 
         public MessageManagerViewModel MessageManager => Container.Resolve<MessageManagerViewModel>();
 
+        public MessageManagerWebViewModel MessageManagerWeb => Container.Resolve<MessageManagerWebViewModel>();
+
         public AutoLaunchMessageManagerViewModel AutoLaunchMessageManager => Container.Resolve<AutoLaunchMessageManagerViewModel>();
 
         public MessageProcessorViewModel MessageProcessor => Container.Resolve<MessageProcessorViewModel>();

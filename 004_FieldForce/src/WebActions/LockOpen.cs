@@ -22,10 +22,15 @@ namespace FieldForce.WebActions
             // The page's DeviceId parameter is matched against each lock's Name; if several locks
             // share a name, the first one in LockDevices is used.
             var device = LockManager.LockDevices.FirstOrDefault(d => d.Name == deviceId);
-            // The matched device's own PhoneKey is passed with it to open the lock.
-            await LockManager.OpenAsync(device.PhoneKey, device);
+            if (device == null)
+            {
+                return ScriptResponse.CreateFailure($"Lock {deviceId} is not in range or has no key");
+            }
+            // The matched device's own PhoneKey is passed with it to open the lock; the page is
+            // told whether the lock opened, or why it refused.
+            var result = await LockManager.OpenAsync(device.PhoneKey, device);
 
-            return ScriptResponse.CreateSuccess();
+            return result.IsSuccess ? ScriptResponse.CreateSuccess() : ScriptResponse.CreateFailure(result.Message);
         }
     }
 }

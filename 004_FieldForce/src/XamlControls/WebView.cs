@@ -5,23 +5,15 @@ namespace FieldForce.XamlControls
 {
     /// <summary>
     /// The web page at Location (a file of the app's storage or a web address, as LocationType
-    /// says); ErrorLocation is the page for a load that fails. Without a platform web view it shows
-    /// Location as text; the script bridge to WebViewModel comes with the web actions.
+    /// says); ErrorLocation is the page for a load that fails. The platform's web view shows it,
+    /// sets itself as WebViewModel's WebView and hands the page's calls to WebViewModel.
     /// </summary>
-    public class WebView : ContentView
+    public class WebView : View
     {
-        public static readonly BindableProperty LocationProperty = BindableProperty.Create(nameof(Location), typeof(string), typeof(WebView), null,
-            propertyChanged: (s, o, n) => ((WebView)s)._location.Text = (string)n);
+        public static readonly BindableProperty LocationProperty = BindableProperty.Create(nameof(Location), typeof(string), typeof(WebView), null);
         public static readonly BindableProperty LocationTypeProperty = BindableProperty.Create(nameof(LocationType), typeof(LocationType), typeof(WebView), LocationType.FileName);
         public static readonly BindableProperty ErrorLocationProperty = BindableProperty.Create(nameof(ErrorLocation), typeof(string), typeof(WebView), null);
-        public static readonly BindableProperty WebViewModelProperty = BindableProperty.Create(nameof(WebViewModel), typeof(object), typeof(WebView), null);
-
-        readonly Xamarin.Forms.Label _location = new Xamarin.Forms.Label();
-
-        public WebView()
-        {
-            Content = _location;
-        }
+        public static readonly BindableProperty WebViewModelProperty = BindableProperty.Create(nameof(WebViewModel), typeof(IWebViewModel), typeof(WebView), null);
 
         public string Location { get => (string)GetValue(LocationProperty); set => SetValue(LocationProperty, value); }
 
@@ -32,6 +24,6 @@ namespace FieldForce.XamlControls
         /// <summary>
         /// The control or view model the page's scripts talk to.
         /// </summary>
-        public object WebViewModel { get => GetValue(WebViewModelProperty); set => SetValue(WebViewModelProperty, value); }
+        public IWebViewModel WebViewModel { get => (IWebViewModel)GetValue(WebViewModelProperty); set => SetValue(WebViewModelProperty, value); }
     }
 }
