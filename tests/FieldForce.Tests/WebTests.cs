@@ -30,6 +30,7 @@ namespace FieldForce.Tests
         {
             HostPlatform.RunUntil(() => false, Manager.SplashDelay * 1000 + 500);
             Start(address);
+            Shows("== FastSplash");
             Shows("== Login");
             Run(() => Manager.LoginAsync("demo", "webuser", "secret", null));
             Run(() => Manager.LoadMessageManagerAsync(false));
