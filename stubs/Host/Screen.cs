@@ -2,8 +2,9 @@
 // its dialogs, and the user's touches and keys reach the views. Here the page is text, one
 // numbered line per label, input, button, switch, picker and list row, and typed commands stand
 // in for the touches and keys; a drawing view's touches (the platform's InteractionEffect) are
-// given as a list of points, and a code the device's barcode reader reads as "scan TEXT". A view
-// with a renderer (Renderers.cs) gets it when first shown, as the platform makes it.
+// given as a list of points, a code the device's barcode reader reads as "scan TEXT", and a web
+// page's script calls as JSON (WebView.cs). A view with a renderer (Renderers.cs) gets it when
+// first shown, as the platform makes it.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -20,7 +21,7 @@ using Xamarin.Forms.Internals;
 namespace FieldForce.Host
 {
 	/// <summary>
-	/// The current page as text, and the commands that act on it: tap N, type N text, draw N x,y x,y ..., cursor N position, scan TEXT, back, quit; while a dialog shows, a line answers it.
+	/// The current page as text, and the commands that act on it: tap N, type N text, draw N x,y x,y ..., cursor N position, scan TEXT, script N {json}, back, quit; while a dialog shows, a line answers it.
 	/// </summary>
 	public static class Screen
 	{
@@ -30,6 +31,7 @@ namespace FieldForce.Host
 			public Action Tap;
 			public Action<string> Type;
 			public Action<string> Draw;
+			public Action<string> Script;
 		}
 
 		class Dialog
@@ -121,10 +123,10 @@ namespace FieldForce.Host
 			return string.Join("\n", lines);
 		}
 
-		static void Add(Element element, string kind, string text, Action tap = null, Action<string> type = null, Action<string> draw = null)
+		static void Add(Element element, string kind, string text, Action tap = null, Action<string> type = null, Action<string> draw = null, Action<string> script = null)
 		{
 			var view = element as VisualElement;
-			items.Add(new Item { View = view, Tap = tap, Type = type, Draw = draw });
+			items.Add(new Item { View = view, Tap = tap, Type = type, Draw = draw, Script = script });
 			lines.Add($"{items.Count}. {kind}: {text}".TrimEnd() + (view?.IsEnabled == false ? " (disabled)" : (view as InputView)?.IsReadOnly == true ? " (read-only)" : ""));
 		}
 
@@ -195,6 +197,10 @@ namespace FieldForce.Host
 					return;
 				case ItemsView list:
 					Rows(list, inLine);
+					return;
+				case XamlControls.WebView web:
+					var renderer = WebViewRenderer.For(web);
+					Add(web, "WebView", renderer.Text, null, null, null, renderer.Notify);
 					return;
 			}
 			if (InteractionEffect.GetInteractionHub(element) is IInteractionHub hub)
@@ -413,6 +419,9 @@ namespace FieldForce.Host
 				case "draw" when item?.Draw != null:
 					item.Draw(words.Length > 2 ? words[2] : "");
 					break;
+				case "script" when item?.Script != null:
+					item.Script(words.Length > 2 ? words[2] : "");
+					break;
 				case "back":
 					Back();
 					break;
@@ -423,7 +432,7 @@ namespace FieldForce.Host
 					_ = Push.ReceiveAsync(line.Substring(4).Trim());
 					break;
 				default:
-					Out?.WriteLine("Commands: tap N | type N text | draw N x,y x,y ... | cursor N position | scan TEXT | push key=value ... | back | quit");
+					Out?.WriteLine("Commands: tap N | type N text | draw N x,y x,y ... | cursor N position | scan TEXT | push key=value ... | script N {json} | back | quit");
 					break;
 			}
 		}
