@@ -47,6 +47,18 @@ namespace FieldForce.Core
             }
         }
 
+        /// <summary>
+        /// The attribute of type T on the first loaded assembly that carries one: the host's
+        /// build settings (as MainActivity's assembly carries its HockeyApp id), or null.
+        /// </summary>
+        public static T FetchAssemblyAttribute<T>() where T : Attribute
+        {
+            lock (Registrations)
+            {
+                return Loaded.Select(a => a.GetCustomAttribute<T>()).FirstOrDefault(a => a != null);
+            }
+        }
+
         public static T Resolve<T>()
         {
             return (T)Resolve(typeof(T), null);

@@ -21,7 +21,7 @@ namespace FieldForce.Core
 		/// </summary>
 		public async Task<bool> ValidateProtectionPasswordAsync()
 		{
-			var protection = typeof(Manager).Assembly.GetCustomAttribute<PasswordProtectionAttribute>();
+			var protection = Container.FetchAssemblyAttribute<PasswordProtectionAttribute>();
 			if (protection == null || !protection.IsResetProtectionEnabled)
 			{
 				return true;
@@ -99,6 +99,8 @@ namespace FieldForce.Core
 			var name = CreateArchive();
 			var data = File.ReadAllBytes(MapPath($@"Archive\{name}"));
 			var blockCount = (data.Length + BlockSize - 1) / BlockSize;
+			// Safe mode is entered before the stored user is loaded; the upload goes in their session.
+			User = User ?? Read<Model.User>("User.json");
 			await EnsureSessionAsync();
 			var transferId = await Client.UploadBeginAsync(name, blockCount);
 			await UploadBlocksAsync(transferId, data, Enumerable.Range(0, blockCount).ToArray(), $"archive {name}");

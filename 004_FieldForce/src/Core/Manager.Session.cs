@@ -56,7 +56,7 @@ namespace FieldForce.Core
 			set => SetProperty(ref _isStandalone, value);
 		}
 
-		public StoreAttribute StoreAttribute => typeof(Manager).Assembly.GetCustomAttribute<StoreAttribute>();
+		public StoreAttribute StoreAttribute => Container.FetchAssemblyAttribute<StoreAttribute>();
 
 		/// <summary>
 		/// Values of this session: the login's parameters and who logged in.

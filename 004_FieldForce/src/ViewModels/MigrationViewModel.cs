@@ -421,7 +421,7 @@ namespace FieldForce.ViewModels
 
 		private void CopyFile(IFileSystem fileSystem, string sourcePath, string targetPath)
 		{
-			var fileName = fileSystem.GetPath(sourcePath);
+			var fileName = fileSystem.GetPath(sourcePath.Replace('\\', Path.DirectorySeparatorChar));
 
 			// A missing source is skipped without logging. Optional files such as stored download
 			// data rely on this.
@@ -430,7 +430,7 @@ namespace FieldForce.ViewModels
 				return;
 			}
 
-			var targetFileName = Path.Combine(Manager.StoragePath, targetPath);
+			var targetFileName = Path.Combine(Manager.StoragePath, targetPath.Replace('\\', Path.DirectorySeparatorChar));
 
 			Directory.CreateDirectory(Path.GetDirectoryName(targetFileName));
 			File.Copy(fileName, targetFileName, true);
