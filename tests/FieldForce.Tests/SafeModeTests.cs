@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
@@ -8,6 +9,7 @@ using System.Xml.Linq;
 using FieldForce.Core;
 using FieldForce.Host;
 using FieldForce.Model;
+using FormsService.Rest.Server;
 using Xunit;
 
 // The reset protection of this build, declared as a host's build declares it; the password follows
@@ -77,6 +79,54 @@ namespace FieldForce.Tests
             Shows("== Login");
             Assert.Null(Manager.Read<User>("User.json"));
             Assert.Empty(Manager.ListFolders("Message"));
+        }
+
+        [Fact]
+        public void ALeftPromptOrANoKeepsTheProfileThePendingUploadsAreCountedAndManualLoginAsksThePasswordToo()
+        {
+            Container.LoadAssemblies(typeof(AppTests).Assembly);
+            LogIn();
+            Until(() => Manager.LoadMessage(Job1)?.DataPending == false, "job files fetched");
+            Manager.ServerAddress = "http://127.0.0.1:1/";
+            HostPlatform.Post(() => Manager.SendMessage(Manager.LoadMessage(Job1)));
+            Until(() => Manager.UploadProcessor.Count == 1, "upload queued");
+            Until(() => !Manager.SyncProcessor.IsBusy, "offline sync over");
+            StartSafeMode();
+
+            Type($"tap {Item("Reset")}");
+            Shows("== RequestProtectionPassword");
+            Type("back");
+            Shows("== SafeMode");
+            Type($"tap {Item("Reset")}");
+            Shows("== RequestProtectionPassword");
+            Type($"type {Item("Entry")} {SupportPassword("field-support")}");
+            Shows("1 uploads have not been sent and will be lost. Go on?");
+            Type("2");
+            HostPlatform.RunUntil(() => false, 500);
+            Assert.DoesNotContain("Reset the profile?", Screen.Text);
+            Assert.NotNull(Manager.Read<User>("User.json"));
+            Assert.Single(Manager.ListFolders("Uploads"));
+
+            Type($"tap {Item("Manual Login")}");
+            Shows("== RequestProtectionPassword");
+            Type($"type {Item("Entry")} {SupportPassword("field-support")}");
+            Shows("== Login");
+        }
+
+        [Fact]
+        public void AnArchiveHoldsNoOtherArchiveAndWithoutAStoredUserTheUploadFails()
+        {
+            StartSafeMode();
+            Type($"tap {Item("Generate Archive")}");
+            Shows("Generated archive successfully");
+            Type("1", $"tap {Item("Upload Archive")}");
+            Shows("The archive could not be made.");
+            Type("1");
+            var archives = Manager.ListFiles("Archive").OrderBy(f => f).ToArray();
+            Assert.Equal(2, archives.Length);
+            using var zip = new ZipArchive(Manager.OpenStream($@"Archive\{archives[1]}"));
+            Assert.Contains(zip.Entries, e => e.FullName.StartsWith("Log/"));
+            Assert.DoesNotContain(zip.Entries, e => e.FullName.EndsWith(".zip"));
         }
 
         [Fact]
@@ -182,6 +232,74 @@ namespace FieldForce.Tests
             {
                 if (Directory.Exists(Path.Combine(Root, "Migration")))
                     Directory.Delete(Path.Combine(Root, "Migration"), true);
+            }
+        }
+
+        /// <summary>
+        /// A server whose accounts are alice's client's and the store's: carol, who logs in
+        /// through the store; its address.
+        /// </summary>
+        static (FormsServiceServer Server, string Address) StartStoreServer()
+        {
+            var folder = Path.Combine(Root, "store-server");
+            foreach (var empty in new[] { "messages", "files", "packages" })
+                Directory.CreateDirectory(Path.Combine(folder, empty));
+            var accounts = Newtonsoft.Json.Linq.JArray.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "Data", "users.json")));
+            accounts.Add(Newtonsoft.Json.Linq.JObject.Parse("{ ClientId: 'demo-store', Password: 'TAAPSTORE', User: { Id: '" + Guid.NewGuid() + "', Name: 'Carol', Username: 'carol', Configuration: { 'Branding.MessageManagerTitle': 'Store jobs' }, Roles: [] } }"));
+            File.WriteAllText(Path.Combine(folder, "users.json"), accounts.ToString());
+            var server = new FormsServiceServer(folder);
+            return (server, ClientTests.StartOnFreePort(server));
+        }
+
+        /// <summary>
+        /// Runs the store build of the host (stubs/StoreHost) on the data folder app with the
+        /// console lines and the links it is opened with; what it printed.
+        /// </summary>
+        static string RunStoreHost(string app, string serverAddress, string lines, params string[] links)
+        {
+            var start = new ProcessStartInfo("dotnet") { RedirectStandardInput = true, RedirectStandardOutput = true };
+            foreach (var argument in new[] { Path.Combine(AppContext.BaseDirectory, "StoreHost.dll"), serverAddress }.Concat(links))
+                start.ArgumentList.Add(argument);
+            start.Environment["FIELDFORCE_DATA"] = Path.Combine(Root, app);
+            using var process = Process.Start(start);
+            var output = process.StandardOutput.ReadToEndAsync();
+            process.StandardInput.WriteLine(lines);
+            process.StandardInput.Close();
+            Assert.True(process.WaitForExit(120000), "store host still running");
+            Assert.DoesNotContain("(not shown", output.Result);
+            return output.Result;
+        }
+
+        [Fact]
+        public void TheStoreLoginReachesTheMessageManager()
+        {
+            var (server, storeAddress) = StartStoreServer();
+            try
+            {
+                RunStoreHost("store-app", storeAddress, "wait == MessageManager", "taaptrak://login/?ClientId=demo-store&Username=carol&Password=TAAPSTORE");
+                var output = RunStoreHost("store-app", storeAddress, "wait == MessageManager");
+                Assert.Contains("== Store", output);
+                Assert.Contains("Store jobs", output.Substring(output.IndexOf("== MessageManager")));
+            }
+            finally
+            {
+                server.Stop();
+            }
+        }
+
+        [Fact]
+        public void AStoreBuildWithNoStoredUserStaysOnTheStorePage()
+        {
+            var (server, storeAddress) = StartStoreServer();
+            try
+            {
+                var output = RunStoreHost("store-app-new", storeAddress, "wait == Store");
+                Assert.DoesNotContain("== Login", output);
+                Assert.Contains("LabelIconButton: Facebook", output);
+            }
+            finally
+            {
+                server.Stop();
             }
         }
     }

@@ -100,7 +100,7 @@ namespace FieldForce.Core
 			var data = File.ReadAllBytes(MapPath($@"Archive\{name}"));
 			var blockCount = (data.Length + BlockSize - 1) / BlockSize;
 			// Safe mode is entered before the stored user is loaded; the upload goes in their session.
-			User = User ?? Read<Model.User>("User.json");
+			User = Read<Model.User>("User.json");
 			await EnsureSessionAsync();
 			var transferId = await Client.UploadBeginAsync(name, blockCount);
 			await UploadBlocksAsync(transferId, data, Enumerable.Range(0, blockCount).ToArray(), $"archive {name}");
