@@ -50,10 +50,12 @@ namespace FieldForce.Tests
         }
 
         [Fact]
-        public void SafeModeIsEnteredByTappingTheSplash()
+        public void SafeModeIsEnteredByTappingTheSplashAndLeftForTheFirstPage()
         {
             StartSafeMode();
             Assert.IsType<ViewModels.SafeModeViewModel>(Manager.FetchCurrentViewModel());
+            Type($"tap {Item("Exit Safe Mode")}");
+            Shows("== Login");
         }
 
         [Fact]
@@ -82,7 +84,7 @@ namespace FieldForce.Tests
         }
 
         [Fact]
-        public void ALeftPromptOrANoKeepsTheProfileThePendingUploadsAreCountedAndManualLoginAsksThePasswordToo()
+        public void ALeftPromptOrANoKeepsTheProfileAndAResetCountsAndDropsThePendingUploads()
         {
             Container.LoadAssemblies(typeof(AppTests).Assembly);
             LogIn();
@@ -93,7 +95,7 @@ namespace FieldForce.Tests
             Until(() => !Manager.SyncProcessor.IsBusy, "offline sync over");
             StartSafeMode();
 
-            Type($"tap {Item("Reset")}");
+            Type($"tap {Item("Manual Login")}");
             Shows("== RequestProtectionPassword");
             Type("back");
             Shows("== SafeMode");
@@ -107,10 +109,18 @@ namespace FieldForce.Tests
             Assert.NotNull(Manager.Read<User>("User.json"));
             Assert.Single(Manager.ListFolders("Uploads"));
 
-            Type($"tap {Item("Manual Login")}");
+            Type($"tap {Item("Reset")}");
             Shows("== RequestProtectionPassword");
             Type($"type {Item("Entry")} {SupportPassword("field-support")}");
+            Shows("Go on?");
+            Type("1");
+            Shows("Reset the profile?");
+            Type("1");
+            Shows("Are you sure?");
+            Type("1");
             Shows("== Login");
+            Assert.Empty(Manager.ListFolders("Uploads"));
+            Assert.Empty(Manager.UploadProcessor);
         }
 
         [Fact]

@@ -78,6 +78,8 @@ namespace FieldForce.Core
 			{
 				Messages.Clear();
 				ConfigurationPackages.Clear();
+				UploadProcessor.Clear();
+				DownloadProcessor.Clear();
 			});
 			await LoadLoginAsync();
 		}
