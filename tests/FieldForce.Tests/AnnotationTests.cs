@@ -104,7 +104,9 @@ namespace FieldForce.Tests
             Shows("AnnotationCanvas: (draw)");
             Type($"draw {Item("AnnotationCanvas:")} 90,340");
             Shows("Label: Cab");
-            Type($"tap {Item("Button: Back")}", $"tap {Item("Button: Back")}");
+            Type($"tap {Item("Button: Back")}");
+            Until(() => !Screen.Text.Contains("Label: Cab"), "defect's form left");
+            Type($"tap {Item("Button: Back")}");
             Until(() => Screen.Text.Contains("Load box 1") && Screen.Text.Contains("Cab 2"), "defects listed");
 
             Type($"tap {Item("Load box 1") + 1}");

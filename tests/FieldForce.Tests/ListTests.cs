@@ -74,6 +74,9 @@ namespace FieldForce.Tests
             Type($"tap {Item("Label: Room details") + 1}");
             Until(() => imdb["Rooms.ListItems"] == "1,2,3", "item added");
             Until(() => Screen.Text.Split('\n').Count(l => l.EndsWith("Label: Room")) == 3, "its controls shown");
+            // The lists above show the new, unnamed item too, maybe after its controls: the lines
+            // are numbered once all are drawn.
+            Until(() => Screen.Text.Split('\n').Count(l => l.EndsWith("ContentButton: ContentButton")) == 2, "new item listed");
             var entry = Screen.Text.Split('\n').Last(l => l.EndsWith("Label: Room"));
             Type($"type {int.Parse(entry.Substring(0, entry.IndexOf('.'))) + 1} Loft");
             Until(() => imdb["Rooms.3.Name"] == "Loft", "new item named");
