@@ -4,6 +4,7 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Input;
+using FieldForce.Controls;
 using FieldForce.Core;
 using FieldForce.Model;
 using FieldForce.Model.Header;
@@ -21,13 +22,19 @@ namespace FieldForce.MessageProcessors
     /// same attributes) in the heading to send all the files. The message goes to the job's sender
     /// in the job's thread, with the data items' values (merged from the job's values) and a copy
     /// of the files; a ConfirmationMessage is asked first, and MarkAsSent keeps the time each file
-    /// was sent in the job's value Attachments.&lt;path&gt;.Sent and saves the job. Adding files
-    /// and documents is not offered yet: their commands are null. ConfirmationTemplate is not
-    /// shown yet (the confirmation page is not built).
+    /// was sent in the job's value Attachments.&lt;path&gt;.Sent and saves the job. A file the
+    /// user picks is added to the job's Files folder under its own name. The DocumentTemplate
+    /// elements of a DocumentTemplates child are offered to generate that document and open it,
+    /// those of an AttachDocumentTemplates child to generate it into the Files folder; the
+    /// document is made from the package's template with the job's values, after the template's
+    /// ConfirmationTemplate is confirmed, and with its DataItems set: these answers and items go
+    /// into the document only, not into the job. RequestFilename is not asked: a document is
+    /// named after its template and the time.
     /// </summary>
     public class AttachmentsMessageProcessor : MessageProcessor
     {
         const string DataFile = "Data.json";
+        const string FilesFolder = "Files";
 
         ObservableCollection<Layout> _filteredLayouts = new ObservableCollection<Layout>();
         LayoutDefinition _layoutDefinition;
@@ -39,6 +46,9 @@ namespace FieldForce.MessageProcessors
             DeleteFileCommand = new DebounceRelayCommand<Layout>(DeleteFileAsync);
             SendFileCommand = new DebounceRelayCommand<AttachmentMessageItem>(item => SendAsync(new GroupedAttachmentMessageItem { Iterations = new[] { item.Iteration }, AttachmentMessage = item.AttachmentMessage }));
             SendFilesCommand = new DebounceRelayCommand<AttachmentMessage>(message => SendAsync(new GroupedAttachmentMessageItem { Iterations = FilteredLayouts.Select(l => l.Id).ToArray(), AttachmentMessage = message }));
+            AddFileCommand = new DebounceRelayCommand(AddFileAsync);
+            GenerateDocumentCommand = new DebounceRelayCommand<DocumentTemplate>(template => GenerateDocumentAsync(template, Manager.LaunchTempDataAsync));
+            AttachDocumentCommand = new DebounceRelayCommand<DocumentTemplate>(template => GenerateDocumentAsync(template, AttachDocumentAsync));
         }
 
         /// <summary>
@@ -86,22 +96,31 @@ namespace FieldForce.MessageProcessors
         public ICommand SendFilesCommand { get; }
 
         /// <summary>
-        /// Picking a file to add needs the file picker, not written yet: null, and ShowAddFile false.
+        /// Adds the file the user picks.
         /// </summary>
-        public ICommand AddFileCommand => null;
+        public ICommand AddFileCommand { get; }
 
-        public bool ShowAddFile => false;
+        public bool ShowAddFile => true;
 
         /// <summary>
-        /// Documents need the document library, not written yet: no templates, and null commands.
+        /// The documents offered to generate and open.
         /// </summary>
-        public DocumentTemplate[] DocumentTemplates { get; } = new DocumentTemplate[0];
+        public DocumentTemplate[] DocumentTemplates { get; private set; }
 
-        public DocumentTemplate[] AttachDocumentTemplates { get; } = new DocumentTemplate[0];
+        /// <summary>
+        /// The documents offered to generate into the job's files.
+        /// </summary>
+        public DocumentTemplate[] AttachDocumentTemplates { get; private set; }
 
-        public ICommand GenerateDocumentCommand => null;
+        /// <summary>
+        /// Runs with the DocumentTemplate picked.
+        /// </summary>
+        public ICommand GenerateDocumentCommand { get; }
 
-        public ICommand AttachDocumentCommand => null;
+        /// <summary>
+        /// Runs with the DocumentTemplate picked.
+        /// </summary>
+        public ICommand AttachDocumentCommand { get; }
 
         Message Message => MessageProcessorViewModel.Message;
 
@@ -109,6 +128,8 @@ namespace FieldForce.MessageProcessors
         {
             AttachmentMessages = Definition.Elements("AttachmentMessage").Select(e => new AttachmentMessage(e)).ToArray();
             GroupAttachmentMessages = Definition.Elements("GroupAttachmentMessage").Select(e => new AttachmentMessage(e)).ToArray();
+            DocumentTemplates = LoadDocumentTemplates("DocumentTemplates");
+            AttachDocumentTemplates = LoadDocumentTemplates("AttachDocumentTemplates");
             _layoutDefinition = new LayoutDefinition
             {
                 Rows = Enumerable.Range(0, 3).Select(r => new HeaderRowDefinition { Height = 1, Unit = Unit.Auto }).ToArray(),
@@ -169,6 +190,87 @@ namespace FieldForce.MessageProcessors
         }
 
         string SentDataSource(string path) => PrefixDataSource(Prefix, $"Attachments.{path}.Sent");
+
+        /// <summary>
+        /// The DocumentTemplate elements of the definition's child called name, labelled in the
+        /// current language.
+        /// </summary>
+        DocumentTemplate[] LoadDocumentTemplates(string name) => Definition.Element(name)?.Elements("DocumentTemplate")
+            .Select(e => new DocumentTemplate(e, false))
+            .Select(t =>
+            {
+                t.Label = MessageProcessorViewModel.CurrentLocalisation?.FetchValue(t.LocalisationId, t.Label) ?? t.Label;
+                return t;
+            })
+            .ToArray() ?? new DocumentTemplate[0];
+
+        async Task AddFileAsync()
+        {
+            try
+            {
+                using (var file = await Manager.PickFileAsync(new string[0]))
+                {
+                    if (file == null)
+                        return;
+                    using (var stream = Manager.OpenMessageWriteStream(Message, FilesFolder + "\\" + file.Name))
+                        await file.Stream.CopyToAsync(stream);
+                }
+            }
+            catch (Exception ex)
+            {
+                Manager.Log(ex);
+                await Manager.DisplayLocalisedAlertAsync(MessageProcessorViewModel.CurrentLocalisation, "Messages.FailedToLoadFile");
+            }
+            await Manager.BeginInvokeOnMainThreadAsync(Refresh);
+        }
+
+        /// <summary>
+        /// Makes the document of template and hands it to use with its name, "{template name}
+        /// {time}.{format}" (as PreviewDocument names it), once the template's ConfirmationTemplate,
+        /// if any, is confirmed. The answers and the template's DataItems go into a layer over the
+        /// job's values that the document is made from and that is then dropped.
+        /// </summary>
+        async Task GenerateDocumentAsync(DocumentTemplate template, Func<string, byte[], Task> use)
+        {
+            var imdb = new Imdb(MessageProcessorViewModel, Imdb);
+            async Task GenerateAsync()
+            {
+                try
+                {
+                    foreach (var dataItem in template.DataItems)
+                    {
+                        var dataSource = PrefixDataSource(Prefix, dataItem.DataSource);
+                        if (!dataItem.OnlyIfEmpty || string.IsNullOrEmpty(imdb[dataSource]))
+                            imdb[dataSource] = dataItem.Merge ? imdb.Merge(Prefix, dataItem.Value) : dataItem.Value;
+                    }
+                    Manager.GenerateDocumentId();
+                    await MessageProcessorViewModel.UpdateImageBuildersAsync();
+                    var data = await Manager.GenerateDocumentAsync(MessageProcessorViewModel.CurrentLocalisation, Message, template.Template, Prefix, Message.ConfigurationPackage, imdb: imdb, documentFormat: template.DocumentFormat, documentContext: template.DocumentContext);
+                    await use($"{template.Template.LastSubstringAfter("/", StringComparison.Ordinal).LastSubstringAfter(@"\", StringComparison.Ordinal)} {DateTime.Now:yyyy-MM-dd HH-mm-ss}.{template.DocumentFormat.ToString().ToLower()}", data);
+                }
+                catch (Exception ex)
+                {
+                    Manager.Log(ex, $"Failed to generate {template.Template} document");
+                    await Manager.DisplayLocalisedAlertAsync(MessageProcessorViewModel.CurrentLocalisation, "Messages.FailedToProcessCommand");
+                }
+            }
+
+            if (template.ConfirmationTemplate == null)
+            {
+                await GenerateAsync();
+                return;
+            }
+            var controls = await Control.LoadControlsAsync(
+                await LoadMessageProcessorAsync(MessageProcessorViewModel, template.ConfirmationTemplate, Prefix, Message.ConfigurationPackage, Imdb),
+                imdb, template.ConfirmationTemplate.Elements(), Prefix);
+            await MessageProcessorViewModel.NavigateConfirmationAsync(template.Label, controls, GenerateAsync);
+        }
+
+        async Task AttachDocumentAsync(string name, byte[] data)
+        {
+            Manager.SaveMessageData(Message, FilesFolder + "\\" + name, data);
+            await Manager.BeginInvokeOnMainThreadAsync(Refresh);
+        }
 
         async Task OpenFileAsync(Layout layout)
         {
