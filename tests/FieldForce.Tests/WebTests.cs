@@ -194,5 +194,15 @@ namespace FieldForce.Tests
             Assert.Equal("The hotel is not existed", Refusal("\"HH01\"", "\"XX01\""));
             Assert.Equal("User not found, please check", Refusal("webuser@", "nobody@"));
         }
+
+        [Fact]
+        public void AWebServerActionShowsItsPageInTheEFolder()
+        {
+            OpenFilesJob();
+            OpenMenu("Site guide");
+            Type($"tap {Item("LabelIconButton: Site guide")}");
+            Shows("WebView:");
+            Assert.Contains("\"Site guide\"", Screen.Text.Split('\n').First(l => l.Contains("WebView:")));
+        }
     }
 }
