@@ -57,6 +57,15 @@ namespace FieldForce.EFolderActions
 
         public abstract Task ExecuteAsync();
 
+        /// <summary>
+        /// Shows the message processor of the definition in the e-folder, on the e-folder's values.
+        /// </summary>
+        protected async Task ShowAsync(XElement definition)
+        {
+            var processor = await MessageProcessor.LoadMessageProcessorAsync(EFolderMessageProcessor.MessageProcessorViewModel, definition, EFolderMessageProcessor.Prefix, EFolderMessageProcessor.ConfigurationPackage, EFolderMessageProcessor.Imdb);
+            await Manager.BeginInvokeOnMainThreadAsync(() => EFolderMessageProcessor.Show(this, processor));
+        }
+
         protected virtual void Initialise()
         {
         }

@@ -1,7 +1,6 @@
 using System.Linq;
 using System.Threading.Tasks;
 using FieldForce.Core;
-using FieldForce.MessageProcessors;
 
 namespace FieldForce.EFolderActions
 {
@@ -13,11 +12,9 @@ namespace FieldForce.EFolderActions
     {
         public override async Task ExecuteAsync()
         {
-            var viewModel = EFolderMessageProcessor.MessageProcessorViewModel;
             var form = Definition.Elements().FirstOrDefault()
                 ?? Manager.LoadForm(EFolderMessageProcessor.ConfigurationPackage, Definition.AttributeValue("FormId"), EFolderMessageProcessor.Imdb[Manager.FetchConfigurationValue("ClientTemplateField") ?? string.Empty]);
-            var processor = await MessageProcessor.LoadMessageProcessorAsync(viewModel, form, EFolderMessageProcessor.Prefix, EFolderMessageProcessor.ConfigurationPackage, EFolderMessageProcessor.Imdb);
-            await Manager.BeginInvokeOnMainThreadAsync(() => EFolderMessageProcessor.Show(this, processor));
+            await ShowAsync(form);
         }
     }
 }

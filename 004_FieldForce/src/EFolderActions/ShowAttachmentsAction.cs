@@ -1,7 +1,6 @@
 using System.Threading.Tasks;
 using System.Xml.Linq;
 using FieldForce.Core;
-using FieldForce.MessageProcessors;
 
 namespace FieldForce.EFolderActions
 {
@@ -20,11 +19,9 @@ namespace FieldForce.EFolderActions
     [Expose(typeof(EFolderAction))]
     public class ShowAttachmentsAction : EFolderAction
     {
-        public override async Task ExecuteAsync()
+        public override Task ExecuteAsync()
         {
-            var definition = Definition.Element("Attachments") ?? new XElement("Attachments", new XAttribute("Label", Label ?? string.Empty));
-            var processor = await MessageProcessor.LoadMessageProcessorAsync(EFolderMessageProcessor.MessageProcessorViewModel, definition, EFolderMessageProcessor.Prefix, EFolderMessageProcessor.ConfigurationPackage, EFolderMessageProcessor.Imdb);
-            await Manager.BeginInvokeOnMainThreadAsync(() => EFolderMessageProcessor.Show(this, processor));
+            return ShowAsync(Definition.Element("Attachments") ?? new XElement("Attachments", new XAttribute("Label", Label ?? string.Empty)));
         }
     }
 }
