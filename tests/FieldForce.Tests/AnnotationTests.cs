@@ -96,7 +96,7 @@ namespace FieldForce.Tests
             var processor = OpenAnnotationsJob();
             var imdb = processor.Message.Imdb;
             Type($"tap {Item("RibbonButton:")}");
-            Shows("AnnotationCanvas: (draw)");
+            Until(() => Views<AnnotationCanvas>(Application.Current.MainPage).Any(c => c.Height > 600), "canvas full screen");
             // Full screen the van is fitted at 0.9, 185 pixels down.
             Type($"draw {Item("AnnotationCanvas:")} 250,320");
             Shows("Label: Load box");

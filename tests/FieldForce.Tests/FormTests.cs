@@ -13,10 +13,11 @@ namespace FieldForce.Tests
     public partial class AppTests
     {
         /// <summary>
-        /// The number of the first item on the screen whose line contains text.
+        /// The number of the first item on the screen whose line contains text, once it shows.
         /// </summary>
         static int Item(string text)
         {
+            HostPlatform.RunUntil(() => Screen.Text.Contains(text), 20000);
             var screen = Screen.Text;
             var line = screen.Split('\n').FirstOrDefault(l => l.Contains(text)) ?? throw new Xunit.Sdk.XunitException($"not on the screen: {text}\n{screen}");
             return int.Parse(line.Substring(0, line.IndexOf('.')));

@@ -18,6 +18,7 @@ namespace FieldForce.Tests
         /// </summary>
         static int Item(string text, int n)
         {
+            HostPlatform.RunUntil(() => Screen.Text.Split('\n').Count(l => l.Contains(text)) > n, 20000);
             var lines = Screen.Text.Split('\n').Where(l => l.Contains(text)).ToArray();
             Assert.True(lines.Length > n, $"not {n + 1} times on the screen: {text}\n{Screen.Text}");
             return int.Parse(lines[n].Substring(0, lines[n].IndexOf('.')));
@@ -28,6 +29,7 @@ namespace FieldForce.Tests
         /// </summary>
         static int EmptyEntry()
         {
+            HostPlatform.RunUntil(() => Screen.Text.Split('\n').Any(l => l.EndsWith(". Entry: \"\"")), 20000);
             var line = Screen.Text.Split('\n').First(l => l.EndsWith(". Entry: \"\""));
             return int.Parse(line.Substring(0, line.IndexOf('.')));
         }

@@ -18,6 +18,7 @@ namespace FieldForce.Tests
         /// </summary>
         static int ItemBelow(string heading, string text)
         {
+            HostPlatform.RunUntil(() => Screen.Text.Split('\n').SkipWhile(l => !l.Contains(heading)).Skip(1).Any(l => l.Contains(text)), 20000);
             var below = Screen.Text.Split('\n').SkipWhile(l => !l.Contains(heading)).Skip(1).FirstOrDefault(l => l.Contains(text)) ?? throw new Xunit.Sdk.XunitException($"not below {heading}: {text}\n{Screen.Text}");
             return int.Parse(below.Substring(0, below.IndexOf('.')));
         }
