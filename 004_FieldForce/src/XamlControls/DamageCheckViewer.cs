@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Specialized;
-using System.Windows.Input;
 using FieldForce.Core;
-using FieldForce.Effects;
 using FieldForce.Model;
 using FieldForce.Model.Controls;
 using SkiaSharp;
@@ -17,27 +15,13 @@ namespace FieldForce.XamlControls
     /// its numbered markers over it, drawn as the damage check renderer of headers draws them; a
     /// tap on the photo runs OnTappedCommand with the point in the photo's pixels.
     /// </summary>
-    public class DamageCheckViewer : SKCanvasView, IInteractionHub
+    public class DamageCheckViewer : FittedImageCanvas
     {
         public static readonly BindableProperty ManagerProperty = BindableProperty.Create(nameof(Manager), typeof(Manager), typeof(DamageCheckViewer), null, propertyChanged: (s, o, n) => ((DamageCheckViewer)s).LoadBitmap());
         public static readonly BindableProperty DamageCheckDataProperty = BindableProperty.Create(nameof(DamageCheckData), typeof(DamageCheckData), typeof(DamageCheckViewer), null, propertyChanged: (s, o, n) => ((DamageCheckViewer)s).OnDamageCheckDataChanged((DamageCheckData)o, (DamageCheckData)n));
         public static readonly BindableProperty MessageProperty = BindableProperty.Create(nameof(Message), typeof(Message), typeof(DamageCheckViewer), null, propertyChanged: (s, o, n) => ((DamageCheckViewer)s).LoadBitmap());
-        public static readonly BindableProperty OnTappedCommandProperty = BindableProperty.Create(nameof(OnTappedCommand), typeof(ICommand), typeof(DamageCheckViewer));
 
-        SKBitmap _bitmap;
         string _loadedFilename;
-
-        /// <summary>
-        /// Where the photo was last drawn, in the view's pixels, and how many view pixels one of
-        /// the photo's pixels takes; a tap is read back through them.
-        /// </summary>
-        SKRect _imageRect;
-        float _scale;
-
-        public DamageCheckViewer()
-        {
-            InteractionEffect.SetInteractionHub(this, this);
-        }
 
         public Manager Manager { get => (Manager)GetValue(ManagerProperty); set => SetValue(ManagerProperty, value); }
 
@@ -47,42 +31,6 @@ namespace FieldForce.XamlControls
         /// The job the photo is a file of.
         /// </summary>
         public Message Message { get => (Message)GetValue(MessageProperty); set => SetValue(MessageProperty, value); }
-
-        /// <summary>
-        /// Run with the tapped <see cref="Point"/> in the photo's pixels.
-        /// </summary>
-        public ICommand OnTappedCommand { get => (ICommand)GetValue(OnTappedCommandProperty); set => SetValue(OnTappedCommandProperty, value); }
-
-        #region IInteractionHub
-
-        public bool FilterInContact => true;
-
-        public void Down(Point[] points)
-        {
-        }
-
-        public void Move(Point[] points)
-        {
-        }
-
-        public void Up(Point[] points)
-        {
-        }
-
-        /// <summary>
-        /// A tap on the photo runs OnTappedCommand; a tap beside it, or before it is drawn, does
-        /// nothing.
-        /// </summary>
-        public void Tapped(Point point)
-        {
-            if (_bitmap == null || _scale <= 0 || !_imageRect.Contains((float)point.X, (float)point.Y))
-                return;
-            var imagePoint = new Point((point.X - _imageRect.Left) / _scale, (point.Y - _imageRect.Top) / _scale);
-            if (OnTappedCommand?.CanExecute(imagePoint) == true)
-                OnTappedCommand.Execute(imagePoint);
-        }
-
-        #endregion
 
         /// <summary>
         /// Markers placed on the page are added to the shown data's list, so they are drawn as they
@@ -141,18 +89,13 @@ namespace FieldForce.XamlControls
             var data = DamageCheckData;
             if (_bitmap != null && data != null)
             {
-                _scale = Math.Min((float)e.Info.Width / _bitmap.Width, (float)e.Info.Height / _bitmap.Height);
-                var width = _bitmap.Width * _scale;
-                var height = _bitmap.Height * _scale;
-                _imageRect = SKRect.Create((e.Info.Width - width) / 2, (e.Info.Height - height) / 2, width, height);
-                using (var paint = new SKPaint { IsAntialias = true, FilterQuality = SKFilterQuality.Medium })
-                    canvas.DrawBitmap(_bitmap, _imageRect, paint);
+                _scale = DrawFitted(canvas, e.Info);
 
                 canvas.Save();
                 canvas.ClipRect(_imageRect);
                 // Line weights and marker sizes are relative to an 800-pixel picture, as the
                 // renderer's are.
-                var strokeScale = Math.Max(width, height) / 800;
+                var strokeScale = Math.Max(_imageRect.Width, _imageRect.Height) / 800;
                 foreach (var stroke in data.Strokes)
                 {
                     using (var paint = new SKPaint { IsAntialias = true, StrokeWidth = (float)stroke.Weight * strokeScale, Style = SKPaintStyle.Stroke, Color = ColorParser.ParseSkColor(stroke.Colour ?? "#000000") })
