@@ -62,6 +62,29 @@ namespace FieldForce.Tests
         }
 
         [Fact]
+        public void ABinaryDataItemCopiesTheStoredFileItsFieldNamesIntoTheJobOnceWhenTheFormOpens()
+        {
+            var processor = OpenFilesJob();
+            Until(() => Manager.LoadMessage(FilesJob)?.DataPending == false, "job files fetched");
+            var checklist = $@"Message\{FilesJob}\Files\checklist.pdf";
+            Type($"type {ItemBelow("Label: File to copy", "Entry:")} {checklist}");
+            Until(() => processor.Message.Imdb["Original"] == checklist, "path typed");
+            HostPlatform.Post(() => processor.NavigateBackCommand.Execute(null));
+            Shows("== MessageManager");
+            processor = Open((MessageManagerViewModel)Manager.FetchCurrentViewModel(), FilesJob);
+            Until(() => processor.Message.Imdb["Copy"] == @"Copies\checklist.pdf", "file copied");
+            Assert.Equal(File.ReadAllBytes(DataFile("helper10-checklist.pdf")), Manager.LoadMessageData(processor.Message, @"Copies\checklist.pdf"));
+
+            Type($"type {ItemBelow("Label: File to copy", "Entry:")} {checklist.Replace("Files", "Reports")}");
+            Until(() => processor.Message.Imdb["Original"] != checklist, "other path typed");
+            HostPlatform.Post(() => processor.NavigateBackCommand.Execute(null));
+            Shows("== MessageManager");
+            processor = Open((MessageManagerViewModel)Manager.FetchCurrentViewModel(), FilesJob);
+            Shows("Import a checklist");
+            Assert.Equal(@"Copies\checklist.pdf", processor.Message.Imdb["Copy"]);
+        }
+
+        [Fact]
         public void AFileOfAnotherTypeIsRefusedAndACancelledPickLeavesTheJobAsItWas()
         {
             var processor = OpenFilesJob();
