@@ -16,10 +16,7 @@ namespace FieldForce.Controls
 
         protected override void Initialise()
         {
-            var item = new Model.DataItem(Definition);
-            var dataSource = PrefixDataSource(item.DataSource);
-            if (!item.OnlyIfEmpty || string.IsNullOrEmpty(Imdb[dataSource]))
-                Imdb[dataSource] = item.Merge ? Imdb.Merge(Prefix, item.Value) : item.Value;
+            new Model.DataItem(Definition).SetIn(Imdb, Prefix);
         }
     }
 }

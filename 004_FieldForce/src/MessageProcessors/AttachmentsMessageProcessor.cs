@@ -238,11 +238,7 @@ namespace FieldForce.MessageProcessors
                 try
                 {
                     foreach (var dataItem in template.DataItems)
-                    {
-                        var dataSource = PrefixDataSource(Prefix, dataItem.DataSource);
-                        if (!dataItem.OnlyIfEmpty || string.IsNullOrEmpty(imdb[dataSource]))
-                            imdb[dataSource] = dataItem.Merge ? imdb.Merge(Prefix, dataItem.Value) : dataItem.Value;
-                    }
+                        dataItem.SetIn(imdb, Prefix);
                     Manager.GenerateDocumentId();
                     await MessageProcessorViewModel.UpdateImageBuildersAsync();
                     var data = await Manager.GenerateDocumentAsync(MessageProcessorViewModel.CurrentLocalisation, Message, template.Template, Prefix, Message.ConfigurationPackage, imdb: imdb, documentFormat: template.DocumentFormat, documentContext: template.DocumentContext);

@@ -1,4 +1,5 @@
 using System.Xml.Linq;
+using FieldForce.Binding;
 using FieldForce.Core;
 
 namespace FieldForce.Model
@@ -24,5 +25,16 @@ namespace FieldForce.Model
         public bool Merge { get; set; }
 
         public bool OnlyIfEmpty { get; set; }
+
+        /// <summary>
+        /// Puts Value, its {fields} merged from imdb unless Merge is false, into DataSource under
+        /// prefix; with OnlyIfEmpty only when DataSource has no value yet.
+        /// </summary>
+        public void SetIn(Imdb imdb, string prefix)
+        {
+            var dataSource = BindableBase.PrefixDataSource(prefix, DataSource);
+            if (!OnlyIfEmpty || string.IsNullOrEmpty(imdb[dataSource]))
+                imdb[dataSource] = Merge ? imdb.Merge(prefix, Value) : Value;
+        }
     }
 }
