@@ -62,6 +62,10 @@ namespace FieldForce.Tests
                 Assert.Contains("Reference: R-7", PdfPageText.Read(document.Pages[0]));
             }
             Assert.Null(message.Imdb["Reference"]);
+
+            // Tapped, the stored (encrypted) file opens as a plain copy.
+            var opened = Launched(".pdf", $"tap {Item($"ContentButton: {name} Files")}");
+            Assert.Equal(Manager.LoadMessageData(message, @"Files\" + name), File.ReadAllBytes(opened));
         }
     }
 }

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System.Threading.Tasks;
 using System.Xml.Linq;
 using BrivaNix;
@@ -54,6 +55,23 @@ namespace FieldForce.Tests
             Assert.True(result.Success, string.Join(";", result.Errors));
             Assert.Equal("big", result.ResultData["Result"]);
             Assert.Equal("Bob", result.ResultData["Name"]);
+        }
+
+        [Fact]
+        public async Task NumbersAreReadAsBlocklyWritesThemWhateverTheLanguage()
+        {
+            var culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                var result = await RunAsync(Workflow(SetResult("<block type='math_number' id='n'><field name='NUM'>12.5</field></block>") + $"<next>{ReturnImdb}</next></block>"), new IMDBContainer(new Dictionary<string, string>()));
+                Assert.True(result.Success, string.Join(";", result.Errors));
+                Assert.Equal("12.5", result.ResultData["Result"]);
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
         }
 
         [Fact]

@@ -1,8 +1,12 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using FieldForce.Host;
+using FieldForce.MessageProcessors;
+using FieldForce.Templates;
 using FieldForce.Model;
 using FieldForce.ViewModels;
+using Xamarin.Forms;
 using Xunit;
 
 namespace FieldForce.Tests
@@ -57,6 +61,29 @@ namespace FieldForce.Tests
             Shows("Switch: on");
         }
     
+        static IEnumerable<Element> Views(Element element) =>
+            new[] { element }.Concat(((IElementController)element).LogicalChildren.SelectMany(Views));
+
+        [Fact]
+        public void AnEFolderPageShowsTheContextOfTheActionOnShow()
+        {
+            var processor = OpenFilesJob();
+            var efolder = (EFolderMessageProcessor)processor.FetchCurrentMessageProcessor();
+            Until(() => efolder.MessageProcessor != null && Views(Application.Current.MainPage).OfType<MessageProcessorContextSelector>()
+                .Any(s => s.Content?.BindingContext == efolder.MessageProcessor), "the action's context");
+        }
+
+        [Fact]
+        public void LeavingAnEFolderJobLeavesNoMenuShown()
+        {
+            OpenFilesJob();
+            OpenMenu("Job files");
+            Shows("MenuContentFiller");
+            Type("back");
+            Shows("== MessageManager");
+            Assert.DoesNotContain("MenuContentFiller", Screen.Text);
+        }
+
         [Fact]
         public void AJobCreatedFromTheMessageManagerIsSavedAsALocalMessageAndItsEFolderMenuOpensEachAction()
         {

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using FieldForce.Host;
 using FieldForce.ViewModels;
@@ -33,8 +34,8 @@ namespace FieldForce.Tests
             var imdb = processor.Message.Imdb;
             Shows("ContentButton: Study 3");
 
-            // The Items' add button, beside its label, opens the form of a new item.
-            Type($"tap {ItemBelow("Label: Customer", "Label: Rooms") + 1}");
+            // The Items' add button, after its import and attach buttons, opens the form of a new item.
+            Type($"tap {ItemBelow("Label: Customer", "Label: Rooms") + 3}");
             Shows("Room name");
             Type($"type {Item("Room name") + 1} Kitchen", $"type {Item("Label: Windows") + 1} 2");
             HostPlatform.Post(() => processor.NavigateBackCommand.Execute(null));
@@ -60,6 +61,27 @@ namespace FieldForce.Tests
             Type("1");
             Until(() => imdb["Rooms.ListItems"] == "1,3" && imdb["Painted.ListItems"] == "3" && imdb["Rooms.2.Name"] == null, "item removed");
             Until(() => !Screen.Text.Contains("Study"), "item gone from the lists");
+        }
+
+        [Fact]
+        public void ItemsImportsTheRowsOfAPickedCsvFileAndAttachesPickedPhotosAsNewItems()
+        {
+            LogIn();
+            var processor = Open((MessageManagerViewModel)Manager.FetchCurrentViewModel(), ListsJob);
+            var imdb = processor.Message.Imdb;
+            Shows("ContentButton: Study 3");
+            Type($"tap {Item("Import")}");
+            Shows("-- Pick a file --");
+            Type(DataFile("rooms.csv"));
+            Until(() => imdb["Rooms.ListItems"] == "1,2,3,4" && imdb["Rooms.3.Windows"] == "2" && imdb["Rooms.4.Name"] == "Loft, east", "rows imported");
+            Shows("ContentButton: Loft, east 1");
+
+            Type($"tap {Item("Import") + 1}");
+            Shows("-- Pick files --");
+            Type(DataFile("helper1-photo.png"));
+            Until(() => imdb["Rooms.ListItems"] == "1,2,3,4,5" && imdb["Rooms.5.Name"] == "helper1-photo.png", "photo attached");
+            Assert.Equal(File.ReadAllBytes(DataFile("helper1-photo.png")), Manager.LoadMessageData(processor.Message, imdb["Rooms.5.Rooms"]));
+            Shows("ContentButton: helper1-photo.png");
         }
 
         [Fact]

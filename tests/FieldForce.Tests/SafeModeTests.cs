@@ -63,6 +63,7 @@ namespace FieldForce.Tests
         {
             Container.LoadAssemblies(typeof(AppTests).Assembly);
             LogIn();
+            Manager.StorePhoneKeys(new[] { new Model.Lock.PhoneKey() });
             StartSafeMode();
             Type($"tap {Item("Reset")}");
             Shows("== RequestProtectionPassword");
@@ -81,6 +82,7 @@ namespace FieldForce.Tests
             Shows("== Login");
             Assert.Null(Manager.Read<User>("User.json"));
             Assert.Empty(Manager.ListFolders("Message"));
+            Assert.Null(Manager.FetchPhoneKeys());
         }
 
         [Fact]

@@ -79,9 +79,15 @@ namespace FieldForce.Tests
         }
 
         [Fact]
-        public void TheWebPageOpensAJobInItsForm()
+        public void TheWebPageOpensAJobInItsFormAndAnUnknownJobNot()
         {
             var page = LogInWeb();
+            Script(page, "{\"Method\":\"OpenMessage\",\"Parameters\":{\"MessageId\":\"00000000-0000-0000-0000-000000000001\"}}");
+            Shows("The job could not be opened.");
+            Type("1");
+            Shows("== MessageManagerWeb");
+            Assert.IsNotType<MessageProcessorViewModel>(Manager.FetchCurrentViewModel());
+
             Script(page, $"{{\"Method\":\"OpenMessage\",\"Parameters\":{{\"MessageId\":\"{WebJob2}\"}}}}");
             Until(() => Manager.FetchCurrentViewModel() is MessageProcessorViewModel p && p.Message?.Id == WebJob2, "job open");
             Shows("Job for Quay Inn");

@@ -1,9 +1,12 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using System.Xml.Linq;
 using FieldForce.Core;
+using FieldForce.Csv;
+using FieldForce.Managers;
 using FieldForce.Model;
 using FieldForce.Model.Header;
 using Layout = FieldForce.Model.Header.Layout;
@@ -23,7 +26,9 @@ namespace FieldForce.Controls
     /// &lt;/Items&gt;
     /// </code>
     /// HideAdd and HideDelete (both HideAddDelete when absent) hide those buttons; EnableSearch
-    /// shows a search over the items' texts.
+    /// shows a search over the items' texts. AllowImport adds items from the rows of a picked CSV
+    /// file (its header naming the fields); AllowAttach adds an item per picked photo or file, as
+    /// an AttachFilesManager on the Items element attaches them.
     /// </summary>
     [Expose(typeof(Control))]
     public class Items : Control
@@ -39,6 +44,8 @@ namespace FieldForce.Controls
             CreateItemCommand = new DebounceRelayCommand(CreateItemAsync);
             DeleteItemCommand = new DebounceRelayCommand<Layout>(DeleteItemAsync);
             ClearSearchCommand = new RelayCommand(() => CurrentSearch = null);
+            ImportCommand = new DebounceRelayCommand(ImportAsync);
+            AttachCommand = new DebounceRelayCommand(() => new AttachFilesManager(Manager, MessageProcessor.MessageProcessorViewModel, MessageProcessor.ConfigurationPackage, Imdb, Prefix, Label, Definition, DataSource, IndexType).AttachAsync());
         }
 
         protected override void Initialise()
@@ -72,16 +79,14 @@ namespace FieldForce.Controls
         public bool IsSearchEnabled { get; private set; }
 
         /// <summary>
-        /// Whether the import button shows (AllowImport). Its ImportCommand, an import into the list,
-        /// is not written yet: none.
+        /// Whether the import button shows (AllowImport).
         /// </summary>
         public bool AllowImport { get; private set; }
 
         public ICommand ImportCommand { get; }
 
         /// <summary>
-        /// Whether the attach button shows (AllowAttach). Its AttachCommand, items from picked files,
-        /// is not written yet: none.
+        /// Whether the attach button shows (AllowAttach).
         /// </summary>
         public bool AllowAttach { get; private set; }
 
@@ -181,6 +186,41 @@ namespace FieldForce.Controls
             {
                 Manager.Log(ex, DataSource);
                 await Manager.DisplayLocalisedAlertAsync(MessageProcessor.MessageProcessorViewModel.CurrentLocalisation, "Messages.FailedToOpenItem");
+            }
+        }
+
+        /// <summary>
+        /// Each row of the picked CSV file after its header becomes a new item, its values under
+        /// the header's field names.
+        /// </summary>
+        async Task ImportAsync()
+        {
+            try
+            {
+                using (var file = await Manager.PickFileAsync(".csv"))
+                {
+                    if (file == null)
+                        return;
+                    using (var csv = new CsvParser(new StreamReader(file.Stream)))
+                    {
+                        var fields = csv.Read() ?? new string[0];
+                        var indexes = ListItems.CsvSplit(StringSplitOptions.RemoveEmptyEntries).ToList();
+                        var imdb = new Imdb(MessageProcessor.MessageProcessorViewModel, Imdb);
+                        for (var row = csv.Read(); row != null; row = csv.Read())
+                        {
+                            indexes.Add(indexes.GetNextIndex(IndexType));
+                            for (var i = 0; i < fields.Length && i < row.Length; i++)
+                                imdb[_itemLayouts.FetchPrefix(indexes.Last()) + fields[i]] = row[i];
+                        }
+                        imdb[DataSource + ".ListItems"] = indexes.Join();
+                        imdb.SaveChanges();
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                Manager.Log(ex, DataSource);
+                await Manager.DisplayLocalisedAlertAsync(MessageProcessor.MessageProcessorViewModel.CurrentLocalisation, "Messages.FailedToLoadFile");
             }
         }
 

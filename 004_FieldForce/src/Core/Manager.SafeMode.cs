@@ -55,7 +55,7 @@ namespace FieldForce.Core
 		}
 
 		/// <summary>
-		/// Removes the user, the jobs, the configuration and the transfers still waiting, then goes
+		/// Removes the user, the jobs, the configuration, the door keys and the transfers still waiting, then goes
 		/// to the login page.
 		/// </summary>
 		public async Task ResetProfileAsync()
@@ -64,7 +64,7 @@ namespace FieldForce.Core
 			{
 				ClearFolder(folder);
 			}
-			foreach (var file in new[] { "User.json", "LoginImdb.json", "PersistedImdb.json" })
+			foreach (var file in new[] { "User.json", "LoginImdb.json", "PersistedImdb.json", "PhoneKeys.json" })
 			{
 				DeleteFile(file);
 			}

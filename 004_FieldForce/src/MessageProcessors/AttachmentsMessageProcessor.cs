@@ -274,7 +274,7 @@ namespace FieldForce.MessageProcessors
             {
                 if (!Manager.MessageFileExists(Message, layout.Id))
                     await Manager.DisplayLocalisedAlertAsync(MessageProcessorViewModel.CurrentLocalisation, "Messages.FailedToLocateFile");
-                else if (!await Manager.LaunchMessageDataAsync(Message, layout.Id))
+                else if (!await Manager.LaunchTempMessageDataDecryptedAsync(Message, layout.Id))
                     await Manager.DisplayLocalisedAlertAsync(MessageProcessorViewModel.CurrentLocalisation, "Messages.FailedToOpenFile");
             }
             catch (Exception ex)

@@ -238,7 +238,7 @@ namespace FieldForce.ViewModels
         }
 
         /// <summary>
-        /// Leaving the job for good saves it.
+        /// Leaving the job for good saves it and closes its menu.
         /// </summary>
         public override void OnNavigatedAway(bool isDisposing)
         {
@@ -247,6 +247,7 @@ namespace FieldForce.ViewModels
             foreach (var (page, _) in _pages)
                 page.OnNavigatedAway(true);
             _pages.Clear();
+            Manager.IsMenuShown = false;
             Manager.SaveMessage(Message);
         }
 

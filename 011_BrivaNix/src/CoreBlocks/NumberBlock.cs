@@ -9,8 +9,8 @@ namespace BrivaNix.CoreBlocks
         {
             decimal result;
             var input = Data.GetInputField("NUM");
-            // Parsing follows the current culture's number format.
-            var success = decimal.TryParse(input, out result);
+            // Blockly writes numbers invariantly, whatever the device's language.
+            var success = decimal.TryParse(input, System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out result);
 
             if (success)
             {
