@@ -55,10 +55,6 @@ namespace FieldForce.Host
 		{
 		}
 
-		public void OnObservationStopped(BarcodeCapture barcodeCapture)
-		{
-		}
-
 		public void OnSessionUpdated(BarcodeCapture barcodeCapture, BarcodeCaptureSession session, IFrameData frameData)
 		{
 		}

@@ -5,10 +5,9 @@ namespace Syncfusion.Drawing
 	{
 		public static Color FromArgb(int alpha, int red, int green, int blue)
 		{
-			return new Color { A = (byte)alpha, R = (byte)red, G = (byte)green, B = (byte)blue };
+			return new Color { R = (byte)red, G = (byte)green, B = (byte)blue };
 		}
 
-		public byte A { get; private set; }
 		public byte R { get; private set; }
 		public byte G { get; private set; }
 		public byte B { get; private set; }

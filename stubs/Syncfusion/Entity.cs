@@ -13,8 +13,6 @@ namespace Syncfusion.DocIO.DLS
 {
 	public interface IEntity
 	{
-		Entity Owner { get; }
-
 		IEntity NextSibling { get; }
 	}
 

@@ -51,8 +51,6 @@ namespace Xamarin.Essentials
 
 	public class PickOptions
 	{
-		public static PickOptions Default => new PickOptions();
-
 		public static PickOptions Images => new PickOptions { FileTypes = FilePickerFileType.Images };
 
 		public string PickerTitle { get; set; }

@@ -34,22 +34,11 @@ namespace Xamarin.Essentials
 	{
 		public GeolocationRequest(GeolocationAccuracy accuracy, TimeSpan timeout)
 		{
-			DesiredAccuracy = accuracy;
-			Timeout = timeout;
 		}
-
-		public GeolocationAccuracy DesiredAccuracy { get; }
-
-		public TimeSpan Timeout { get; }
 	}
 
 	public enum GeolocationAccuracy
 	{
-		Default,
-		Lowest,
-		Low,
-		Medium,
-		High,
 		Best
 	}
 

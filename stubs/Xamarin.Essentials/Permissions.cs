@@ -24,10 +24,6 @@ namespace Xamarin.Essentials
 
 	public enum PermissionStatus
 	{
-		Unknown,
-		Denied,
-		Disabled,
-		Granted,
-		Restricted
+		Granted
 	}
 }

@@ -1,7 +1,6 @@
 // Stands in for ZXing.Net.Mobile.Forms.ZXingScannerView and its Android renderer: this machine
 // has no camera, so while the view scans and is on the screen it asks at the app's prompt for the
 // text of the code in front of it, and raises that text as a result.
-using System;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using Xamarin.Forms;
@@ -23,14 +22,11 @@ namespace ZXing.Net.Mobile.Forms
 
 		public ICommand ScanResultCommand { get => (ICommand)GetValue(ScanResultCommandProperty); set => SetValue(ScanResultCommandProperty, value); }
 
-		public event Action<Result> OnScanResult;
-
 		/// <summary>
-		/// Hands a code read to OnScanResult and ScanResultCommand.
+		/// Hands a code read to ScanResultCommand.
 		/// </summary>
 		public void RaiseScanResult(Result result)
 		{
-			OnScanResult?.Invoke(result);
 			if (ScanResultCommand?.CanExecute(result) == true)
 				ScanResultCommand.Execute(result);
 		}

@@ -36,8 +36,6 @@ namespace Scandit.DataCapture.Barcode.Capture.Unified
 		void OnSessionUpdated(BarcodeCapture barcodeCapture, BarcodeCaptureSession session, IFrameData frameData);
 
 		void OnObservationStarted(BarcodeCapture barcodeCapture);
-
-		void OnObservationStopped(BarcodeCapture barcodeCapture);
 	}
 
 	public class BarcodeCaptureSession

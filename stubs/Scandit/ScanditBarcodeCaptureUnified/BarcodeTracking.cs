@@ -41,19 +41,14 @@ namespace Scandit.DataCapture.Barcode.Tracking.Capture.Unified
 		void OnSessionUpdated(BarcodeTracking barcodeTracking, BarcodeTrackingSession session, IFrameData frameData);
 
 		void OnObservationStarted(BarcodeTracking barcodeTracking);
-
-		void OnObservationStopped(BarcodeTracking barcodeTracking);
 	}
 
 	public class BarcodeTrackingSession
 	{
-		internal BarcodeTrackingSession(IList<TrackedBarcode> added, IList<int> removed)
+		internal BarcodeTrackingSession(IList<int> removed)
 		{
-			AddedTrackedBarcodes = added;
 			RemovedTrackedBarcodes = removed;
 		}
-
-		public IList<TrackedBarcode> AddedTrackedBarcodes { get; }
 
 		public IList<int> RemovedTrackedBarcodes { get; }
 	}
@@ -101,7 +96,7 @@ namespace Scandit.DataCapture.Barcode.Tracking.Capture.Unified
 			foreach (var gone in removed)
 				tracked.Remove(gone.Key);
 			var added = frame.Codes.Distinct().Where(c => !tracked.ContainsKey(c)).Select(c => tracked[c] = new TrackedBarcode(++next, new Barcode.Data.Unified.Barcode(c))).ToList();
-			var session = new BarcodeTrackingSession(added, removed.Select(r => r.Value.Identifier).ToList());
+			var session = new BarcodeTrackingSession(removed.Select(r => r.Value.Identifier).ToList());
 			foreach (var listener in listeners.ToArray())
 				listener.OnSessionUpdated(this, session, frame);
 			foreach (var overlay in Overlays.ToArray())

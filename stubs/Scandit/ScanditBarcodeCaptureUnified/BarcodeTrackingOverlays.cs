@@ -16,8 +16,6 @@ namespace Scandit.DataCapture.Barcode.Tracking.UI.Unified
 	public interface IBarcodeTrackingBasicOverlayListener
 	{
 		Brush BrushForTrackedBarcode(BarcodeTrackingBasicOverlay overlay, TrackedBarcode trackedBarcode);
-
-		void OnTrackedBarcodeTapped(BarcodeTrackingBasicOverlay overlay, TrackedBarcode trackedBarcode);
 	}
 
 	public interface IBarcodeTrackingAdvancedOverlayListener

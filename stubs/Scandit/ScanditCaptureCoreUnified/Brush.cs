@@ -8,15 +8,6 @@ namespace Scandit.DataCapture.Core.UI.Style.Unified
 	{
 		public Brush(Color fillColor, Color strokeColor, float strokeWidth)
 		{
-			FillColor = fillColor;
-			StrokeColor = strokeColor;
-			StrokeWidth = strokeWidth;
 		}
-
-		public Color FillColor { get; }
-
-		public Color StrokeColor { get; }
-
-		public float StrokeWidth { get; }
 	}
 }
