@@ -26,7 +26,7 @@ namespace FieldForce.Tests
         MessageProcessorViewModel OpenAnnotationsJob()
         {
             LogIn();
-            Shows("Helper Thirteen Ltd");
+            Shows("Orchard Vans Ltd");
             var processor = Open((MessageManagerViewModel)Manager.FetchCurrentViewModel(), AnnotationsJob);
             Shows("Defects on the van");
             return processor;

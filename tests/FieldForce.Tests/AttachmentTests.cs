@@ -43,8 +43,8 @@ namespace FieldForce.Tests
             var report = Launched(".docx", $"tap {ItemBelow("OptionsShapeButton:", "OptionsShapeButton:")}");
             Assert.StartsWith("Documents.Report ", Path.GetFileName(report));
             var paragraphs = Read(File.ReadAllBytes(report)).Body.Elements(Wml + "p").Select(Text).ToArray();
-            Assert.Contains("Customer: Helper Ten Ltd", paragraphs);
-            Assert.Contains("Reference: Files of Helper Ten Ltd", paragraphs);
+            Assert.Contains("Customer: Larch Marine Ltd", paragraphs);
+            Assert.Contains("Reference: Files of Larch Marine Ltd", paragraphs);
         }
 
         [Fact]

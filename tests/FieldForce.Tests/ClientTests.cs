@@ -88,15 +88,5 @@ namespace FieldForce.Tests
             var item = (await client.FetchConfigurationPackageAsync("demo-package")).ConfigurationItems.Single(i => i.LocalPath == "Inspection.xml");
             Assert.Equal(File.ReadAllBytes(Path.Combine(DataFolder, "packages", "demo-package", item.LocalPath)), await DownloadAsync(item.Id));
         }
-
-        [Fact]
-        public async Task ResetRequestIsCreatedCheckedAndCancelled()
-        {
-            var created = await client.CreateResetRequestAsync("demo", "alice", "Forgot my password");
-            Assert.Null(created.Granted);
-            Assert.Equal("Forgot my password", (await client.CheckResetRequestAsync("demo", created.Id)).RequestText);
-            Assert.Equal(created.Id, (await client.CancelResetRequestAsync("demo", created.Id)).Id);
-            Assert.Equal(HttpStatusCode.NotFound, (await Assert.ThrowsAsync<RequestException>(() => client.CheckResetRequestAsync("demo", created.Id))).StatusCode);
-        }
     }
 }

@@ -17,7 +17,7 @@ namespace FieldForce.Tests
         MessageProcessorViewModel OpenCommentsJob()
         {
             LogIn();
-            Shows("Helper Fourteen Ltd");
+            Shows("Pennine Haulage Ltd");
             var processor = Open((MessageManagerViewModel)Manager.FetchCurrentViewModel(), CommentsJob);
             Shows("Walk-round video");
             return processor;
@@ -77,7 +77,7 @@ namespace FieldForce.Tests
             var imdb = processor.Message.Imdb;
             Type($"tap {ItemBelow("Label: Walk-round video", "RibbonButton:")}");
             Shows("-- Pick a file --");
-            Type(DataFile("helper4-notes.txt"));
+            Type(DataFile("files-notes.txt"));
             Shows("This type of file can not be used.");
             Type("1");
             Assert.Null(imdb["Walkround"]);

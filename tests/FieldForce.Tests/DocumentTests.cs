@@ -66,7 +66,7 @@ namespace FieldForce.Tests
                 ["Parts.1.Qty"] = "2",
                 ["Parts.2.Name"] = "Seal",
                 ["Parts.2.Qty"] = "5",
-                ["Photo"] = Convert.ToBase64String(File.ReadAllBytes(DataFile("helper1-photo.png"))),
+                ["Photo"] = Convert.ToBase64String(File.ReadAllBytes(DataFile("controls1-photo.png"))),
                 ["CustomerSignature"] = "<Signature><Segments><Segment weight=\"2\" color=\"#000000\">0,0,50,20;50,20,90,0</Segment></Segments></Signature>"
             }));
 
@@ -113,16 +113,16 @@ namespace FieldForce.Tests
             var (body, media) = Read(File.ReadAllBytes(report));
             var paragraphs = body.Elements(Wml + "p").Select(Text).ToArray();
             Assert.Contains($"Inspection report {Manager.DocumentId}", paragraphs);
-            Assert.Contains("Customer: Helper Twentytwo Ltd", paragraphs);
+            Assert.Contains("Customer: Riverside Offices Ltd", paragraphs);
             Assert.Equal(new[] { new[] { "Part", "Qty" }, new[] { "Valve", "2" }, new[] { "Seal", "5" } }, Rows(body.Elements(Wml + "tbl").First()));
-            Assert.Equal(new[] { "Work done for Helper Twentytwo Ltd on the standard terms." }, Rows(body.Elements(Wml + "tbl").Last())[0]);
+            Assert.Equal(new[] { "Work done for Riverside Offices Ltd on the standard terms." }, Rows(body.Elements(Wml + "tbl").Last())[0]);
             Assert.Equal("true", body.Descendants(Wml + "checked").Single().Attribute(Wml + "val").Value);
             Assert.Equal(2, media.Length);
 
             var pdf = Launched(".pdf", $"tap {Item("OptionsHeaderButton: Preview")}", "Report as PDF");
             using (var document = PdfReader.Open(pdf, PdfDocumentOpenMode.Import))
             {
-                Assert.Contains("Customer: Helper Twentytwo Ltd", PdfPageText.Read(document.Pages[0]));
+                Assert.Contains("Customer: Riverside Offices Ltd", PdfPageText.Read(document.Pages[0]));
             }
         }
 

@@ -26,7 +26,7 @@ namespace FieldForce.Tests
         MessageProcessorViewModel OpenFilesJob()
         {
             LogIn();
-            Shows("Helper Ten Ltd");
+            Shows("Larch Marine Ltd");
             var processor = Open((MessageManagerViewModel)Manager.FetchCurrentViewModel(), FilesJob);
             Shows("Import a checklist");
             return processor;
@@ -41,13 +41,13 @@ namespace FieldForce.Tests
             var imdb = processor.Message.Imdb;
             Type($"tap {Item("ShapeButton:")}");
             Shows("-- Pick a file --");
-            Type(DataFile("helper4-notes.txt"));
-            Until(() => imdb["Report"] == "Reports/helper4-notes.txt", "file picked");
-            Assert.Equal(File.ReadAllBytes(DataFile("helper4-notes.txt")), Manager.LoadMessageData(processor.Message, imdb["Report"]));
+            Type(DataFile("files-notes.txt"));
+            Until(() => imdb["Report"] == "Reports/files-notes.txt", "file picked");
+            Assert.Equal(File.ReadAllBytes(DataFile("files-notes.txt")), Manager.LoadMessageData(processor.Message, imdb["Report"]));
 
             Type($"tap {Item("LabelIconButton: Attach files")}");
             Shows("-- Pick files --");
-            Type(DataFile("helper4-notes.txt") + Path.PathSeparator + DataFile("site-plan.txt"));
+            Type(DataFile("files-notes.txt") + Path.PathSeparator + DataFile("site-plan.txt"));
             Shows("Note for the files");
             Type($"type {Item("Entry:")} By the door", $"tap {Item("HeaderButton: Attach files")}");
             Until(() => imdb["Attached.ListItems"] == "1,2", "files attached");
@@ -56,9 +56,9 @@ namespace FieldForce.Tests
             Assert.Equal(File.ReadAllBytes(DataFile("site-plan.txt")), Manager.LoadMessageData(processor.Message, imdb["Attached.2.File"]));
 
             OpenMenu("Room: Plant room");
-            Until(() => MenuRow("helper4-notes.txt") && MenuRow("site-plan.txt"), "attached files in the menu");
+            Until(() => MenuRow("files-notes.txt") && MenuRow("site-plan.txt"), "attached files in the menu");
             Type($"tap {Item("LabelIconBadgeButton: Job files")}");
-            Shows("ContentButton: helper4-notes.txt Reports");
+            Shows("ContentButton: files-notes.txt Reports");
         }
 
         [Fact]
@@ -73,7 +73,7 @@ namespace FieldForce.Tests
             Shows("== MessageManager");
             processor = Open((MessageManagerViewModel)Manager.FetchCurrentViewModel(), FilesJob);
             Until(() => processor.Message.Imdb["Copy"] == @"Copies\checklist.pdf", "file copied");
-            Assert.Equal(File.ReadAllBytes(DataFile("helper10-checklist.pdf")), Manager.LoadMessageData(processor.Message, @"Copies\checklist.pdf"));
+            Assert.Equal(File.ReadAllBytes(DataFile("files1-checklist.pdf")), Manager.LoadMessageData(processor.Message, @"Copies\checklist.pdf"));
 
             Type($"type {ItemBelow("Label: File to copy", "Entry:")} {checklist.Replace("Files", "Reports")}");
             Until(() => processor.Message.Imdb["Original"] != checklist, "other path typed");
@@ -91,7 +91,7 @@ namespace FieldForce.Tests
             var imdb = processor.Message.Imdb;
             Type($"tap {Item("ShapeButton:")}");
             Shows("-- Pick a file --");
-            Type(DataFile("helper1-photo.png"));
+            Type(DataFile("controls1-photo.png"));
             Shows("This type of file can not be used.");
             Type("1");
 
@@ -110,10 +110,10 @@ namespace FieldForce.Tests
             var imdb = processor.Message.Imdb;
             Type($"tap {Item("Import a checklist")}");
             Shows("-- Pick a file --");
-            Type(DataFile("helper10-checklist.pdf"));
+            Type(DataFile("files1-checklist.pdf"));
             Until(() => imdb["Pages.ListItems"] == "1,2", "pages imported");
-            Assert.Equal(@"Checklists\helper10-checklist.pdf", imdb["Checklist"]);
-            Assert.Equal((@"Checklists\helper10-checklist.1.pdf", "1", "Gate checklist\nCheck the lock and the hinges", imdb["Checklist"]),
+            Assert.Equal(@"Checklists\files1-checklist.pdf", imdb["Checklist"]);
+            Assert.Equal((@"Checklists\files1-checklist.1.pdf", "1", "Gate checklist\nCheck the lock and the hinges", imdb["Checklist"]),
                 (imdb["Pages.1.Page"], imdb["Pages.1.Page.PageNumber"], imdb["Pages.1.Page.Text"], imdb["Pages.1.Page.Document"]));
             Assert.Equal(("2", "Meter checklist\nRead the meter and note the value"), (imdb["Pages.2.Page.PageNumber"], imdb["Pages.2.Page.Text"]));
             using (var page = PdfReader.Open(new MemoryStream(Manager.LoadMessageData(processor.Message, imdb["Pages.2.Page"])), PdfDocumentOpenMode.Import))
@@ -122,7 +122,7 @@ namespace FieldForce.Tests
                 Assert.Equal(imdb["Pages.2.Page.Text"], PdfPageText.Read(page.Pages[0]));
             }
 
-            OpenMenu(@"From Checklists\helper10-checklist.pdf");
+            OpenMenu(@"From Checklists\files1-checklist.pdf");
             Until(() => MenuRow("Page 1: Gate checklist") && MenuRow("Page 2: Meter checklist"), "pages in the menu");
         }
 
@@ -145,7 +145,7 @@ namespace FieldForce.Tests
             }
             var copy = Path.Combine(Root, ".cache", "checklist.pdf");
             Assert.Contains("Launcher: " + new Uri(copy).AbsoluteUri, console.ToString());
-            Assert.Equal(File.ReadAllBytes(DataFile("helper10-checklist.pdf")), File.ReadAllBytes(copy));
+            Assert.Equal(File.ReadAllBytes(DataFile("files1-checklist.pdf")), File.ReadAllBytes(copy));
 
             Manager.DeleteMessageFile(processor.Message, @"Files\checklist.pdf");
             Type($"tap {Item("LabelButton: Open the job's checklist")}");

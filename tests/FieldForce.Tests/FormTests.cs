@@ -182,7 +182,7 @@ namespace FieldForce.Tests
 
             Run(Manager.NavigateBackAsync);
             processor = Open(messages, ControlsJob1);
-            Shows("Helper One Ltd needs a reference");
+            Shows("Crane Joinery Ltd needs a reference");
             Type($"type {Item("Entry:")} R-1");
             Until(() => !Screen.Text.Contains("needs a reference"), "validator satisfied");
             Shows("5 Quay Road");

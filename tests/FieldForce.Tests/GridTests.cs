@@ -7,7 +7,7 @@ using Xunit;
 namespace FieldForce.Tests
 {
     /// <summary>
-    /// Lists shown as a grid and side by side: the Grids form of Helper Eight Ltd's job.
+    /// Lists shown as a grid and side by side: the Grids form of Juniper School's job.
     /// </summary>
     public partial class AppTests
     {

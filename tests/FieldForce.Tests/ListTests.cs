@@ -28,7 +28,7 @@ namespace FieldForce.Tests
         public void RowsAddedEditedAndRemovedInItemsAndItemSelectorChangeTheListsAndItemsViewerShowsThem()
         {
             LogIn();
-            Shows("Helper Seven Ltd");
+            Shows("Ivy Court Ltd");
             var messages = (MessageManagerViewModel)Manager.FetchCurrentViewModel();
             var processor = Open(messages, ListsJob);
             var imdb = processor.Message.Imdb;
@@ -78,17 +78,17 @@ namespace FieldForce.Tests
 
             Type($"tap {Item("Import") + 1}");
             Shows("-- Pick files --");
-            Type(DataFile("helper1-photo.png"));
-            Until(() => imdb["Rooms.ListItems"] == "1,2,3,4,5" && imdb["Rooms.5.Name"] == "helper1-photo.png", "photo attached");
-            Assert.Equal(File.ReadAllBytes(DataFile("helper1-photo.png")), Manager.LoadMessageData(processor.Message, imdb["Rooms.5.Rooms"]));
-            Shows("ContentButton: helper1-photo.png");
+            Type(DataFile("controls1-photo.png"));
+            Until(() => imdb["Rooms.ListItems"] == "1,2,3,4,5" && imdb["Rooms.5.Name"] == "controls1-photo.png", "photo attached");
+            Assert.Equal(File.ReadAllBytes(DataFile("controls1-photo.png")), Manager.LoadMessageData(processor.Message, imdb["Rooms.5.Rooms"]));
+            Shows("ContentButton: controls1-photo.png");
         }
 
         [Fact]
         public void ItemsViewerAddsAndRemovesItemsInTheFormAndAGridRowEditsTheJob()
         {
             LogIn();
-            Shows("Helper Seven Ltd");
+            Shows("Ivy Court Ltd");
             var messages = (MessageManagerViewModel)Manager.FetchCurrentViewModel();
             var processor = Open(messages, ListsJob);
             var imdb = processor.Message.Imdb;

@@ -36,7 +36,7 @@ namespace FieldForce.Tests
             TypeAfter("Label: Postcode", "ab12cd");
             Until(() => imdb["Site.Postcode"] == "ab12cd", "postcode typed");
             Type($"tap {Item("Label: Postcode") + 2}");
-            Shows("9 Helper Street");
+            Shows("9 Kestrel Lane");
             Assert.Equal("Aberdeen", imdb["Site.Town"]);
             Assert.Equal("AB1 2CD", imdb["Site.Postcode"]);
 
@@ -65,7 +65,7 @@ namespace FieldForce.Tests
             TypeAfter("Label: Account number", "66374958");
             Until(() => imdb["Bank.SortCode"] == "089999" && imdb["Bank.AccountNumber"] == "66374958", "account typed");
             Type($"tap {Item("Label: Account number") + 2}");
-            Shows("Label: Helper Bank");
+            Shows("Label: Park Row Bank");
             Assert.Equal("1 Park Row, Leeds, LS1 5AB", imdb["Bank.AddressLine"]);
             Assert.Equal("True", imdb["Bank.IsValid"]);
         }

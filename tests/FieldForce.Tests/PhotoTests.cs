@@ -21,7 +21,7 @@ namespace FieldForce.Tests
         MessageProcessorViewModel OpenPhotosJob()
         {
             LogIn();
-            Shows("Helper Eleven Ltd");
+            Shows("Marlow Print Ltd");
             var processor = Open((MessageManagerViewModel)Manager.FetchCurrentViewModel(), PhotosJob);
             Shows("Front of the building");
             return processor;
@@ -99,7 +99,7 @@ namespace FieldForce.Tests
             var imdb = processor.Message.Imdb;
             Type($"tap {ItemBelow("Label: Meter", "RibbonButton")}");
             Shows("-- Take a photo --");
-            Type(DataFile("helper4-notes.txt"));
+            Type(DataFile("files-notes.txt"));
             Shows("The file could not be loaded.");
             Type("1");
             Assert.Null(imdb["Meter"]);

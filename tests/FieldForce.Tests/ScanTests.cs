@@ -18,7 +18,7 @@ namespace FieldForce.Tests
         MessageProcessorViewModel OpenScansJob()
         {
             LogIn();
-            Shows("Helper Twenty-One Ltd");
+            Shows("Quarry Supplies Ltd");
             var processor = Open((MessageManagerViewModel)Manager.FetchCurrentViewModel(), ScansJob);
             Shows("Scan the driver's licence");
             return processor;
@@ -46,8 +46,7 @@ namespace FieldForce.Tests
             // Leaving the form turns the reader off.
             HostPlatform.Post(() => processor.NavigateBackCommand.Execute(null));
             Shows("== MessageManager");
-            Type("scan XYZ-9");
-            Assert.Equal("ABC-123", imdb["Reader"]);
+            Assert.False(Host.Barcode.Read("XYZ-9"));
         }
 
         [Fact]

@@ -13,6 +13,18 @@ namespace FieldForce.Tests
     /// </summary>
     public partial class AppTests
     {
+        static readonly Guid ScriptsJob = Guid.Parse("80c03f19-448f-4a3f-811f-cf6a7ee427c3");
+
+        [Fact]
+        public void TheScriptsJobOpensFromTheJobListAndAPushRunsItsNamedScript()
+        {
+            LogIn();
+            var processor = Open((MessageManagerViewModel)Manager.FetchCurrentViewModel(), ScriptsJob);
+            Shows("Stamp it");
+            Type("push Action=ExecuteScript ScriptName=Values");
+            Until(() => processor.Message.Imdb["Code"] == "3/2" && processor.Message.Imdb["Parts.2.Line"] == "5 x Seal", "the job's script run");
+        }
+
         /// <summary>
         /// Logs in and opens a new job on the form.
         /// </summary>
@@ -163,7 +175,7 @@ namespace FieldForce.Tests
             office.LoginAsync("demo", "office", "secret").Wait();
             Until(() => Manager.ListFolders("Uploads").Length == 0 && Manager.ListFiles("Complete").Length == 0, "report sent");
             Assert.Contains(office.MessageListAsync().Result, m => m.Form == "ScriptReport");
-            Assert.Equal("R-9", Assert.Single(Manager.Messages, m => m.Form == "Scripts").Imdb["Reference"]);
+            Assert.Equal("R-9", Assert.Single(Manager.Messages, m => m.Id == processor.Message.Id).Imdb["Reference"]);
         }
     }
 }

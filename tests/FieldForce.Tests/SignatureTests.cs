@@ -21,7 +21,7 @@ namespace FieldForce.Tests
         MessageProcessorViewModel OpenSignaturesJob()
         {
             LogIn();
-            Shows("Helper Twelve Ltd");
+            Shows("Northgate Dental");
             var processor = Open((MessageManagerViewModel)Manager.FetchCurrentViewModel(), SignaturesJob);
             Shows("Label: Engineer signature");
             return processor;

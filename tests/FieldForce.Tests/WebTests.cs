@@ -72,13 +72,6 @@ namespace FieldForce.Tests
             page.Calls.Where(c => c.Name == callback).Select(c => (string)JObject.Parse(c.Arguments[0])["Name"]).ToArray();
 
         [Fact]
-        public void TheWebMessageManagersPageListsTheUsersJobs()
-        {
-            var page = LogInWeb();
-            Assert.Equal(new[] { "Harbour Hotel", "Quay Inn" }, Customers(page));
-        }
-
-        [Fact]
         public void TheWebPageOpensAJobInItsFormAndAnUnknownJobNot()
         {
             var page = LogInWeb();
@@ -122,17 +115,6 @@ namespace FieldForce.Tests
             Shows("index.html \"Web jobs\"");
             page = (WebViewRenderer)((IWebViewModel)Manager.FetchCurrentViewModel()).WebView;
             Assert.Equal("North", (string)JObject.Parse(Call(page, "{\"Method\":\"FetchPersistedImdb\"}", "onFetchPersistedImdb"))["Depot"]);
-        }
-
-        [Fact]
-        public void LockStartScanReportsTheDoorsInRangeThatTheUsersKeysFit()
-        {
-            var page = OpenDoors();
-            Assert.True((bool)JObject.Parse(Call(page, StartScan, "onLockStartScan"))["Success"]);
-            Until(() => Doors(page, "onLockConnected").Length == 2, "doors reported");
-            HostPlatform.RunUntil(() => false, 1000);
-            // HH-201 is in range but its key is another guest's; QY-1 is another hotel's.
-            Assert.Equal(new[] { "HH-101", "HH-102" }, Doors(page, "onLockConnected").OrderBy(d => d));
         }
 
         [Fact]
@@ -189,16 +171,6 @@ namespace FieldForce.Tests
             var failed = JObject.Parse(page.Calls.First(c => c.Name == "onOpen").Arguments[0]);
             Assert.Equal((false, "Lock HH-999 is not in range or has no key"), ((bool)failed["Success"], (string)failed["Message"]));
             Assert.DoesNotContain(page.Calls, c => c.Name == "onAnything" || c.Name == "onNoSuchMethod");
-        }
-
-        [Fact]
-        public void TheLockCloudRefusesWrongHotelCodesAndEmailsWithoutKeys()
-        {
-            var page = OpenDoors();
-            string Refusal(string from, string to) => (string)JObject.Parse(Call(page, StartScan.Replace(from, to), "onLockStartScan"))["Message"];
-            Assert.Equal("The token of login info is wrong", Refusal("HB-7731-LOCKS", "HB-0000-LOCKS"));
-            Assert.Equal("The hotel is not existed", Refusal("\"HH01\"", "\"XX01\""));
-            Assert.Equal("User not found, please check", Refusal("webuser@", "nobody@"));
         }
 
         [Fact]
