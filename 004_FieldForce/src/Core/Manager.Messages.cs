@@ -146,6 +146,23 @@ namespace FieldForce.Core
 		}
 
 		/// <summary>
+		/// A new message on form in job's thread and configuration package, from the user to owner
+		/// (job's sender when owner is empty).
+		/// </summary>
+		public Message CreateReply(Message job, string form, string owner = null)
+		{
+			return new Message
+			{
+				Id = Guid.NewGuid(),
+				ThreadId = job.ThreadId,
+				Form = form,
+				ConfigurationPackage = job.ConfigurationPackage,
+				Owner = owner.IfNullOrEmpty(job.Sender),
+				Sender = User?.Username
+			};
+		}
+
+		/// <summary>
 		/// Keeps the download in Downloads\ until its files are fetched.
 		/// </summary>
 		void QueueDownload(Download download)

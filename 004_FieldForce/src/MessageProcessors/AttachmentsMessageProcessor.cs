@@ -316,21 +316,12 @@ namespace FieldForce.MessageProcessors
                 return;
             try
             {
-                var id = Guid.NewGuid();
-                var message = new Message
-                {
-                    Id = id,
-                    ThreadId = Message.ThreadId,
-                    Form = attachmentMessage.Form,
-                    ConfigurationPackage = Message.ConfigurationPackage,
-                    Owner = Message.Sender,
-                    Sender = Manager.User?.Username
-                };
+                var message = Manager.CreateReply(Message, attachmentMessage.Form);
                 foreach (var dataItem in attachmentMessage.DataItems)
                     if (!dataItem.OnlyIfEmpty || string.IsNullOrEmpty(message.Imdb[dataItem.DataSource]))
                         message.Imdb[dataItem.DataSource] = dataItem.Merge ? Imdb.Merge(Prefix, dataItem.Value) : dataItem.Value;
                 foreach (var path in paths)
-                    Manager.CopyFile($@"Message\{Message.Id}\{path}", $@"Message\{id}\{path}");
+                    Manager.CopyFile($@"Message\{Message.Id}\{path}", $@"Message\{message.Id}\{path}");
                 Manager.SendMessage(message);
 
                 if (attachmentMessage.MarkAsSent)

@@ -93,18 +93,8 @@ namespace FieldForce.Pages
             await MessageProcessorViewModel.TryNavigateBackAsync();
         }
 
-        public override async Task<bool> TryNavigateBackAsync()
-        {
-            if (SuppressPrompt || !IsChanged)
-                return true;
-            // Cancel keeps the user on the page; Yes saves the markers as Save does; No leaves them.
-            var response = await Manager.DisplayLocalisedActionSheetAsync(MessageProcessorViewModel.CurrentLocalisation, "Messages.KeepChanges", "Messages.Cancel", "Messages.Yes", "Messages.No");
-            if (response == "Messages.Cancel")
-                return false;
-            if (response == "Messages.Yes")
-                DamageCheck.DamageCheckData = DamageCheckData;
-            return true;
-        }
+        // Cancel keeps the user on the page; Yes saves the markers as Save does; No leaves them.
+        public override async Task<bool> TryNavigateBackAsync() => SuppressPrompt || !IsChanged || await AskToKeepChangesAsync(() => DamageCheck.DamageCheckData = DamageCheckData);
 
         public override void OnNavigatedTo()
         {

@@ -1,3 +1,4 @@
+using System;
 using System.Threading.Tasks;
 using FieldForce.Core;
 using FieldForce.ViewModels;
@@ -35,5 +36,19 @@ namespace FieldForce.Pages
         public abstract void OnNavigatedTo();
 
         public abstract void OnNavigatedAway(bool isDisposing);
+
+        /// <summary>
+        /// Asks whether to keep the page's unsaved changes: Cancel keeps the user on the page
+        /// (false); Yes runs keep, No leaves the changes, and both let the page go (true).
+        /// </summary>
+        protected async Task<bool> AskToKeepChangesAsync(Action keep)
+        {
+            var response = await Manager.DisplayLocalisedActionSheetAsync(MessageProcessorViewModel.CurrentLocalisation, "Messages.KeepChanges", "Messages.Cancel", "Messages.Yes", "Messages.No");
+            if (response == "Messages.Cancel")
+                return false;
+            if (response == "Messages.Yes")
+                keep();
+            return true;
+        }
     }
 }

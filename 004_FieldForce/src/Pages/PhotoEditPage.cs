@@ -89,17 +89,7 @@ namespace FieldForce.Pages
         /// Unsaved changes ask whether to keep them: Cancel stays on the page, Yes stores them as
         /// Save does, No leaves the photo as it was.
         /// </summary>
-        public override async Task<bool> TryNavigateBackAsync()
-        {
-            if (SuppressPrompt || !IsChanged)
-                return true;
-            var response = await Manager.DisplayLocalisedActionSheetAsync(MessageProcessorViewModel.CurrentLocalisation, "Messages.KeepChanges", "Messages.Cancel", "Messages.Yes", "Messages.No");
-            if (response == "Messages.Cancel")
-                return false;
-            if (response == "Messages.Yes")
-                Photo.StoreBitmap(Bitmap);
-            return true;
-        }
+        public override async Task<bool> TryNavigateBackAsync() => SuppressPrompt || !IsChanged || await AskToKeepChangesAsync(() => Photo.StoreBitmap(Bitmap));
 
         public override void OnNavigatedTo()
         {

@@ -330,17 +330,8 @@ namespace FieldForce.ViewModels
             SetDataItems(imdb, action.DataItems);
             foreach (var formActionMessage in action.Messages)
             {
-                var id = Guid.NewGuid();
-                var message = new Message
-                {
-                    Id = id,
-                    ThreadId = Message.ThreadId,
-                    Form = formActionMessage.Form,
-                    ConfigurationPackage = Message.ConfigurationPackage,
-                    Owner = imdb.Merge(string.Empty, formActionMessage.To ?? action.To).IfNullOrEmpty(Message.Sender),
-                    Sender = Manager.User?.Username,
-                    Imdb = new Imdb(formActionMessage.SendAll ? imdb : new Dictionary<string, string>())
-                };
+                var message = Manager.CreateReply(Message, formActionMessage.Form, imdb.Merge(string.Empty, formActionMessage.To ?? action.To));
+                message.Imdb = new Imdb(formActionMessage.SendAll ? imdb : new Dictionary<string, string>());
                 SetDataItems(message.Imdb, formActionMessage.DataItems);
                 foreach (var attachment in formActionMessage.Attachments)
                     CopyAttachment(imdb.Merge(string.Empty, attachment.Location), attachment.AttachmentType, message);
