@@ -46,7 +46,10 @@ namespace FieldForce.Tests
             // Leaving the form turns the reader off.
             HostPlatform.Post(() => processor.NavigateBackCommand.Execute(null));
             Shows("== MessageManager");
-            Assert.False(Host.Barcode.Read("XYZ-9"));
+            // A reader left on would write the code into the job's values: given time to, it does not.
+            Type("scan XYZ-9");
+            HostPlatform.RunUntil(() => imdb["Reader"] != "ABC-123", 2000);
+            Assert.Equal("ABC-123", imdb["Reader"]);
         }
 
         [Fact]
