@@ -189,15 +189,11 @@ namespace FieldForce.Managers
                                     if (key.StartsWith(Prefix))
                                         temporaryImdb[BindableBase.PrefixDataSource(prefix, key.SubstringAfter(Prefix))] = importImdb[key];
 
+                            // Data items run after the file and confirmation values are set,
+                            // so OnlyIfEmpty can skip a key the confirmation already filled,
+                            // and Merge can read this item's own fields.
                             foreach (var item in DataItems)
-                            {
-                                var itemDataSource = BindableBase.PrefixDataSource(prefix, item.DataSource);
-                                // Data items run after the file and confirmation values are set,
-                                // so OnlyIfEmpty can skip a key the confirmation already filled,
-                                // and Merge can read this item's own fields.
-                                if (!item.OnlyIfEmpty || temporaryImdb[itemDataSource].IsNullOrEmpty())
-                                    temporaryImdb[itemDataSource] = item.Merge ? temporaryImdb.Merge(prefix, item.Value) : item.Value;
-                            }
+                                item.SetIn(temporaryImdb, prefix);
 
                             busyToken.CancellationToken.ThrowIfCancellationRequested();
                             busyToken.IncrementProgress();
