@@ -39,17 +39,25 @@ namespace Documentation.Configuration
         private void Load(string fieldName)
         {
             // No part is skipped, so the first part, which has no '=', becomes DataSource; a later
-            // bare part would overwrite it.
+            // bare part would overwrite it, unless it follows DateFormat, whose value may contain ':'.
             var parts = fieldName.Split(':');
+            string lastKey = null;
             foreach (var part in parts)
             {
                 var kv = part.Split('=');
 
                 if (kv.Length == 1)
                 {
+                    if (lastKey == "DateFormat")
+                    {
+                        DateFormat += ":" + kv[0];
+                        continue;
+                    }
                     this.DataSource = kv[0];
                     continue;
                 }
+
+                lastKey = kv[0];
 
                 switch (kv[0])
                 {
