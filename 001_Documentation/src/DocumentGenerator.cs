@@ -425,6 +425,15 @@ namespace Documentation
                 field.Update();
             }
 
+            foreach (AnnotationFieldConfiguration field in entity.GetChildrenOfType<IMergeField>()
+                .Where(mf => mf.FieldName.StartsWith("Annotation:"))
+                .Select(mf => new AnnotationFieldConfiguration(mf))
+                .Where(t => t.DocumentContext == documentContext).ToArray())
+            {
+                field.Prefix += prefix;
+                field.Update();
+            }
+
             foreach (SnippetConfiguration field in entity.GetChildrenOfType<IMergeField>()
                 .Where(mf => mf.FieldName.StartsWith("InsertSnippet:"))
                 .Select(mf => new SnippetConfiguration(mf))
@@ -496,7 +505,7 @@ namespace Documentation
                 IEnumerable<string> values = val
                     .Split(new[] {","}, StringSplitOptions.RemoveEmptyEntries)
                     .Select(s => s.Trim())
-                    .Select(i => dataMergeCallback(PrefixDataSource(i, mergeField.Suffix)));
+                    .Select(i => dataMergeCallback(PrefixDataSource(i + ".", mergeField.Suffix)));
                 if (!string.IsNullOrEmpty(mergeField.DateFormat))
                 {
                     // Underscores in DateFormat stand in for ":" and are converted back here, e.g.
@@ -1331,17 +1340,17 @@ namespace Documentation
                     {
                         MaxWidth = annotationConfiguration.Width,
                         MaxHeight = annotationConfiguration.Height,
-                        LocalImage = dataMergeCallback(annotationConfiguration.DataSource + ".LocalImage"),
-                        RemoteImage = dataMergeCallback(annotationConfiguration.DataSource + ".RemoteImage"),
-                        ImageLocation = dataMergeCallback(annotationConfiguration.DataSource + ".ImageLocation"),
+                        LocalImage = dataMergeCallback(PrefixDataSource(annotationConfiguration.Prefix, annotationConfiguration.DataSource) + ".LocalImage"),
+                        RemoteImage = dataMergeCallback(PrefixDataSource(annotationConfiguration.Prefix, annotationConfiguration.DataSource) + ".RemoteImage"),
+                        ImageLocation = dataMergeCallback(PrefixDataSource(annotationConfiguration.Prefix, annotationConfiguration.DataSource) + ".ImageLocation"),
                         AnnotationMarkers = listItems.Split(new[] {","}, StringSplitOptions.RemoveEmptyEntries)
                             .Select(li => new Annotation.AnnotationMarker
                             {
                                 Id = (++id).ToString(),
-                                X = double.Parse(dataMergeCallback(annotationConfiguration.DataSource + "." + li + ".X"), CultureInfo.InvariantCulture),
-                                Y = double.Parse(dataMergeCallback(annotationConfiguration.DataSource + "." + li + ".Y"), CultureInfo.InvariantCulture),
-                                BackgroundColor = dataMergeCallback(annotationConfiguration.DataSource + "." + li + ".ReportMarkerColour").Default("#D9534F"),
-                                TextColor = dataMergeCallback(annotationConfiguration.DataSource + "." + li + ".ReportMarkerForeground").Default("#000000")
+                                X = double.Parse(dataMergeCallback(PrefixDataSource(annotationConfiguration.Prefix, annotationConfiguration.DataSource) + "." + li + ".X"), CultureInfo.InvariantCulture),
+                                Y = double.Parse(dataMergeCallback(PrefixDataSource(annotationConfiguration.Prefix, annotationConfiguration.DataSource) + "." + li + ".Y"), CultureInfo.InvariantCulture),
+                                BackgroundColor = dataMergeCallback(PrefixDataSource(annotationConfiguration.Prefix, annotationConfiguration.DataSource) + "." + li + ".ReportMarkerColour").Default("#D9534F"),
+                                TextColor = dataMergeCallback(PrefixDataSource(annotationConfiguration.Prefix, annotationConfiguration.DataSource) + "." + li + ".ReportMarkerForeground").Default("#000000")
                             })
                             .ToArray()
                     };
