@@ -370,6 +370,15 @@ namespace Documentation
             }
 
             foreach (var config in entity.GetChildrenOfType<IMergeField>()
+                .Where(mf => mf.FieldName.StartsWith("Annotation:"))
+                .Select(mf => new AnnotationFieldConfiguration(mf))
+                .ToArray())
+            {
+                config.Prefix = string.Format("{0}{1}", config.Prefix, prefix);
+                config.Update();
+            }
+
+            foreach (var config in entity.GetChildrenOfType<IMergeField>()
                 .Where(mf => mf.FieldName.StartsWith("InsertSnippet:"))
                 .Select(mf => new SnippetConfiguration(mf))
                 .ToArray())
@@ -429,7 +438,7 @@ namespace Documentation
             {
                 var values = result.Split(new[] { "," }, StringSplitOptions.RemoveEmptyEntries)
                     .Select(s => s.Trim())
-                    .Select(i => dataMergeCallback(PrefixDataSource(i, mfc.Suffix)));
+                    .Select(i => dataMergeCallback(PrefixDataSource(i + ".", mfc.Suffix)));
 
                 if (!string.IsNullOrEmpty(mfc.DateFormat))
                 {
@@ -1282,9 +1291,9 @@ namespace Documentation
                     {
                         MaxWidth = annotationConfiguration.Width,
                         MaxHeight = annotationConfiguration.Height,
-                        LocalImage = dataMergeCallback(string.Format("{0}.LocalImage", annotationConfiguration.DataSource)),
-                        RemoteImage = dataMergeCallback(string.Format("{0}.RemoteImage", annotationConfiguration.DataSource)),
-                        ImageLocation = dataMergeCallback(string.Format("{0}.ImageLocation", annotationConfiguration.DataSource)),
+                        LocalImage = dataMergeCallback(string.Format("{0}.LocalImage", PrefixDataSource(annotationConfiguration.Prefix, annotationConfiguration.DataSource))),
+                        RemoteImage = dataMergeCallback(string.Format("{0}.RemoteImage", PrefixDataSource(annotationConfiguration.Prefix, annotationConfiguration.DataSource))),
+                        ImageLocation = dataMergeCallback(string.Format("{0}.ImageLocation", PrefixDataSource(annotationConfiguration.Prefix, annotationConfiguration.DataSource))),
                         AnnotationMarkers = result.Split(new[] { "," }, StringSplitOptions.RemoveEmptyEntries)
                             .Select(
                                 li => new Annotation.AnnotationMarker
@@ -1292,17 +1301,17 @@ namespace Documentation
                                     Id = (++i).ToString(),
                                     X = double.Parse(
                                         dataMergeCallback(
-                                            string.Format("{0}.{1}.X", annotationConfiguration.DataSource, li))),
+                                            string.Format("{0}.{1}.X", PrefixDataSource(annotationConfiguration.Prefix, annotationConfiguration.DataSource), li))),
                                     Y =
                                         double.Parse(
-                                            dataMergeCallback(string.Format("{0}.{1}.Y", annotationConfiguration.DataSource,
+                                            dataMergeCallback(string.Format("{0}.{1}.Y", PrefixDataSource(annotationConfiguration.Prefix, annotationConfiguration.DataSource),
                                                 li))),
                                     BackgroundColor =
                                         dataMergeCallback(string.Format("{0}.{1}.ReportMarkerColour",
-                                            annotationConfiguration.DataSource, li)).Default("#D9534F"),
+                                            PrefixDataSource(annotationConfiguration.Prefix, annotationConfiguration.DataSource), li)).Default("#D9534F"),
                                     TextColor =
                                         dataMergeCallback(string.Format("{0}.{1}.ReportMarkerForeground",
-                                            annotationConfiguration.DataSource, li)).Default("#000000")
+                                            PrefixDataSource(annotationConfiguration.Prefix, annotationConfiguration.DataSource), li)).Default("#000000")
                                 }).ToArray()
                     };
 
