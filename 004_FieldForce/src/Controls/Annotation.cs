@@ -611,7 +611,7 @@ namespace FieldForce.Controls
                     )
                     .Select(kvp => kvp.Key)
                     .Distinct()
-                    .Where(k => Imdb[k].Contains(lookup))
+                    .Where(k => Imdb[k] != null && Imdb[k].Contains(lookup))
                     .ToArray();
 
                 // If there are any referential errors...
