@@ -68,6 +68,10 @@ namespace FieldForce.Tests
             Shows("Label: Park Row Bank");
             Assert.Equal("1 Park Row, Leeds, LS1 5AB", imdb["Bank.AddressLine"]);
             Assert.Equal("True", imdb["Bank.IsValid"]);
+
+            TypeAfter("Label: Sort code", "089998");
+            Until(() => imdb["Bank.IsValid"] != "True", "old details cleared");
+            Assert.Null(imdb["Bank.AddressLine"]);
         }
 
         [Fact]

@@ -68,12 +68,12 @@ namespace FieldForce.Controls
       {
         if (SetProperty(ref _sortCode, value))
         {
+          // Format sort code
+          FormattedSortCode = value == null ? null : Regex.Replace(value, @"[^\d]", string.Empty);
+
           // Reset results
           if (IsValid)
             ClearDetails();
-
-          // Format sort code
-          FormattedSortCode = Regex.Replace(value, @"[^\d]", string.Empty);
         }
       }
     }
@@ -715,7 +715,7 @@ namespace FieldForce.Controls
       else if (!int.TryParse(sortCode, out sort))
         return "Sortcode must be a valid number";
 
-      if (!int.TryParse(accountNumber, out int account))
+      if (!long.TryParse(accountNumber, out long account))
         return "Account number must be a valid number";
 
       // int.TryParse accepts surrounding whitespace, so trimming must come before the length is
