@@ -68,9 +68,8 @@ namespace FieldForce.Controls
             {
                 CreateLocalisationBinding(() => OtherTitle, Definition.AttributeValue("OtherTitleLocalisationId"), Definition.AttributeValue("OtherTitle", "Other"));
 
-                // Union also removes duplicate options, so an option matching OtherTitle appears
-                // once.
-                Options = Options.Union(new[] { OtherTitle }).ToArray();
+                // OtherTitle is appended only when no option matches it, so it appears once.
+                Options = Options.Contains(OtherTitle) ? Options : Options.Concat(new[] { OtherTitle }).ToArray();
 
                 CreateBinding(() => DisplayValue, DataSource + ".Value");
                 CreateBinding(() => IsOther, DataSource + ".IsOther", new Converters.BoolConverter());
@@ -158,8 +157,8 @@ namespace FieldForce.Controls
             {
                 // The options are set again on every Imdb change: the "Other" entry stays last,
                 // and an equal list is no change (a new one would reset the picker's selection).
-                if (AllowOther && value != null)
-                    value = value.Union(new[] { OtherTitle }).ToArray();
+                if (AllowOther && value != null && !value.Contains(OtherTitle))
+                    value = value.Concat(new[] { OtherTitle }).ToArray();
                 if (value != null && _options != null && value.SequenceEqual(_options))
                     return;
                 if (SetProperty(ref _options, value))
@@ -201,7 +200,7 @@ namespace FieldForce.Controls
                     if (SelectedIndex != -1 && !(SelectedIndex >= Options?.Length))
                     {
                         Value = Options?[SelectedIndex];
-                        Id = Ids?[SelectedIndex];
+                        Id = SelectedIndex < Ids?.Length ? Ids[SelectedIndex] : null;
                     }
                     else
                     {
