@@ -226,7 +226,7 @@ namespace FieldForce.Controls
                 // Keys under the row's own prefix are left out so that links inside the row do not
                 // block it. A key is only kept if this form's data still holds the lookup, because
                 // the message copy may be stale.
-                var reverseReferences = this.MessageProcessor.MessageProcessorViewModel.Message.Imdb.Where(kvp => kvp.Value != null && kvp.Value.Contains(lookup) && !kvp.Key.StartsWith(row.Prefix)).Union(this.Imdb.Where(kvp => kvp.Value != null && kvp.Value.Contains(lookup) && !kvp.Key.StartsWith(row.Prefix))).Select(kvp => kvp.Key).Distinct().Where(k => this.Imdb[k].Contains(lookup)).ToArray();
+                var reverseReferences = this.MessageProcessor.MessageProcessorViewModel.Message.Imdb.Where(kvp => kvp.Value != null && kvp.Value.Contains(lookup) && !kvp.Key.StartsWith(row.Prefix)).Union(this.Imdb.Where(kvp => kvp.Value != null && kvp.Value.Contains(lookup) && !kvp.Key.StartsWith(row.Prefix))).Select(kvp => kvp.Key).Distinct().Where(k => this.Imdb[k]?.Contains(lookup) == true).ToArray();
 
                 // Deletion is refused while any reference remains, and the alert lists the keys
                 // that refer to the row.
