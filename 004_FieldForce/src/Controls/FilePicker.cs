@@ -19,7 +19,7 @@ namespace FieldForce.Controls
         string _label, _value;
 
 
-        protected FilePicker(Manager manager) : base(manager)
+        public FilePicker(Manager manager) : base(manager)
         {
             PickFileCommand = new DebounceRelayCommand(PickFileAsync);
             ClearFileCommand = new DebounceRelayCommand(ClearFileAsync);
