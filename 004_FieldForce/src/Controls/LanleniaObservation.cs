@@ -79,7 +79,11 @@ namespace FieldForce.Controls
 			else if (!string.IsNullOrEmpty(OriginalOption))
 			{
 				var fields = OriginalOption!.Split(";");
-				await SelectResponseOptionAsync(ResponseOptions.First(ro => (ro.SourceFile == fields[0]) && (ro.Id == int.Parse(fields[1]))));
+				var matchingOption = ResponseOptions.FirstOrDefault(ro => (ro.SourceFile == fields[0]) && (ro.Id == int.Parse(fields[1])));
+				if (matchingOption != null)
+				{
+					await SelectResponseOptionAsync(matchingOption);
+				}
 			}
 
 			// Opens in free-text mode when there is no snippet and either no options exist or text
