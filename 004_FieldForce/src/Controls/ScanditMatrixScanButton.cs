@@ -64,6 +64,8 @@ namespace FieldForce.Controls
             // First item whose DataSource value equals the barcode; if several match, the earliest
             // in ListItems wins.
             var prefix = items.Where(i => Imdb[ItemsDataSource + "." + i + "." + DataSource] == barcode).Select(i => ItemsDataSource + "." + i + ".").FirstOrDefault();
+            if (prefix == null && !AllowAdd)
+                return overlayLayout;
             if (prefix == null)
             {
                 // Not present: add a new item
