@@ -171,9 +171,9 @@ namespace FieldForce.Core
                     }
                     else if (elementType == typeof(DateTime))
                     {
-                        // Parsed with the current culture, while the value was written in
-                        // round-trip format.
-                        if (DateTime.TryParse(propertyItemValue, out DateTime result) == true)
+                        // Parsed with round-trip style, matching the format the value was
+                        // written in.
+                        if (DateTime.TryParse(propertyItemValue, CultureInfo.InvariantCulture, DateTimeStyles.RoundtripKind, out DateTime result) == true)
                         {
                             propertyValue = result;
                         }
