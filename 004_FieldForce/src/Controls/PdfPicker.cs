@@ -78,7 +78,7 @@ namespace FieldForce.Controls
                     }
                 }
             }
-            catch (TaskCanceledException)
+            catch (OperationCanceledException)
             {
                 // Do nothing
             }

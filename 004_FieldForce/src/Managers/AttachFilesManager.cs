@@ -70,7 +70,7 @@ namespace FieldForce.Managers
                         // The picker is handed the filters, but the names are checked again here;
                         // one file with a wrong extension rejects the whole selection before
                         // anything is written.
-                        if (ExtensionFilters.Any())
+                        if (files != null && ExtensionFilters.Any())
                             foreach (var file in files)
                             {
                                 var extension = Path.GetExtension(file.Name);
@@ -215,7 +215,7 @@ namespace FieldForce.Managers
                     }
                 }
             }
-            catch (TaskCanceledException)
+            catch (OperationCanceledException)
             {
                 // Do nothing
             }
