@@ -57,7 +57,7 @@ namespace FieldForce.Model.Controls
         {
             return 
                 new XElement("DamageCheck",
-                     new XAttribute("remoteimageurl", Filename),
+                     new XAttribute("remoteimageurl", Filename ?? string.Empty),
                      new XAttribute("width", Width),
                      new XAttribute("height", Height),
                      new XAttribute("sourceimage", SourceImage ?? string.Empty),
@@ -70,12 +70,12 @@ namespace FieldForce.Model.Controls
                          new XAttribute("level", m.MarkerCode),
                          new XAttribute("x", m.X),
                          new XAttribute("y", m.Y),
-                         new XAttribute("textcolor", m.TextColor),
-                         new XAttribute("backgroundcolor", m.Color),
+                         m.TextColor == null ? null : new XAttribute("textcolor", m.TextColor),
+                         m.Color == null ? null : new XAttribute("backgroundcolor", m.Color),
                          new XAttribute("created", m.Created)))),
                      new XElement("DamagePhoto",
                          new XAttribute("image", Thumbnail ?? string.Empty),
-                         new XAttribute("remoteimageurl", Filename))).ToString();
+                         new XAttribute("remoteimageurl", Filename ?? string.Empty))).ToString();
         }
 
         public ObservableCollection<Stroke> Strokes { get; set; }
