@@ -42,7 +42,7 @@ namespace FieldForce.Model.Header
 
         private void UpdateIsHighlighted()
         {
-            IsHighlighted = ScriptAction.ExpressionSimpleTest(Imdb, Imdb.Merge(Prefix, Definition.Prefix, null).IfNullOrEmpty(Prefix), Definition.IsHighlighted);
+            IsHighlighted = ScriptAction.ExpressionSimpleTest(Imdb, Prefix, Definition.IsHighlighted);
         }
 
         #region Properties
