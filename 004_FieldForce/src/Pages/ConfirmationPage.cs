@@ -32,7 +32,8 @@ namespace FieldForce.Pages
         async Task ConfirmAsync()
         {
             await MessageProcessorViewModel.TryNavigateBackAsync();
-            await ConfirmAction?.Invoke();
+            if (ConfirmAction != null)
+                await ConfirmAction();
         }
 
         public override Task<bool> TryNavigateBackAsync()
