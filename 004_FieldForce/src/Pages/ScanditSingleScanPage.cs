@@ -71,9 +71,9 @@ namespace FieldForce.Pages
                     await MessageProcessorViewModel.TryNavigateBackAsync();
                     // Only the first newly recognised barcode is passed on; if there is none, the
                     // callback receives null.
-                    Callback?.Invoke(session.NewlyRecognizedBarcodes
+                    await (Callback?.Invoke(session.NewlyRecognizedBarcodes
                         .FirstOrDefault()?
-                        .Data);
+                        .Data) ?? Task.CompletedTask);
                 }
             }
             catch (Exception exception)
