@@ -2,6 +2,7 @@ using FieldForce.Binding;
 using FieldForce.Core;
 using FieldForce.Model;
 using System;
+using System.Globalization;
 using System.Threading.Tasks;
 
 namespace FieldForce.Validation
@@ -40,7 +41,7 @@ namespace FieldForce.Validation
                     string dataSource = BindableBase.PrefixDataSource(prefix, this.DataSource);
                     // The base key holds "latitude,longitude"; the suffixed keys below hold each
                     // component separately.
-                    imdb[dataSource] = string.Format("{0},{1}", pos.Latitude, pos.Longitude);
+                    imdb[dataSource] = string.Format(CultureInfo.InvariantCulture, "{0},{1}", pos.Latitude, pos.Longitude);
                     imdb[dataSource + ".Accuracy"] = string.Format("{0}", pos.Accuracy);
                     imdb[dataSource + ".Altitude"] = string.Format("{0}", pos.Altitude);
                     imdb[dataSource + ".AltitudeAccuracy"] = string.Format("{0}", pos.AltitudeAccuracy);
@@ -54,7 +55,7 @@ namespace FieldForce.Validation
                     return new string[] { };
                 }
 
-                return new[] { string.Format("{0},{1}", pos.Latitude, pos.Longitude) };
+                return new[] { string.Format(CultureInfo.InvariantCulture, "{0},{1}", pos.Latitude, pos.Longitude) };
             }
             catch (Exception ex)
             {
