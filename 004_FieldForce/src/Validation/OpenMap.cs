@@ -1,6 +1,7 @@
 using FieldForce.Core;
 using FieldForce.Model;
 using System;
+using System.Globalization;
 using System.Threading.Tasks;
 using Xamarin.Essentials;
 
@@ -58,14 +59,14 @@ namespace FieldForce.Validation
                     await Map.OpenAsync(placemark, new MapLaunchOptions { NavigationMode = navigationMode });
                     break;
                 case "Location":
-                    // Coordinates are parsed with the current culture, so a value such as 51.5 may
-                    // not parse where the comma is the decimal separator. A value that cannot be
+                    // Coordinates are read with a dot as the decimal separator, falling back to the
+                    // current culture's decimal separator. A value that cannot be
                     // parsed is reported as not supplied.
-                    if (!double.TryParse(await Latitude.GetValueAsync(imdb,prefix), out double latitude))
+                    if (!TryParseCoordinate(await Latitude.GetValueAsync(imdb,prefix), out double latitude))
                     {
                         throw new Exception("Latitude not supplied");
                     }
-                    if (!double.TryParse(await Longitude.GetValueAsync(imdb, prefix), out double longitude))
+                    if (!TryParseCoordinate(await Longitude.GetValueAsync(imdb, prefix), out double longitude))
                     {
                         throw new Exception("Longitude not supplied");
                     }
@@ -75,6 +76,12 @@ namespace FieldForce.Validation
                     throw new Exception($"Unknown LocationType {locationType}");
             }
             return [];
+        }
+
+        private static bool TryParseCoordinate(string text, out double value)
+        {
+            return double.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out value)
+                || double.TryParse(text, NumberStyles.Float, CultureInfo.CurrentCulture, out value);
         }
 
         private Source Latitude { get; set; }
