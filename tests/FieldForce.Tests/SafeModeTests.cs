@@ -234,6 +234,7 @@ namespace FieldForce.Tests
                 Directory.CreateDirectory(Path.Combine(Root, "Migration", "Old", "Downloads"));
                 File.WriteAllBytes(Path.Combine(Root, "Migration", "Old", "Downloads", $"1-{download.Id}.json"), Manager.Encrypt(Encoding.UTF8.GetBytes(Newtonsoft.Json.JsonConvert.SerializeObject(download))));
                 File.WriteAllBytes(Path.Combine(Root, "Migration", "Old", "Downloads", $"1-{download.Id}.data"), Zip(("plan.txt", "site plan")));
+                File.WriteAllText(Path.Combine(Root, "Migration", "Old", "Downloads", "2-unreadable.json"), "{");
                 Start(address);
                 Shows("== FastSplash");
                 Shows("Old Mill Farm");

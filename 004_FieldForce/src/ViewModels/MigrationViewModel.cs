@@ -82,6 +82,11 @@ namespace FieldForce.ViewModels
 						var path = Path.Combine("Configuration", configurationFolder);
 						var configurationElement = LoadDefinition(fileSystem, Path.Combine(path, "ConfigurationPackage.xml"));
 
+						if (configurationElement == null)
+						{
+							continue;
+						}
+
 						// Zipped entries are left out of the package file list.
 						var files = configurationElement.Elements().Where(e => !e.AttributeValue("IsZipped", false)).Select(e => new ConfigurationPackageFile
 						{
@@ -230,6 +235,11 @@ namespace FieldForce.ViewModels
 					{
 						var download = Read<Download>(fileSystem, Path.Combine("Downloads", downloadTransferFile));
 
+						if (download == null)
+						{
+							continue;
+						}
+
 						Manager.Log($"Importing download {download.Id}");
 
 						Manager.Write($"Downloads\\{download.Ticks}-{download.Id}.json", download);
@@ -292,7 +302,7 @@ namespace FieldForce.ViewModels
 
 			foreach (var item in groupUpload.Items)
 			{
-				CopyFile(fileSystem, Path.Combine(binaryTransferFolder), $"Uploads\\{rootUpload.Ticks}-{rootUpload.Id}\\{item.Id}.data");
+				CopyFile(fileSystem, Path.Combine("BinaryTransfer", binaryTransferFolder, item.LocalPath), $"Uploads\\{rootUpload.Ticks}-{rootUpload.Id}\\{item.Id}.data");
 			}
 
 			return groupUpload;
