@@ -101,7 +101,7 @@ namespace FieldForce.Views
       try
       {
         // The busy indicator stays up for the whole retry loop and is disposed only when an
-        // attempt completes.
+        // attempt completes or the login is cancelled.
         using ( Manager.BeginBusy() )
         {
           try
@@ -109,12 +109,16 @@ namespace FieldForce.Views
             Manager.Log( "Attempting first login" );
             await AttemptLoginAsync();
           }
+          catch ( TaskCanceledException )
+          {
+            throw;
+          }
           catch ( Exception ex )
           {
             Manager.Log( ex );
             var retryCounter = 0;
-            // Every exception from an attempt, cancellation included, is caught inside the loop,
-            // so it only exits when an attempt completes.
+            // Every exception from an attempt except cancellation is caught inside the loop,
+            // so it only exits when an attempt completes or the login is cancelled.
             while ( true )
             {
               try
@@ -124,6 +128,10 @@ namespace FieldForce.Views
                 Manager.Log( "Attempting retry login" );
                 await AttemptLoginAsync();
                 break;
+              }
+              catch ( TaskCanceledException )
+              {
+                throw;
               }
               catch ( Exception ex2 )
               {
