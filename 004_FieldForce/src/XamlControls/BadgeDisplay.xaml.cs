@@ -104,7 +104,11 @@ public class BadgeDisplay : SKCanvasView
     private void Invalidate()
     {
         if (Number == null)
+        {
+            InvalidateMeasure();
+            InvalidateSurface();
             return;
+        }
 
         using (var textPaint = new SKPaint() { TextSize = TextSize * ScaleFactor })
         {
