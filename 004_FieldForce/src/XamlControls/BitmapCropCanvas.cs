@@ -57,6 +57,7 @@ namespace FieldForce.XamlControls
                 var rect = new SKRect(0, 0, Bitmap.Width, Bitmap.Height);
                 CroppingRect = new CroppingRectangle(rect, null);
             }
+            InvalidateSurface();
         }
 
         public SKBitmap CroppedBitmap
@@ -138,7 +139,7 @@ namespace FieldForce.XamlControls
         {
             // Only the last point is used; other fingers are ignored.
             var pt = points.LastOrDefault();
-            if(pt==null) return;
+            if(pt==null || CroppingRect==null) return;
             var pixel = ConvertToPixel(pt);
             var pt2 = _inverseBitmapMatrix.MapPoint(pixel);
 
