@@ -453,11 +453,10 @@ namespace FieldForce.XamlControls
                 // Clipping keeps strokes and markers inside the drawn image.
                 canvas.ClipRect(destRect, SKClipOperation.Intersect);
                 // Line weights and marker sizes are relative to an 800-unit reference. Example: an
-                // 400x200 region gives 0.5, so weight 4 draws 2 wide.
-                var strokeScale = (float)Math.Max(region.Width, region.Height) / 800;
-                // Maps source-image coordinates onto the region, using the region rather than the
-                // drawn image size.
-                var damageScale = (float)Math.Min(region.Width / BitmapWidth, region.Height / BitmapHeight);
+                // 400x200 drawn image gives 0.5, so weight 4 draws 2 wide.
+                var strokeScale = (float)Math.Max(actualWidth, actualHeight) / 800;
+                // Maps source-image coordinates onto the drawn image size.
+                var damageScale = (float)Math.Min(actualWidth / BitmapWidth, actualHeight / BitmapHeight);
                 foreach (var s in Item.DamageCheckData.Strokes) {
                     using (var paint = new SKPaint { IsAntialias = true, StrokeWidth = (float)s.Weight * strokeScale, Style = SKPaintStyle.Stroke, Color = Core.ColorParser.ParseSkColor(s.Colour) }) {
                         using (var path = new SKPath()) {
