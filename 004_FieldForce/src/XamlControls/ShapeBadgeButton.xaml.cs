@@ -7,6 +7,8 @@ using FieldForce.Model;
 
 namespace FieldForce.XamlControls
 {
+    using Binding = Xamarin.Forms.Binding;
+
     public class ShapeBadgeButton : ContentButton
     {
         #region Controls
@@ -73,16 +75,16 @@ namespace FieldForce.XamlControls
             HeightRequest = 50;
 
             ShapeDisplay = new ShapeDisplay { WidthRequest = 30, HeightRequest = 30, HorizontalOptions = LayoutOptions.Center, VerticalOptions = LayoutOptions.Center };
-            // These bindings set no source, so they resolve against the inherited BindingContext.
-            // The context object, not this button, must expose ForegroundColor, Icon, Path, Number
-            // and Manager. ShapeButton binds to itself instead.
+            // The ForegroundColor and Manager bindings set no source, so they resolve against the
+            // inherited BindingContext, which must expose ForegroundColor and Manager. Icon, Path
+            // and Number bind to this button's own properties, as ShapeButton binds to itself.
             ShapeDisplay.SetBinding(ShapeDisplay.ForegroundProperty, "ForegroundColor");
-            ShapeDisplay.SetBinding(ShapeDisplay.IconProperty, "Icon");
-            ShapeDisplay.SetBinding(ShapeDisplay.PathProperty, "Path");
+            ShapeDisplay.SetBinding(ShapeDisplay.IconProperty, new Binding("Icon", source: this));
+            ShapeDisplay.SetBinding(ShapeDisplay.PathProperty, new Binding("Path", source: this));
 
             // Number defaults to 0, so a fresh button starts with a zero count.
             BadgeDisplay = new BadgeDisplay { HideOnZero = true, HorizontalOptions = LayoutOptions.End, VerticalOptions = LayoutOptions.End };
-            BadgeDisplay.SetBinding(BadgeDisplay.NumberProperty, "Number");
+            BadgeDisplay.SetBinding(BadgeDisplay.NumberProperty, new Binding("Number", source: this));
             BadgeDisplay.SetBinding(BadgeDisplay.ScaleFactorProperty, "Manager.ScaleFactor");
             BadgeDisplay.SetBinding(BadgeDisplay.BadgeBackgroundProperty, "Manager.Branding.ValidationBackground");
             BadgeDisplay.SetBinding(BadgeDisplay.BadgeForegroundProperty, "Manager.Branding.ValidationForeground");
