@@ -108,6 +108,7 @@ namespace FieldForce.XamlControls
             {
                 foreach (var stroke in Strokes)
                 {
+                    paint.Color = SKColor.TryParse(stroke.RenderColour, out var renderColour) ? renderColour : SKColors.Red;
                     using (var SKPath = new SKPath())
                     {
                         bool first = true;
