@@ -33,6 +33,25 @@ namespace FieldForce.Droid.Core
 
                 BarcodeReaderInfo readerInfo = readers.First();
 
+                if (BarcodeReader != null)
+                {
+                    BarcodeReader.BarcodeDataReady -= OnBarcodeDataReady;
+
+                    try
+                    {
+                        await BarcodeReader.EnableAsync(false);
+
+                        await BarcodeReader.CloseAsync();
+
+                        BarcodeReader.Dispose();
+                    }
+                    catch
+                    {
+                    }
+
+                    BarcodeReader = null;
+                }
+
                 BarcodeReader = new BarcodeReader(readerInfo.ScannerName, null);
 
                 BarcodeReaderBase.Result openResult = await BarcodeReader.OpenAsync();
@@ -50,8 +69,8 @@ namespace FieldForce.Droid.Core
                     return false;
                 }
 
-                // The handler is attached only after enabling succeeds. Calling this again creates
-                // a new reader without detaching or closing the old one.
+                // The handler is attached only after enabling succeeds. Calling this again detaches
+                // and closes the old reader before creating a new one.
                 BarcodeReader.BarcodeDataReady += OnBarcodeDataReady;
 
                 return true;
