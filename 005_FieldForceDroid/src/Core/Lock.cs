@@ -155,11 +155,20 @@ namespace FieldForce.Droid.Core
                 LockOpenCompletionSource = tcs;
             }
 
-            // Only devices produced by this class work here; any other LockDevice throws
-            // InvalidCastException.
-            NativeLockDevice device = (NativeLockDevice)lockDevice;
+            try
+            {
+                // Only devices produced by this class work here; any other LockDevice throws
+                // InvalidCastException.
+                NativeLockDevice device = (NativeLockDevice)lockDevice;
 
-            BleLock.OpenDoor(device.BluetoothDevice, phoneKey.FromModel(), phoneKey.EmailAddress);
+                BleLock.OpenDoor(device.BluetoothDevice, phoneKey.FromModel(), phoneKey.EmailAddress);
+            }
+            catch
+            {
+                tcs.TrySetCanceled();
+
+                throw;
+            }
 
             LockResult result = await tcs.Task;
 
@@ -314,16 +323,18 @@ namespace FieldForce.Droid.Core
                 message = "Unfortunately there has been an unknown error, seek assistance";
             }
 
-            // TrySetResult tolerates a source already completed; clearing it afterwards lets the
+            // TrySetResult tolerates a source already completed; clearing it first lets the
             // next open proceed without waiting.
-            LockOpenCompletionSource?.TrySetResult(new LockResult
+            TaskCompletionSource<LockResult> failed = LockOpenCompletionSource;
+
+            LockOpenCompletionSource = null;
+
+            failed?.TrySetResult(new LockResult
             {
                 IsSuccess = false,
                 Code = code,
                 Message = message
             });
-
-            LockOpenCompletionSource = null;
         }
 
         /// <summary>
@@ -335,12 +346,14 @@ namespace FieldForce.Droid.Core
         {
             try
             {
-                LockOpenCompletionSource?.TrySetResult(new LockResult
+                TaskCompletionSource<LockResult> opened = LockOpenCompletionSource;
+
+                LockOpenCompletionSource = null;
+
+                opened?.TrySetResult(new LockResult
                 {
                     IsSuccess = true
                 });
-
-                LockOpenCompletionSource = null;
 
                 await Task.Run(() =>
                 {
