@@ -75,6 +75,20 @@ namespace FieldForce.Droid.Renderers
             }            
         }
 
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                if (BarcodeCapture != null)
+                {
+                    BarcodeCapture.Enabled = false;
+                    BarcodeCapture.RemoveListener(this);
+                }
+                Camera?.SwitchToDesiredStateAsync(FrameSourceState.Off);
+            }
+            base.Dispose(disposing);
+        }
+
         public void OnObservationStarted(BarcodeCapture barcodeCapture)
         {
         }
