@@ -191,10 +191,15 @@ public class LocalContentProvider : ContentProvider
                     var locker = this.Locker[target];
                     lock (locker) {
                         if (!System.IO.File.Exists(target)) {
-                            using var inputStream = manager.OpenStream(source);
-                            using var decryptedStream = manager.DecryptStream(inputStream);
-                            using var outputStream = System.IO.File.OpenWrite(target);
-                            decryptedStream.CopyTo(outputStream);
+                            try {
+                                using var inputStream = manager.OpenStream(source);
+                                using var decryptedStream = manager.DecryptStream(inputStream);
+                                using var outputStream = System.IO.File.OpenWrite(target);
+                                decryptedStream.CopyTo(outputStream);
+                            } catch {
+                                System.IO.File.Delete(target);
+                                throw;
+                            }
                         }
                     }
                 } else {
@@ -202,10 +207,15 @@ public class LocalContentProvider : ContentProvider
                     var locker = this.Locker[target];
                     lock (locker) {
                         if (!System.IO.File.Exists(target)) {
-                            using var inputStream = manager.OpenStream(source);
-                            using var decryptedStream = manager.DecryptStream(inputStream);
-                            using var outputStream = System.IO.File.OpenWrite(target);
-                            decryptedStream.CopyTo(outputStream);
+                            try {
+                                using var inputStream = manager.OpenStream(source);
+                                using var decryptedStream = manager.DecryptStream(inputStream);
+                                using var outputStream = System.IO.File.OpenWrite(target);
+                                decryptedStream.CopyTo(outputStream);
+                            } catch {
+                                System.IO.File.Delete(target);
+                                throw;
+                            }
                         }
                     }
                 }
