@@ -130,7 +130,7 @@ namespace FieldForce.Droid.Square
                 intent.PutExtra(ExtraCustomerId, customerId);
             }
 
-            intent.PutExtra(ExtraTenderTypes, new[] { ExtraTenderCard, ExtraTenderCash });
+            intent.PutExtra(ExtraTenderTypes, tenderTypes ?? new[] { ExtraTenderCard, ExtraTenderCash });
 
             if (!string.IsNullOrEmpty(locationId))
             {
