@@ -56,7 +56,7 @@ namespace BrivaNix
 
                 foreach (var tempList in tempLists)
                 {
-                    var childList = GetList(index.Replace(".ListItems", ""), IMDB);
+                    var childList = GetList(tempList.Key, IMDB);
                     childList.Context = childList.Context.Replace(context + "." + index + ".", "");
                     childObjects.Add(childList);
                 }
