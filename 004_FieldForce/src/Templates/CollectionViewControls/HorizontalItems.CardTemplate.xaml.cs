@@ -11,7 +11,7 @@ namespace FieldForce.Templates.CollectionViewControls
 
     public partial class HorizontalItems : global::Xamarin.Forms.ResourceDictionary
     {
-        private sealed partial class xi
+        private sealed partial class CardTemplateLoader
         {
             /// <summary>
             /// Builds one card: a title row with an add button, a search bar, a pinned layout
@@ -165,7 +165,7 @@ namespace FieldForce.Templates.CollectionViewControls
                 // The nested item loader gets the ancestor chain, innermost first. It is the
                 // template, list, scroll view, header and outer layout, followed by this loader's
                 // own parentValues.
-                var itemLoader = new xj
+                var itemLoader = new ItemTemplateLoader
                 {
                     parentValues = Prepend(parentValues, itemTemplate, listView, scrollView, header, layout),
                     root = root

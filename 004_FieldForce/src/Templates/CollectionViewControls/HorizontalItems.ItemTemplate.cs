@@ -69,9 +69,9 @@ namespace FieldForce.Templates.CollectionViewControls
 
         /// <summary>
         /// Builds the horizontal items of one card (the loader of the item template that
-        /// xi.LoadDataTemplate gives the list).
+        /// CardTemplateLoader.LoadDataTemplate gives the list).
         /// </summary>
-        private sealed partial class xj
+        private sealed partial class ItemTemplateLoader
         {
             internal object[] parentValues;
             internal HorizontalItems root;

@@ -27,7 +27,7 @@ namespace FieldForce.Templates.CollectionViewControls {
 				Xamarin.Forms.Xaml.Diagnostics.VisualDiagnostics.RegisterSourceInfo(HorizontalItems, new System.Uri("Templates\\CollectionViewControls\\HorizontalItems.xaml;assembly=" + "FieldForce", System.UriKind.Relative), 8, 6);
 				Xamarin.Forms.Xaml.Diagnostics.VisualDiagnostics.RegisterSourceInfo(this, new System.Uri("Templates\\CollectionViewControls\\HorizontalItems.xaml;assembly=" + "FieldForce", System.UriKind.Relative), 2, 2);
 				var nameScope = new NameScope();
-				var templateState = new xi { parentValues = new object[] { HorizontalItems, this }, root = this };
+				var templateState = new CardTemplateLoader { parentValues = new object[] { HorizontalItems, this }, root = this };
 				((IDataTemplate)HorizontalItems).LoadTemplate = templateState.LoadDataTemplate;
 				Add("HorizontalItems", HorizontalItems);
 			}
@@ -35,7 +35,7 @@ namespace FieldForce.Templates.CollectionViewControls {
 
 		private void __InitComponentRuntime() => this.LoadFromXaml(typeof(HorizontalItems));
 
-		private sealed partial class xi {
+		private sealed partial class CardTemplateLoader {
 			internal object[] parentValues;
 			internal HorizontalItems root;
 		}
