@@ -15,10 +15,10 @@ namespace FieldForce.ControlBindings
 		/// </summary>
 		public static ControlBinding Load(ControlBindingHub controlBindingHub, Control control)
 		{
-			var a = Container.Resolve<ControlBinding>(control.GetType().Name) ?? new SimpleBinding();
+			var binding = Container.Resolve<ControlBinding>(control.GetType().Name) ?? new SimpleBinding();
 
-			a.Initialise(controlBindingHub, control);
-			return a;
+			binding.Initialise(controlBindingHub, control);
+			return binding;
 		}
 
 		public abstract void Initialise(ControlBindingHub controlBindingHub, Control control);

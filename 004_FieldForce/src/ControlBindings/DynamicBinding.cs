@@ -23,7 +23,7 @@ namespace FieldForce.ControlBindings
 					c.Dispose();
 			}
 
-			var a = new List<ControlBinding>();
+			var bindings = new List<ControlBinding>();
 
 			if (Control.Controls != null)
 			{
@@ -31,11 +31,11 @@ namespace FieldForce.ControlBindings
 				{
 					// Children share this hub, so their own refresh requests rebuild the whole
 					// list.
-					a.Add(Load(ControlBindingHub, c));
+					bindings.Add(Load(ControlBindingHub, c));
 				}
 			}
 
-			ControlBindings = a.ToArray();
+			ControlBindings = bindings.ToArray();
 		}
 
 		public ControlBinding[] ControlBindings { get; set; }
@@ -61,10 +61,10 @@ namespace FieldForce.ControlBindings
 		{
 			if (ControlBindings != null)
 			{
-				foreach (var a in ControlBindings)
+				foreach (var binding in ControlBindings)
 				{
-					foreach (var tt in a.ProcessTemplates())
-						yield return tt;
+					foreach (var template in binding.ProcessTemplates())
+						yield return template;
 				}
 			}
 		}

@@ -13,10 +13,10 @@ namespace FieldForce.ControlBindings
 		/// </summary>
 		public static EFolderActionBinding Load(EFolderActionBindingHub controlBindingHub, EFolderAction control)
 		{
-			var a = Container.Resolve<EFolderActionBinding>(control.GetType().Name) ?? new SimpleEFolderActionBinding();
+			var binding = Container.Resolve<EFolderActionBinding>(control.GetType().Name) ?? new SimpleEFolderActionBinding();
 
-			a.Initialise(controlBindingHub, control);
-			return a;
+			binding.Initialise(controlBindingHub, control);
+			return binding;
 		}
 
 		public abstract void Initialise(EFolderActionBindingHub eFolderActionBindingHub, EFolderAction eFolderAction);

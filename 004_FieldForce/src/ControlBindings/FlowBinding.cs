@@ -21,17 +21,17 @@ namespace FieldForce.ControlBindings
 					c.Dispose();
 			}
 
-			var a = new List<ControlBinding>();
+			var bindings = new List<ControlBinding>();
 
 			if (Control.Controls != null)
 			{
 				foreach (var c in Control.Controls)
 				{
-					a.Add(Load(ControlBindingHub, c));
+					bindings.Add(Load(ControlBindingHub, c));
 				}
 			}
 
-			ControlBindings = a.ToArray();
+			ControlBindings = bindings.ToArray();
 		}
 
 		public ControlBinding[] ControlBindings { get; set; }
@@ -65,10 +65,10 @@ namespace FieldForce.ControlBindings
 
 			if (ControlBindings != null)
 			{
-				foreach (var a in ControlBindings)
+				foreach (var binding in ControlBindings)
 				{
-					foreach (var tt in a.ProcessTemplates())
-						yield return tt;
+					foreach (var template in binding.ProcessTemplates())
+						yield return template;
 				}
 			}
 		}
