@@ -51,6 +51,8 @@ namespace FieldForce.Tests
         /// </summary>
         static MessageProcessorViewModel Open(MessageManagerViewModel messages, Guid id)
         {
+            // The list shows each job as sync receives it, so the job is waited for first.
+            Until(() => Manager.LoadMessage(id) != null, "job received");
             HostPlatform.Post(() => messages.OpenMessageCommand.Execute(id.ToString()));
             Until(() => Manager.FetchCurrentViewModel() is MessageProcessorViewModel p && p.Message?.Id == id, "job open");
             return (MessageProcessorViewModel)Manager.FetchCurrentViewModel();
