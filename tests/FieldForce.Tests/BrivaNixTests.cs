@@ -55,6 +55,10 @@ namespace FieldForce.Tests
             Assert.True(result.Success, string.Join(";", result.Errors));
             Assert.Equal("big", result.ResultData["Result"]);
             Assert.Equal("Bob", result.ResultData["Name"]);
+
+            var power = await RunAsync(Workflow(SetResult($"<block type='math_arithmetic' id='pow'><field name='OP'>POWER</field><value name='A'>{Number(2)}</value><value name='B'>{Number(-1)}</value></block>") + $"<next>{ReturnImdb}</next></block>"), new IMDBContainer(new Dictionary<string, string>()));
+            Assert.True(power.Success, string.Join(";", power.Errors));
+            Assert.Equal("0.5", power.ResultData["Result"]);
         }
 
         [Fact]

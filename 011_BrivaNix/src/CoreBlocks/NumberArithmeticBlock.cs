@@ -45,18 +45,12 @@ namespace BrivaNix.CoreBlocks
         }
 
         /// <summary>
-        /// Repeated multiplication: a loop that runs while i is below b, so 2 to 3 gives 8, 2 to
-        /// 2.5 gives 8, and 0 or a negative b gives 1.
+        /// a to the power b, so 2 to 3 gives 8, 2 to -1 gives 0.5 and 4 to 0.5 gives 2; a result
+        /// that is no decimal (too large, or a negative number to a fraction) throws.
         /// </summary>
         private decimal ToPower(decimal a, decimal b)
         {
-            decimal r = 1;
-            for (int i = 0; i < b; i++)
-            {
-                r *= a;
-            }
-
-            return r;
+            return (decimal)System.Math.Pow((double)a, (double)b);
         }
     }
 }
