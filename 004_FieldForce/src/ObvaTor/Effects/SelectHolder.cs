@@ -14,7 +14,7 @@ public class SelectHolder<T>
 
 	public IReadOnlyList<T> Selected => selected;
 
-	public bool IsSingleSelect => SelectMode == SelectModes.MultiplePick || SelectMode == SelectModes.SinglePick;
+	public bool IsSingleSelect => SelectMode == SelectModes.SinglePick;
 
 	public void Clear ()
 	{
