@@ -31,8 +31,8 @@ namespace FieldForce.Templates
             // Looks up a dictionary keyed by the control's type name, then the "Fallback"
             // dictionary.
             var template =
-                Container.Resolve<Templates.Controls.ControlTemplate>(this.Control.GetType().Name)
-                ?? Container.Resolve<Templates.Controls.ControlTemplate>("Fallback");
+                Container.Resolve<ResourceDictionary>(this.Control.GetType().Name)
+                ?? Container.Resolve<ResourceDictionary>("Fallback");
 
             // Prefers the entry named after the type and uses the "Fallback" entry only when that
             // is missing.

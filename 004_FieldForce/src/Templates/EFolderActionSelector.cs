@@ -27,7 +27,7 @@ namespace FieldForce.Templates
             string actionName = this.EFolderAction.GetType().Name;
 
             // The type name keys both the dictionary and its entry. There is no fallback here.
-            var template = Container.Resolve<EFolderActions.EFolderActionTemplate>(actionName);
+            var template = Container.Resolve<ResourceDictionary>(actionName);
 
             var item = template?.TryGetValue(actionName) as DataTemplate;
 

@@ -3,7 +3,7 @@ namespace FieldForce.Templates.Controls
     using Xamarin.Forms;
 
     /// <summary>
-    /// Dictionaries that ControlSelector resolves by control type name or "Fallback".
+    /// Base type for control template dictionaries. It defines no members.
     /// </summary>
     public class ControlTemplate : ResourceDictionary
     {

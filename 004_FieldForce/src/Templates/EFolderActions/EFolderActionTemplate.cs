@@ -3,7 +3,7 @@ namespace FieldForce.Templates.EFolderActions
     using Xamarin.Forms;
 
     /// <summary>
-    /// Base type for dictionaries that EFolderActionSelector resolves by action type name.
+    /// Base type for e-folder action template dictionaries. It defines no members.
     /// </summary>
     public abstract class EFolderActionTemplate : ResourceDictionary
     {
