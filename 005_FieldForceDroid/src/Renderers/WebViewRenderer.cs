@@ -133,7 +133,12 @@ public class LocalWebChromeClient : WebChromeClient
     public override void OnPermissionRequest(PermissionRequest request)
     {
         _context.RunOnUiThread(() => {
-            request.Grant(request.GetResources());
+            // Only the app's own pages, served by its content provider, get the camera or microphone.
+            if (request.Origin?.Scheme == "content") {
+                request.Grant(request.GetResources());
+            } else {
+                request.Deny();
+            }
         });
     }
 }
