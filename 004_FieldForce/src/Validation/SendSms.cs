@@ -9,8 +9,8 @@ namespace FieldForce.Validation
     {
         public override void Initialise()
         {
-            // Each part may be a literal merged attribute; a child element is only looked for by
-            // the parameterless Source constructor.
+            // Each part is the first action inside its child element of that name, or else its
+            // merged attribute.
             Recipient = new Source(MessageProcessorViewModel, Definition, "Recipient");
             Message = new Source(MessageProcessorViewModel, Definition, "Message");
         }
