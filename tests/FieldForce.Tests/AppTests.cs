@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.Specialized;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading.Tasks;
 using FieldForce.Core;
 using FieldForce.Helpers;
@@ -52,6 +54,33 @@ namespace FieldForce.Tests
             }
             ProtocolArgs.Instance = null;
             IntentArgs.Instance = null;
+            ReleaseEarlierPages();
+        }
+
+        /// <summary>
+        /// Lets the pages of the apps that tests before started go, as the end of their process
+        /// would: Xamarin's BindableLayout holds on to its layout from the list it shows, so the
+        /// lists bound to the Manager's queues and collections, which outlive each App here, would
+        /// keep every earlier page and its bindings, and each test would run slower than the last.
+        /// </summary>
+        static void ReleaseEarlierPages()
+        {
+            foreach (var property in typeof(Manager).GetProperties().Where(p => typeof(INotifyCollectionChanged).IsAssignableFrom(p.PropertyType)))
+            {
+                var collection = property.GetValue(Manager);
+                for (var type = collection?.GetType(); type != null; type = type.BaseType)
+                {
+                    var field = type.GetFields(BindingFlags.NonPublic | BindingFlags.Instance).FirstOrDefault(f => f.FieldType == typeof(NotifyCollectionChangedEventHandler));
+                    if (field != null)
+                    {
+                        var handlers = ((Delegate)field.GetValue(collection))?.GetInvocationList() ?? new Delegate[0];
+                        field.SetValue(collection, Delegate.Combine(handlers.Where(h => h.Target?.GetType().Name != "BindableLayoutController").ToArray()));
+                        break;
+                    }
+                }
+            }
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
         }
 
         public void Dispose()
